@@ -1,0 +1,2691 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using Evernote;
+using Evernote.EDAM;
+using Evernote.EDAM.Type;
+using EvernoteSharp;
+using Microsoft.VisualC;
+
+internal partial class Module1 {
+    [FixedAddressValueType()] internal static int vo;
+    [FixedAddressValueType()] internal static b.Progress.State vr;
+    [FixedAddressValueType()] internal static bool vt;
+    [FixedAddressValueType()] internal static b.Progress.State vw;
+    [FixedAddressValueType()] internal static int vy;
+    [FixedAddressValueType()] internal static b.Progress.State wb;
+    [FixedAddressValueType()] internal static b.Progress.State we;
+    [FixedAddressValueType()] internal static uint __exit_list_size_app_domain;
+    [FixedAddressValueType()] internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+    [FixedAddressValueType()] internal static unsafe delegate*<void>* __onexitend_app_domain;
+    [FixedAddressValueType()] internal static unsafe void* wt;
+    [FixedAddressValueType()] internal static int wu;
+    [DllImport("KERNEL32.dll")]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Security.SecurityCritical]
+    [SuppressUnmanagedCodeSecurity()]
+    public extern unsafe static void* DecodePointer(void* Ptr);
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity()]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Security.SecurityCritical]
+    public extern unsafe static void* _encoded_null();
+    [DllImport("KERNEL32.dll")]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [SuppressUnmanagedCodeSecurity()]
+    [System.Security.SecurityCritical]
+    public extern unsafe static void* EncodePointer(void* Ptr);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    [return: MarshalAs(UnmanagedType.U2)]
+    internal extern unsafe static char anx(ATL.o* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal extern unsafe static bool any(ATL.o* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* anz(ATL.m* p0, ATL.o* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* anz(ATL.m* p0, sbyte p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aoa(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aob(ATL.m* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aoc(ATL.m* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aod(ATL.m* p0, ATL.m* p1, int p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aoe(ATL.m* p0, ATL.m* p1, int p2);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aof(ATL.o* p0, char* p1, int p2, char* p3, int p4);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aog(ATL.m* p0, ATL.IAtlStringMgr* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aog(ATL.m* p0, sbyte* p1, ATL.IAtlStringMgr* p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.IAtlStringMgr* aoh(ATL.m* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int zc(CDialog* p0, char* p1, CWnd* p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aoi(ATL.o* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int ze(CListCtrl* p0, uint p1, int p2, char* p3, uint p4, uint p5, int p6, int p7);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aoj(CListCtrl* p0, int p1, int p2, uint p3, char* p4, int p5, uint p6, uint p7, int p8);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aok(CDialog* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint aol(CTreeCtrl* p0, _TREEITEM* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aom(ATL.m* p0, sbyte* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aon(CDialog* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint aop(CListCtrl* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static __POSITION* aoq(CStringList* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aor(CStringList* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aos(CWnd* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aot(CDialog* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aou(CWnd* p0, char* p1, char* p2, uint p3);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aov(CTreeCtrl* p0, _TREEITEM* p1, uint p2, char* p3, int p4, int p5, uint p6, uint p7, int p8);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static _TREEITEM* zn(CTreeCtrl* p0, uint p1, char* p2, int p3, int p4, uint p5, uint p6, int p7, _TREEITEM* p8, _TREEITEM* p9);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static __POSITION* aoq(CStringList* p0, ATL.m* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CWnd* aow(CWnd* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aox(CWnd* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aoy(CWnd* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aoz(CWnd* p0, uint p1, uint p2, uint p3);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int apa(CDialog* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apb(CEdit* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apc(CListCtrl* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apd(CComboBox* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CWnd* ape(CWnd* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apf(CWnd* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apg(CTreeCtrl* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int EnableWindow(HWND__* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aph(CImageList* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CImageList* api(CImageList* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apj(CDialog* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CDialog* apk(CDialog* p0, uint p1, CWnd* p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CWnd* apl(CWnd* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static HWND__* GetFocus();
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int PostMessageW(HWND__* p0, uint p1, uint p2, int p3);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int apm(CWnd* p0, tagMSG* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint apn(CWnd* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apo(CWnd* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint RegisterWindowMessageW(char* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static tagMSG* app();
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int apq(CWnd* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* apr(CListCtrl* p0, ATL.m* p1, int p2, int p3);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aps(ATL.m* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CImageList* apt(_IMAGELIST* p0);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int GetTextExtentPoint32W(HDC__* p0, char* p1, int p2, tagSIZE* p3);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apu(CComboBox* p0, int p1, ATL.m* p2);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CGdiObject* apv(void* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CFont* apw(CDC* p0, CFont* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void apx(CWindowDC* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CWindowDC* apy(CWindowDC* p0, CWnd* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CWnd* apz(HWND__* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static HWND__* GetParent(HWND__* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static int GetSystemMetrics(int p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int ActivateActCtx(void* p0, uint* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static HINSTANCE__* GetModuleHandleW(char* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static HINSTANCE__* LoadLibraryW(char* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static uint GetLastError();
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static int DeactivateActCtx(uint p0, uint p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static void SetLastError(uint p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static AFX_MODULE_STATE* AfxGetModuleState();
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aqa(CImageList* p0, int p1, int p2, uint p3, int p4, int p5);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int GetObjectW(void* p0, int p1, void* p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aqb(CGdiObject* p0, void* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static HBITMAP__* LoadBitmapW(HINSTANCE__* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static HINSTANCE__* AfxFindResourceHandle(char* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aqc(CGdiObject* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int AfxMessageBox(char* p0, uint p1, uint p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aqd(CWnd* p0, ATL.m* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aqe(ATL.m* p0, uint p1);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aqf(char* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aom(ATL.m* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aog(ATL.m* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void __CxxUnregisterExceptionObject(void* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static int __CxxQueryExceptionSize();
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int __CxxDetectRethrow(void* p0);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int __CxxRegisterExceptionObject(void* p0, void* p1);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static char* aqg(ATL.o* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aqh(ATL.o* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static char* aqi(ATL.o* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aom(ATL.m* p0, ATL.m* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static void AfxThrowInvalidArgException();
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aqj(CStringList* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CStringList* aqk(CStringList* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static char* aql(ATL.o* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aog(ATL.m* p0, ATL.m* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aqm(ATL.m* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.o* aqn(ATL.o* p0, ATL.IAtlStringMgr* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.IAtlStringMgr* AfxGetStringManager();
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aqo(ATL.o* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aog(ATL.m* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void PathRemoveExtensionW(char* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static char* PathFindExtensionW(char* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int PathAddExtensionW(char* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aqp(void* p0);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void delete(void* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CRuntimeClass* aqq();
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void* @new(uint p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aqr(CWnd* p0, _GUID* p1, char* p2, uint p3, tagRECT* p4, CWnd* p5, uint p6, CFile* p7, int p8, char* p9);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aoa(ATL.m* p0, char* p1, int p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int aqs(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aqt(ATL.m* p0, ATL.m* p1, char* p2, int* p3);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aqu(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static ATL.m* aqv(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint aqw(CArchive* p0, void* p1, uint p2);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void AfxThrowArchiveException(int p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aqx(CArchive* p0, void* p1, uint p2);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CPlex* aqy(CPlex** p0, uint p1, uint p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aqz(CPlex* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint ara(CArchive* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void arb(CArchive* p0, uint p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CPtrList* arc(CPtrList* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void* ard(CGdiObject* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void* are(CPtrList* p0);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int wcscpy_s(char* p0, uint p1, char* p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void arf(AFX_MAINTAIN_STATE2* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static AFX_MAINTAIN_STATE2* arg(AFX_MAINTAIN_STATE2* p0, AFX_MODULE_STATE* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static __POSITION* arh(CPtrList* p0, void* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int MessageBoxW(HWND__* p0, char* p1, char* p2, uint p3);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint GetTempFileNameW(char* p0, char* p1, uint p2, char* p3);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint GetTempPathW(uint p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aoq(CStringList* p0, CStringList* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void ari(CPtrList* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static __POSITION* arj(CStringList* p0, int p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int ark(CWinApp* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void arl(CWinApp* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CWinApp* arm(CWinApp* p0, char* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void arn(std._Container_base0* p0, std._Container_base0* p1);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void aro(sbyte* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void OutputDebugStringW(char* p0);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static char* wcstok_s(char* p0, char* p1, char** p2);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static char* wcschr(char* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int IsWindowVisible(HWND__* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void arp(CWnd* p0, int p1, int p2, int p3, int p4, int p5);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int VariantClear(tagVARIANT* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void VariantInit(tagVARIANT* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int GetWindowRect(HWND__* p0, tagRECT* p1);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void AfxEnableControlContainer(COccManager* p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static AFX_EVENTSINKMAP* arq();
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static CRuntimeClass* arr();
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint ars(CCmdTarget* p0, void* p1, void** p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint art(CCmdTarget* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static uint aru(CCmdTarget* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void arv(COleControlSite* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static COleControlSite* arw(COleControlSite* p0, COleControlContainer* p1);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void arx(COleControlSite* p0, int p1, ushort p2, ushort p3, void* p4, byte* p5, sbyte* p6);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static AFX_INTERFACEMAP* ary();
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void arz(sbyte* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static std.exception* asa(std.exception* p0, std.exception* p1);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void* memmove(void* p0, void* p1, uint p2);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void asb(std.exception* p0);
+    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static std.exception* asa(std.exception* p0, sbyte** p1);
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int InternalDllMain(HINSTANCE__* p0, uint p1, void* p2);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static int AfxIsModuleDll();
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static HINSTANCE__* AfxGetInstanceHandleHelper();
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int RawDllMain(HINSTANCE__* p0, uint p1, void* p2);
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static void* _getFiberPtrId();
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static void _amsg_exit(int p0);
+    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static void Sleep(uint p0);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static void _cexit();
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern unsafe static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal extern static void terminate();
+    [SuppressUnmanagedCodeSecurity()]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    internal extern static unsafe AFX_MODULE_STATE* AfxGetStaticModuleState();
+    [SuppressUnmanagedCodeSecurity()]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    internal extern static void __security_init_cookie();
+
+    internal static unsafe void wz(ATL.l* i)
+    {
+		aqm((ATL.m*)i);
+	}
+
+    internal static unsafe void xg(ListCtrlEx* i, tagNMHDR* pNMHDR, int* pResult)
+    {
+        var item = SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, 4294967295, 2) + 1;
+
+        if (item != 0)
+        {
+            var index = (int)(item - 1);
+            SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, unchecked((uint)(index)), 2);
+            if (unchecked((uint)(index)) != 4294967295)
+                SendMessageW((HWND__*)*(int*)((nint)apz(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ja, unchecked((uint)(index)), 0);
+        }
+
+        *(int*)pResult = 0;
+
+    }
+
+    internal static unsafe uint xh(ListCtrlEx* i)
+    {
+        uint code = (uint)apq((CWnd*)i);
+        if (*(int*)((nint)app() + 8) == 13)
+            return code | 4;
+        return code;
+    }
+
+    internal static unsafe void xi(ListCtrlEx* i, uint nChar, uint nRepCnt, uint nFlags)
+    {
+        if (nChar == 13)
+        {
+            var item = SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, 4294967295, 2) + 1;
+            if (item != 0)
+            {
+                int index = (int)(item - 1);
+                SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, unchecked((uint)(index)), 2);
+                if (unchecked((uint)(index)) != 4294967295)
+                    SendMessageW((HWND__*)*(int*)((nint)apz(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ja, unchecked((uint)(index)), 0);
+            }
+        }
+        else
+        {
+            apq((CWnd*)i);
+        }
+    }
+
+    internal static unsafe AFX_MSGMAP* xk(ListCtrlEx* i)
+    {
+        return xl();
+    }
+
+    internal static unsafe int xo(FileNameEdit* i, tagMSG* pMsg)
+    {
+        if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13 && (apn((CWnd*)i) & 0x800) == 0 && xp(i))
+            return 1;
+        return apm((CWnd*)i, pMsg);
+    }
+
+    internal static unsafe void xq(FileNameEdit* i, uint nFlags, CPoint point)
+    {
+        if ((nint)apz(GetFocus()) != (nint)i)
+        {
+            apl((CWnd*)i);
+            SendMessageW((HWND__*)*(int*)((nint)i + 32), 177, 0, -1);
+            SendMessageW((HWND__*)*(int*)((nint)i + 32), 183, 0, 0);
+        }
+        else
+            apq((CWnd*)i);
+    }
+
+    internal static string xr(string pattern)
+    {
+        var list = new System.Collections.Generic.List<string>();
+        var wildcards = new[]
+        {
+            '*',
+            '?'
+        };
+        var startIndex = 0;
+
+        int index;
+        do
+        {
+            index = pattern.IndexOfAny(wildcards, startIndex);
+            if (index != -1)
+            {
+                if (index > startIndex)
+                    list.Add(pattern.Substring(startIndex, index - startIndex));
+                list.Add(pattern.Substring(index, 1));
+                startIndex = index + 1;
+            }
+        }
+        while (index != -1);
+
+        if (startIndex < pattern.Length)
+            list.Add(pattern.Substring(startIndex));
+
+        var stringBuilder = new System.Text.StringBuilder();
+        stringBuilder.Append('^');
+
+        foreach (var part in list)
+        {
+            if (part == "*")
+                stringBuilder.Append(".*");
+            else if (part == "?")
+                stringBuilder.Append('.');
+            else
+                stringBuilder.Append(System.Text.RegularExpressions.Regex.Escape(part));
+        }
+
+        stringBuilder.Append('$');
+
+        return stringBuilder.ToString();
+    }
+
+    internal static unsafe AFX_MSGMAP* xt(FileNameEdit* i)
+    {
+        return xu();
+    }
+
+    internal static unsafe void xx(ListCtrlEx* i)
+    {
+        apc((CListCtrl*)i);
+    }
+
+    internal static unsafe void xy(FileNameEdit* i)
+    {
+        apb((CEdit*)i);
+    }
+
+    internal static unsafe void yc(BrowseDialog* i, CDataExchange* pDX)
+    {
+        DDX_Control((CDataExchange*)pDX, 10002, (CWnd*)((nint)i + 268));
+        DDX_Control((CDataExchange*)pDX, 10003, (CWnd*)((nint)i + 384));
+        DDX_Control((CDataExchange*)pDX, 10004, (CWnd*)((nint)i + 500));
+        DDX_Control((CDataExchange*)pDX, 10005, (CWnd*)((nint)i + 616));
+    }
+
+    internal static unsafe AFX_MSGMAP* yd(BrowseDialog* i)
+    {
+        return ye();
+    }
+
+    internal static unsafe void yh(BrowseDialog* i, tagNMHDR* pNMHDR, int* pResult)
+    {
+        var selectedNote = yo((BrowseDialog*)i);
+
+        aoy((CWnd*)aow((CWnd*)i, 10006), (selectedNote == null) ? 1 : 0);
+
+        aoy((CWnd*)aow((CWnd*)i, 1), (selectedNote != null) ? 1 : 0);
+
+        *(int*)pResult = 0;
+    }
+
+    internal static unsafe int yi(BrowseDialog* i, uint wParam, int lParam)
+    {
+        CWnd* okButton = aow((CWnd*)i, 1);
+        HWND__* hwnd;
+
+        if (okButton == null)
+            hwnd = null;
+        else
+            hwnd = (HWND__*)*(int*)((nint)okButton + 32);
+
+        PostMessageW(hwnd, 245, 0, 0);
+        return 0;
+    }
+
+    internal static unsafe int yq(ATL.l* i, char* pszExtension)
+    {
+        int result = PathAddExtensionW(aqg((ATL.o*)i, aqh((ATL.o*)i) + ((pszExtension == null) ? 4 : aqf(pszExtension))), pszExtension);
+        aoi((ATL.o*)i, -1);
+        return result;
+    }
+
+    internal static unsafe void ys(ATL.l* i)
+    {
+        PathRemoveExtensionW(aqg((ATL.o*)i, aqh((ATL.o*)i)));
+        aoi((ATL.o*)i, -1);
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe EvernoteSharp.NoteStoreWrapper yt(av* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (EvernoteSharp.NoteStoreWrapper)handle.Target;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Collections.Generic.Dictionary<string, string> yu(aw* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (System.Collections.Generic.Dictionary<string, string>)handle.Target;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe az* yw(az* i)
+    {
+        *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        return i;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void yx(az* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Free();
+        *(int*)i = 0;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe az* yy(az* i, string t)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Target = t;
+        return i;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe string yz(az* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (string)handle.Target;
+    }
+
+    internal static unsafe __POSITION* zb(au* i, int nIndex)
+    {
+        if (nIndex < *(int*)((nint)i + 12) && nIndex >= 0)
+        {
+            var node = (au.CNode*)*(int*)((nint)i + 4);
+            if (nIndex != 0)
+            {
+                do
+                {
+                    --nIndex;
+                    node = (au.CNode*)*(int*)node;
+                }
+                while (nIndex != 0);
+            }
+
+            return (__POSITION*)node;
+        }
+
+        return null;
+    }
+
+    internal static unsafe int zc(CDialog* i, uint nIDTemplate, CWnd* pParentWnd)
+    {
+        return zc((CDialog*)i, (char*)unchecked((ushort)(nIDTemplate)), (CWnd*)pParentWnd);
+    }
+
+    internal static unsafe int zd(CListCtrl* i)
+    {
+        return SendMessageW((HWND__*)*(int*)((nint)i + 32), 4100, 0, 0);
+    }
+
+    internal static unsafe int ze(CListCtrl* i, int nItem, char* lpszItem, int nImage)
+    {
+        return ze((CListCtrl*)i, 3, nItem, lpszItem, 0, 0, nImage, 0);
+    }
+
+    internal static unsafe int zf(CListCtrl* i, int nItem, uint dwData)
+    {
+        return aoj((CListCtrl*)i, nItem, 0, 4, null, 0, 0, 0, (int)dwData);
+    }
+
+    internal static unsafe HWND__* zg(CWnd* i)
+    {
+        return (i != null) ? (HWND__*)*(int*)((nint)i + 32) : null;
+    }
+
+    internal static unsafe int zh(CComboBox* i)
+    {
+        return SendMessageW((HWND__*)*(int*)((nint)i + 32), 327, 0, 0);
+    }
+
+    internal static unsafe int zi(CWnd* i, char* lpszText, char* lpszCaption, uint nType)
+    {
+        return aou(i, lpszText, lpszCaption, nType);
+    }
+
+    internal static unsafe ATL.m* zj(CStringList* i, __POSITION** rPosition)
+    {
+        var node = (CStringList.CNode*)*(int*)rPosition;
+
+        if (node == null)
+            AfxThrowInvalidArgException();
+
+        *(int*)rPosition = *(int*)node;
+        return (ATL.m*)((nint)node + 8);
+    }
+
+    internal static unsafe int zk(CTreeCtrl* i, _TREEITEM* hItem)
+    {
+        return SendMessageW((HWND__*)*(int*)((nint)i + 32), 4363, 9, (int)hItem);
+    }
+
+    internal static unsafe __POSITION* zl(CStringList* i)
+    {
+        return (__POSITION*)*(int*)((nint)i + 8);
+    }
+
+    internal static unsafe int zm(CTreeCtrl* i, _TREEITEM* hItem, uint dwData)
+    {
+        return aov((CTreeCtrl*)i, (_TREEITEM*)hItem, 4, null, 0, 0, 0, 0, (int)dwData);
+    }
+
+    internal static unsafe _TREEITEM* zn(CTreeCtrl* i, char* lpszItem, int nImage, int nSelectedImage, _TREEITEM* hParent, _TREEITEM* hInsertAfter)
+    {
+        return zn((CTreeCtrl*)i, 35, lpszItem, nImage, nSelectedImage, 0, 0, 0, hParent, hInsertAfter);
+    }
+
+    internal static unsafe CImageList* zo(CListCtrl* i, CImageList* pImageList, int nImageList)
+    {
+        return apt((_IMAGELIST*)SendMessageW((HWND__*)*(int*)((nint)i + 32), 4099, unchecked((uint)(nImageList)), (pImageList != null) ? *(int*)((nint)pImageList + 4) : 0));
+    }
+
+    internal static unsafe CImageList* zp(CTreeCtrl* i, CImageList* pImageList, int nImageList)
+    {
+        return apt((_IMAGELIST*)SendMessageW((HWND__*)*(int*)((nint)i + 32), 4361, unchecked((uint)(nImageList)), (pImageList != null) ? *(int*)((nint)pImageList + 4) : 0));
+    }
+
+    internal static unsafe int zq(CComboBox* i, char* lpszString)
+    {
+        return SendMessageW((HWND__*)*(int*)((nint)i + 32), 323, 0, (int)lpszString);
+    }
+
+    internal static unsafe void zv(CWnd* i, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe void zw(CWnd* i)
+    {
+        EnableWindow((HWND__*)*(int*)((nint)i + 32), 0);
+    }
+
+    internal static unsafe void zx(CWnd* i)
+    {
+        EnableWindow((HWND__*)*(int*)((nint)i + 32), 1);
+    }
+
+    internal static unsafe __POSITION* zy(CListCtrl* i)
+    {
+        return (__POSITION*)(SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, 4294967295, 2) + 1);
+    }
+
+    internal static unsafe HINSTANCE__* aab(CDllIsolationWrapperBase* i)
+    {
+        if (*(int*)((nint)i + 4) == 0)
+        {
+            HINSTANCE__* module;
+            CDllIsolationWrapperBase* moduleName = (CDllIsolationWrapperBase*)((nint)i + 12);
+            module = GetModuleHandleW(aqi((ATL.o*)moduleName));
+            *(int*)((nint)i + 4) = (int)module;
+
+            if (module == null)
+            {
+                HINSTANCE__* result = LoadLibraryW(aqi((ATL.o*)moduleName));
+
+                *(int*)((nint)i + 4) = (int)result;
+                int loaded;
+                if (result == null)
+                    loaded = 0;
+                else
+                    loaded = 1;
+
+                *(sbyte*)((nint)i + 8) = (sbyte)loaded;
+            }
+        }
+
+        return (HINSTANCE__*)*(int*)((nint)i + 4);
+    }
+
+    internal static unsafe int aae(CBitmap* i, uint nIDResource)
+    {
+        ushort resourceId = unchecked((ushort)(nIDResource));
+        return aqb((CGdiObject*)i, LoadBitmapW(AfxFindResourceHandle((char*)resourceId, (char*)2), (char*)resourceId));
+    }
+
+    internal static unsafe void aaj(CObject* i, CArchive* ar)
+    {
+    }
+
+    internal static unsafe void aak(CObject* i)
+    {
+    }
+
+    internal static unsafe void aal(CObject* i, CDumpContext* dc)
+    {
+    }
+
+    internal static unsafe ATL.m* aan(CStringList* i, __POSITION* position)
+    {
+
+        if (position == null)
+            AfxThrowInvalidArgException();
+        return (ATL.m*)((nint)position + 8);
+    }
+
+    internal static unsafe void aar(CWebBrowser2* i)
+    {
+        apf((CWnd*)i);
+    }
+
+    internal static unsafe CRuntimeClass* aas()
+    {
+        return aqq();
+    }
+
+    internal static unsafe void aau(void* p)
+    {
+        delete(p);
+    }
+
+    internal static unsafe uint abb(LinkEnumeratorBase* i)
+    {
+        return 0;
+    }
+
+    internal static unsafe uint abf(SimpleEnumerator* i)
+    {
+        return unchecked((uint)(*(int*)((nint)i + 20)));
+    }
+
+    internal static unsafe uint abn(EvernoteEnumerator* i)
+    {
+        return any((ATL.o*)((nint)i + 16)) ? 0u : unchecked((uint)(*(int*)((nint)i + 32)));
+    }
+
+    internal static unsafe string abr(MimeTypes* i, string ext)
+    {
+        string result = null;
+
+        result = string.Empty;
+        return acz((aw*)i).TryGetValue(ext, out result) ? result : "application/octet-stream";
+    }
+
+    internal static unsafe void acb(ba* i)
+    {
+        ari((CPtrList*)i);
+    }
+
+    internal static unsafe void acc(bb* i)
+    {
+        ari((CPtrList*)i);
+    }
+
+    internal static unsafe int acf(EvernoteLink* i, ATL.m* __unnamed000, ATL.m* sUser, ATL.m* sPassword)
+    {
+        int result;
+        try
+        {
+            acg((EvernoteLink*)i, *(int*)((nint)i + 12));
+            result = 0;
+        }
+        catch (Evernote.EDAM.Error.EDAMUserException)
+        {
+            result = 0x4DE02;
+        }
+        catch (System.ArgumentNullException)
+        {
+            result = unchecked((int)0x80004005);
+        }
+        catch (System.Exception)
+        {
+            result = unchecked((int)0x80004005);
+        }
+
+        return result;
+    }
+
+    internal static unsafe string acp(EvernoteLink* i, Evernote.EDAM.Type.Resource res)
+    {
+        ResourceAttributes resAttributes = res.Attributes;
+        return (string.IsNullOrEmpty(resAttributes.FileName) ? res.Guid : resAttributes.FileName);
+    }
+
+    internal static unsafe Evernote.EDAM.Type.Resource acq(EvernoteLink* i, Evernote.EDAM.Type.Note note, string resName)
+    {
+        if (note.Resources != null)
+        {
+            foreach (Resource item in note.Resources)
+            {
+                ResourceAttributes resAttributes = item.Attributes;
+                if (string.Compare(resName, (string.IsNullOrEmpty(resAttributes.FileName) ? item.Guid : resAttributes.FileName), true) == 0)
+                    return item;
+            }
+        }
+
+        return default(Evernote.EDAM.Type.Resource);
+    }
+
+    internal static unsafe __POSITION* acr(ba* i, ZENNEZO.LinkDocumentInfo* newElement)
+    {
+        return arh((CPtrList*)i, newElement);
+    }
+
+    [System.Security.SecuritySafeCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe av* acs(av* i)
+    {
+        *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        return i;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void act(av* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Free();
+        *(int*)i = 0;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe av* acu(av* i, EvernoteSharp.NoteStoreWrapper t)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Target = t;
+        return i;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe EvernoteSharp.NoteStoreWrapper acv(av* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (EvernoteSharp.NoteStoreWrapper)handle.Target;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe aw* acw(aw* i)
+    {
+        *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        return i;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void acx(aw* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Free();
+        *(int*)i = 0;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe aw* acy(aw* i, System.Collections.Generic.Dictionary<string, string> t)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Target = t;
+        return i;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Collections.Generic.Dictionary<string, string> acz(aw* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (System.Collections.Generic.Dictionary<string, string>)handle.Target;
+    }
+
+    internal static unsafe int adb(ax* i)
+    {
+        return 0;
+    }
+
+    internal static unsafe int adc(ax* i)
+    {
+        return 0;
+    }
+
+    internal static unsafe int adg(ax* i, ZENNEZO.RESOURCETYPE_E res_type, uint* pID)
+    {
+        uint temp = 0;
+
+        switch (res_type)
+        {
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFHIGHLIGHTON:
+                temp = 1;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFHIGHLIGHTOFF:
+                temp = 5;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFUNDERLINEON:
+                temp = 3;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFUNDERLINEOFF:
+                temp = 7;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFCOMMENTON:
+                temp = 2;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFCOMMENTOFF:
+                temp = 6;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSQUIGGLYON:
+                temp = 4;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSQUIGGLYOFF:
+                temp = 8;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTON:
+                temp = hc + 108;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTOFF:
+                temp = hc + 109;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTON:
+                temp = hc + 110;
+                break;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTOFF:
+                temp = hc + 111;
+                break;
+        }
+
+        if (temp != 0)
+        {
+            *pID = temp;
+        }
+
+        return 0;
+    }
+
+    internal static unsafe int adh(ax* i, char* pszUser, char* pszPassword)
+    {
+        aom((ATL.m*)((nint)i + 16), pszUser);
+        aom((ATL.m*)((nint)i + 20), pszPassword);
+        return 0;
+    }
+
+    internal static unsafe char* adi(ax* i)
+    {
+        return aql((ATL.o*)((nint)i + 16));
+    }
+
+    internal static unsafe char* adj(ax* i)
+    {
+        return aql((ATL.o*)((nint)i + 20));
+    }
+
+    internal static unsafe int adk(ax* i, HWND__* hwndParent)
+    {
+        *(int*)((nint)i + 12) = (int)hwndParent;
+        return 0;
+    }
+
+    internal static unsafe int adl(ax* i, char* pszSoftware)
+    {
+        aom((ATL.m*)((nint)i + 4), pszSoftware);
+        return 0;
+    }
+
+    internal static unsafe int adn(ax* i)
+    {
+        return 0;
+    }
+
+    internal static unsafe int ado(ax* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int adp(ax* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum, ZENNEZO.CLinkDocFilter* pDocFilter, char* pszExt)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int adr(ax* i, char* pszFileSpecifier, ZENNEZO.LinkDocumentInfo** ppDocInfo)
+    {
+        *(int*)ppDocInfo = (int)are((CPtrList*)((nint)i + 32));
+        return 0;
+    }
+
+    internal static unsafe int adw(ax* i, char* pszFileSpecifier)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int adx(ax* i, ZENNEZO.CLinkCaps* Caps)
+    {
+        *(int*)Caps = *(int*)Caps | 720;
+        return 0;
+    }
+
+    internal static unsafe void aeb(ax* i)
+    {
+        *(int*)((nint)i + 8) = *(int*)((nint)i + 8) + 1;
+    }
+
+    internal static unsafe char* aed(ax* i)
+    {
+        return null;
+    }
+
+    internal static unsafe int aee(ax* i, char* pURI)
+    {
+        return 0;
+    }
+
+    internal static unsafe int aei(ax* i, sbyte* LinkIdentifier)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int aej(ax* i, char* pszPath)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int aek(ax* i, ZENNEZO.LinkDocumentInfo** ppDocInfo)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int ael(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, char* pszValue)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int ael(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E eState)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int aem(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int adt(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.LinkEnumerator** ppLinkEnum)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int adt(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E* peState)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int aen(ax* i)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int aeo(ax* i, uint* pdwErrorCode, char* lpszErrorMessage, uint dwSize)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe int aep(ax* i, int* pbPDFOpenAsImage, int* pbPDFIgnoreTags, char* pszPassword, uint nBuffSize)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical()]
+    internal static unsafe void aer(ay* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Free();
+        *(int*)i = 0;
+    }
+
+    [System.Security.SecurityCritical()]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe ay* aes(ay* i, EvernoteSharp.StoreFactory t)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Target = t;
+        return i;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe EvernoteSharp.StoreFactory aet(ay* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (EvernoteSharp.StoreFactory)handle.Target;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe EvernoteSharp.StoreFactory aeu(ay* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (EvernoteSharp.StoreFactory)handle.Target;
+    }
+
+    internal static unsafe msclr.ca* aev(msclr.ca* i, System.Security.Cryptography.MD5CryptoServiceProvider _ptr)
+    {
+        *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(_ptr);
+        return i;
+    }
+
+    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider aew(msclr.ca* i)
+    {
+        return aff((cc*)i);
+    }
+
+    internal static unsafe msclr.cb* aey(msclr.cb* i, System.Xml.XmlWriter _ptr)
+    {
+        *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(_ptr);
+        return i;
+    }
+
+    internal static unsafe System.Xml.XmlWriter aez(msclr.cb* i)
+    {
+        return afh((cd*)i);
+    }
+
+    internal static unsafe int afc(ax* i, ATL.m* str, void* buffer, uint* buffersize)
+    {
+        if ((uint)aqh((ATL.o*)str) > *buffersize)
+        {
+            *(int*)buffersize = aqh((ATL.o*)str);
+            return unchecked((int)0x8004DE01);
+        }
+        wcscpy_s((char*)buffer, *buffersize, aql((ATL.o*)str));
+        return 0;
+    }
+
+    internal static unsafe uint adg(ax* i, ZENNEZO.RESOURCETYPE_E res_type)
+    {
+        switch (res_type)
+        {
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFHIGHLIGHTON:
+                return 1;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFHIGHLIGHTOFF:
+                return 5;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFUNDERLINEON:
+                return 3;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFUNDERLINEOFF:
+                return 7;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFCOMMENTON:
+                return 2;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFCOMMENTOFF:
+                return 6;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSQUIGGLYON:
+                return 4;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSQUIGGLYOFF:
+                return 8;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTON:
+                return hc + 108;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTOFF:
+                return hc + 109;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTON:
+                return hc + 110;
+
+            case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTOFF:
+                return hc + 111;
+        }
+
+        return 0;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void afe(cc* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Free();
+        *(int*)i = 0;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider aff(cc* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (System.Security.Cryptography.MD5CryptoServiceProvider)handle.Target;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void afg(cd* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Free();
+        *(int*)i = 0;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Xml.XmlWriter afh(cd* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (System.Xml.XmlWriter)handle.Target;
+    }
+
+    internal static unsafe void afr(CArchive* ar, Filter* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+            AfxThrowInvalidArgException();
+
+        if ((*(int*)((nint)ar + 24) & 1) == 0)
+        {
+            uint remaining = unchecked((uint)(nCount));
+            Filter* current = pElements;
+            if (remaining > 0)
+            {
+                do
+                {
+                    uint chunk;
+                    if (remaining < 268435455U)
+                        chunk = remaining;
+                    else
+                        chunk = 268435455;
+                    aqx((CArchive*)ar, current, chunk * 8);
+                    remaining -= chunk;
+                    current = (Filter*)((int)(chunk * 8) + (nint)current);
+                }
+                while (remaining > 0);
+            }
+
+            return;
+        }
+
+        {
+            uint remaining = unchecked((uint)(nCount));
+            Filter* current = pElements;
+            if (remaining == 0)
+                return;
+
+            do
+            {
+                uint chunk;
+                if (remaining < 268435455U)
+                    chunk = remaining;
+                else
+                    chunk = 268435455;
+                uint bytes = unchecked(chunk * 8);
+                if (aqw((CArchive*)ar, current, bytes) != bytes)
+                {
+                    AfxThrowArchiveException(3, null);
+                    return;
+                }
+
+                remaining -= chunk;
+                current = (Filter*)((int)(chunk * 8) + (nint)current);
+            }
+            while (remaining > 0);
+        }
+    }
+
+    internal static unsafe void delete(void* i, void* n)
+    {
+    }
+
+    internal static int _AfxInitManaged()
+    {
+        return 0;
+    }
+
+    internal static unsafe uint GetTempFileName(char* lpPathName, char* lpPrefixString, uint uUnique, char* lpTempFileName)
+    {
+        return GetTempFileNameW(lpPathName, lpPrefixString, uUnique, lpTempFileName);
+    }
+
+    internal static unsafe void afu(CEvernoteLinkApp* i)
+    {
+        arl((CWinApp*)i);
+    }
+
+    internal static unsafe int afx(CEvernoteLinkApp* i)
+    {
+        ark((CWinApp*)i);
+        return 1;
+    }
+
+    internal static unsafe uint afy(CWinApp* i)
+    {
+        return 5000;
+    }
+
+    internal static unsafe void* afz(CWinApp* i)
+    {
+        return null;
+    }
+
+    internal static unsafe uint aga(CWinApp* i)
+    {
+        return 0;
+    }
+
+    internal static unsafe int agb(CWinApp* i)
+    {
+        return *(int*)((nint)i + 172) & 0x20;
+    }
+
+    internal static unsafe int agc(CWinApp* i)
+    {
+        return *(int*)((nint)i + 172) & 0x10;
+    }
+
+    internal static unsafe int agd(CWinApp* i)
+    {
+        return *(int*)((nint)i + 172) & 8;
+    }
+
+    internal static unsafe int age(CWinApp* i)
+    {
+        return *(int*)((nint)i + 172) & 4;
+    }
+
+    internal static unsafe int agf(CWinApp* i)
+    {
+        return *(int*)((nint)i + 172) & 2;
+    }
+
+    internal static unsafe int agg(CWinApp* i)
+    {
+        return *(int*)((nint)i + 172) & 1;
+    }
+
+    internal static unsafe void agl(NewNoteDialog* i, CDataExchange* pDX)
+    {
+        DDX_Control((CDataExchange*)pDX, 10007, (CWnd*)((nint)i + 160));
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical()]
+    internal static unsafe void agp(cq* i)
+    {
+        var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        handle.Free();
+        *(int*)i = 0;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe Evernote.EDAM.Type.Notebook agq(cq* i)
+    {
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
+        return (Evernote.EDAM.Type.Notebook)handle.Target;
+    }
+
+    internal static unsafe void ahy()
+    {
+        _atexit_m((delegate*<void>)(&ahz));
+    }
+
+    internal static unsafe int aic(char* _First1, char* _First2, uint _Count)
+    {
+        char* right = _First2;
+        char* left = _First1;
+        for (uint remaining = _Count; 0 < remaining; remaining--)
+        {
+            if (*(ushort*)left != *(ushort*)right)
+            {
+                int result = -1;
+
+                if (unchecked((uint)(*(ushort*)left)) >= unchecked((uint)(*(ushort*)right)))
+                    result = -result;
+                return result;
+            }
+
+            left = (char*)((nint)left + 2);
+            right = (char*)((nint)right + 2);
+        }
+
+        return 0;
+    }
+
+    internal static unsafe void aie(CHtmlControlSite* i, int dwDispID, ushort wFlags, ushort vtRet, void* pvRet, byte* pbParamInfo, sbyte* argList)
+    {
+        if (dwDispID != -516 && dwDispID != -518)
+        {
+            arx((COleControlSite*)i, dwDispID, wFlags, vtRet, pvRet, pbParamInfo, argList);
+        }
+    }
+
+    internal static unsafe int aih(CHtmlControlSite.XDocHostUIHandler* i, IDispatch** n)
+    {
+        return 1;
+    }
+
+    internal static unsafe int aii(CHtmlControlSite.XDocHostUIHandler* i, uint n, tagPOINT* p, IUnknown* t, IDispatch* x)
+    {
+        return 1;
+    }
+
+    internal static unsafe int aik(CHtmlControlSite.XDocHostUIHandler* i, uint n, IOleInPlaceActiveObject* p, IOleCommandTarget* t, IOleInPlaceFrame* x, IOleInPlaceUIWindow* ar)
+    {
+        return 1;
+    }
+
+    internal static unsafe int ail(CHtmlControlSite.XDocHostUIHandler* i)
+    {
+        return 0;
+    }
+
+    internal static unsafe int aim(CHtmlControlSite.XDocHostUIHandler* i)
+    {
+        return 0;
+    }
+
+    internal static unsafe int ain(CHtmlControlSite.XDocHostUIHandler* i, int n)
+    {
+        return 0;
+    }
+
+    internal static unsafe int aio(CHtmlControlSite.XDocHostUIHandler* i, int n)
+    {
+        return 0;
+    }
+
+    internal static unsafe int aip(CHtmlControlSite.XDocHostUIHandler* i, int n)
+    {
+        return 0;
+    }
+
+    internal static unsafe int aiq(CHtmlControlSite.XDocHostUIHandler* i, tagRECT* n, IOleInPlaceUIWindow* p, int t)
+    {
+        return 0;
+    }
+
+    internal static unsafe int air(CHtmlControlSite.XDocHostUIHandler* i, tagMSG* n, _GUID* p, uint t)
+    {
+        return 1;
+    }
+
+    internal static unsafe int ais(CHtmlControlSite.XDocHostUIHandler* i, char** n, uint p)
+    {
+        return 1;
+    }
+
+    internal static unsafe int ait(CHtmlControlSite.XDocHostUIHandler* i, IDropTarget* n, IDropTarget** p)
+    {
+        return 1;
+    }
+
+    internal static unsafe int aiu(CHtmlControlSite.XDocHostUIHandler* i, uint n, char* p, char** t)
+    {
+        return 1;
+    }
+
+    internal static unsafe int aiv(CHtmlControlSite.XDocHostUIHandler* i, IDataObject* n, IDataObject** p)
+    {
+        return unchecked((int)0x80004001);
+    }
+
+    internal static unsafe uint aiw(CHtmlControlSite.XDocHostUIHandler* i)
+    {
+        return aru((CCmdTarget*)((nint)i - 236));
+    }
+
+    internal static unsafe uint aix(CHtmlControlSite.XDocHostUIHandler* i)
+    {
+        return art((CCmdTarget*)((nint)i - 236));
+    }
+
+    internal static unsafe int aiy(CHtmlControlSite.XDocHostUIHandler* i, _GUID* iid, void** ppvObj)
+    {
+        return unchecked((int)ars((CCmdTarget*)((nint)i - 236), iid, ppvObj));
+    }
+
+    internal static unsafe uint aiz(CHtmlControlSite.XDocHostShowUI* i)
+    {
+        return aru((CCmdTarget*)((nint)i - 240));
+    }
+
+    internal static unsafe uint aja(CHtmlControlSite.XDocHostShowUI* i)
+    {
+        return art((CCmdTarget*)((nint)i - 240));
+    }
+
+    internal static unsafe int ajb(CHtmlControlSite.XDocHostShowUI* i, _GUID* iid, void** ppvObj)
+    {
+        return unchecked((int)ars((CCmdTarget*)((nint)i - 240), iid, ppvObj));
+    }
+
+    internal static unsafe int ajc(CHtmlControlSite.XDocHostShowUI* i, HWND__* hwnd, char* lpstrText, char* lpstrCaption, uint dwType, char* lpstrHelpFile, uint dwHelpContext, int* plResult)
+    {
+        return 0;
+    }
+
+    internal static unsafe int ajd(CHtmlControlSite.XDocHostShowUI* i, HWND__* hwnd, char* pszHelpFile, uint uCommand, uint dwData, tagPOINT ptMouse, IDispatch* pDispatchObjectHit)
+    {
+        return 0;
+    }
+
+    internal static unsafe CRuntimeClass* aje()
+    {
+        return arr();
+    }
+
+    internal static unsafe AFX_MSGMAP* ajg(WebLoginDialog* i)
+    {
+        return ajh();
+    }
+
+    internal static unsafe void ajm(WebLoginDialog* i, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe void ajp(std.en* i)
+    {
+        ajw((std.eq*)i);
+    }
+
+    internal static unsafe void ajq(std.eo* i)
+    {
+        ajr((std.ep*)i);
+    }
+
+    internal static unsafe void ajt(WebLoginDialog* i, IDispatch* pDisp, tagVARIANT* URL)
+    {
+    }
+
+    internal static unsafe void ajv(std.em* i)
+    {
+        if (unchecked((uint)(*(int*)((nint)i + 20))) >= 8)
+            delete((void*)*(int*)i);
+        *(int*)((nint)i + 20) = 7;
+        *(int*)((nint)i + 16) = 0;
+        *(short*)i = 0;
+    }
+
+    internal static unsafe std.em* ajy(std.em* i, std.em* _Right)
+    {
+        if (i != _Right)
+        {
+            if (unchecked((uint)(*(int*)((nint)i + 20))) >= 8)
+                delete((void*)*(int*)i);
+            *(int*)((nint)i + 20) = 7;
+            *(int*)((nint)i + 16) = 0;
+            *(short*)i = 0;
+            if (unchecked((uint)(*(int*)((nint)_Right + 20))) < 8)
+            {
+                memmove(i, (void*)_Right, unchecked((uint)(*(int*)((nint)_Right + 16) * 2 + 2)));
+            }
+            else
+            {
+                *(int*)i = *(int*)_Right;
+                *(int*)_Right = 0;
+            }
+            *(int*)((nint)i + 16) = *(int*)((nint)_Right + 16);
+            *(int*)((nint)i + 20) = *(int*)((nint)_Right + 20);
+            *(int*)((nint)_Right + 20) = 7;
+            *(int*)((nint)_Right + 16) = 0;
+            *(short*)_Right = 0;
+        }
+        return (std.em*)i;
+    }
+
+    internal static unsafe void aka(std.eu* i)
+    {
+        delete((void*)*(int*)((nint)i + 4));
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool akb(std.el* i, std.em* _Left, std.em* _Right)
+    {
+        char* _Ptr1;
+
+        var rightLength = unchecked((uint)(*(int*)((nint)_Right + 16)));
+        if (unchecked((uint)(*(int*)((nint)_Right + 20))) >= 8)
+            _Ptr1 = (char*)*(int*)_Right;
+        else
+            _Ptr1 = (char*)_Right;
+        return ale(_Left, 0, unchecked((uint)(*(int*)((nint)_Left + 16))), _Ptr1, rightLength) < 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool akd(std.em* i, char* _Ptr)
+    {
+        if (_Ptr != null)
+        {
+            uint capacity = unchecked((uint)(*(int*)((nint)i + 20)));
+            char* _Ptr1;
+
+            if (capacity >= 8)
+                _Ptr1 = (char*)*(int*)i;
+            else
+                _Ptr1 = (char*)i;
+
+            if ((nuint)(nint)_Ptr >= (nuint)(nint)_Ptr1)
+            {
+                char* _Ptr21;
+
+                if (capacity >= 8)
+                    _Ptr21 = (char*)*(int*)i;
+                else
+                    _Ptr21 = (char*)i;
+
+                if ((nuint)(*(int*)((nint)i + 16) * 2 + (nint)_Ptr21) > (nuint)(nint)_Ptr)
+                    return true;
+            }
+        }
+        return false;
+    }
+
+    internal static unsafe std.es* aki(std.ev._Node* _Pnode)
+    {
+        return (std.es*)((nint)_Pnode + 12);
+    }
+
+    internal static unsafe void akj(std.ex* i, std.ev._Node* _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe std.ev._Node** akl(std.eq* i)
+    {
+        return (std.ev._Node**)(*(int*)((nint)i + 4) + 4);
+    }
+
+    internal static unsafe sbyte* akm(std.ev._Node* _Pnode)
+    {
+        return (sbyte*)((nint)_Pnode + 68);
+    }
+
+    internal static unsafe sbyte* akn(std.ev._Node* _Pnode)
+    {
+        return (sbyte*)((nint)_Pnode + 69);
+    }
+
+    internal static unsafe std.ev._Node** ako(std.ev._Node* _Pnode)
+    {
+        return (std.ev._Node**)_Pnode;
+    }
+
+    internal static unsafe std.ev._Node** akp(std.ev._Node* _Pnode)
+    {
+        return (std.ev._Node**)((nint)_Pnode + 4);
+    }
+
+    internal static unsafe std.ev._Node** akq(std.ev._Node* _Pnode)
+    {
+        return (std.ev._Node**)((nint)_Pnode + 8);
+    }
+
+    internal static unsafe void akr(std.eq* i, std.ev._Node* _Rootnode)
+    {
+        std.ev._Node* _Left = _Rootnode;
+        if (*(sbyte*)((nint)_Rootnode + 69) == 0)
+        {
+            do
+            {
+                akr((std.eq*)i, (std.ev._Node*)*(int*)((nint)_Left + 8));
+                _Left = (std.ev._Node*)*(int*)_Left;
+                std.es* p = (std.es*)((nint)_Rootnode + 12);
+
+                ali((std.ez*)p);
+                delete((void*)_Rootnode);
+                _Rootnode = _Left;
+            }
+            while (*(sbyte*)((nint)_Left + 69) == 0);
+        }
+    }
+
+    internal static unsafe void aky(sbyte* _Left, sbyte* _Right)
+    {
+        sbyte _Val = *_Left;
+
+        *_Left = *_Right;
+        *_Right = _Val;
+    }
+
+    internal static unsafe std.es* akz(std.es* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void ala(std.et* _Alval, std.es* _Pdest)
+    {
+        ali((std.ez*)_Pdest);
+    }
+
+    internal static unsafe void all(std.et* _Alval, std.es* _Pdest, std.eo* _Src)
+    {
+        std.es* dest = _Pdest;
+        bool constructed = false;
+
+        try
+        {
+            if (_Pdest != null)
+            {
+                alm((std.es*)_Pdest, (std.eo*)_Src);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)dest, (void*)_Pdest);
+            }
+        }
+    }
+
+    internal static unsafe void aln(ATL.CComVariant* i)
+    {
+        VariantClear((tagVARIANT*)i);
+    }
+
+    internal static unsafe int alo(CWnd* i, tagCREATESTRUCTW* lpCreateStruct)
+    {
+        return apq((CWnd*)i);
+    }
+
+    internal static unsafe PostDllMain* alp(PostDllMain* i)
+    {
+        *(int*)i = 0;
+        *(int*)i = AfxIsModuleDll();
+        HINSTANCE__* localhInst = AfxGetInstanceHandleHelper();
+        *(int*)((nint)i + 4) = (int)localhInst;
+
+        if (*(int*)i != 0)
+            InternalDllMain(localhInst, 1U, null);
+        return i;
+    }
+
+    internal static unsafe void alq(PostDllMain* i)
+    {
+        if (*(int*)i != 0)
+            InternalDllMain((HINSTANCE__*)*(int*)((nint)i + 4), 0U, null);
+    }
+
+    internal static unsafe PostRawDllMain* alt(PostRawDllMain* i)
+    {
+        RawDllMain(null, 1U, null);
+        return i;
+    }
+
+    internal static unsafe void alu()
+    {
+        RawDllMain(null, 1U, null);
+
+        _atexit_m((delegate* <void>)(&alv));
+    }
+
+    internal static unsafe void alv()
+    {
+        RawDllMain(null, 0U, null);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool alw()
+    {
+        if (__native_dllmain_reason == unchecked((uint)(-1)))
+        {
+            return true;
+        }
+
+        if (__native_vcclrit_reason != unchecked((uint)(-1)))
+        {
+            return true;
+        }
+
+        return (__native_dllmain_reason != 1 && __native_dllmain_reason != 0);
+    }
+
+    internal static void alx(System.Exception innerException, System.Exception nestedException)
+    {
+        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    }
+
+    internal static void aly(string errorMessage)
+    {
+        throw new b.ModuleLoadException(errorMessage);
+    }
+
+    internal static void aly(string errorMessage, System.Exception innerException)
+    {
+        throw new b.ModuleLoadException(errorMessage, innerException);
+    }
+
+    internal static void alz(System.EventHandler handler)
+    {
+        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Guid ama(_GUID* guid)
+    {
+        return new System.Guid(*((uint*)guid), *((ushort*)((nint)guid + 4)), *((ushort*)((nint)guid + 6)), *((byte*)((nint)guid + 8)), *((byte*)((nint)guid + 9)), *((byte*)((nint)guid + 10)), *((byte*)((nint)guid + 11)), *((byte*)((nint)guid + 12)), *((byte*)((nint)guid + 13)), *((byte*)((nint)guid + 14)), *((byte*)((nint)guid + 15)));
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe int amd(void* cookie)
+    {
+        System.GC.KeepAlive(2147483647);
+        return 0;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool amg()
+    {
+        return ame() && !wg || amf() && !wi && __native_startup_state == 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool amh()
+    {
+        return wh;
+    }
+
+    internal static void amj()
+    {
+        vy = 0;
+    }
+
+    internal static void amk()
+    {
+        vo = 0;
+    }
+
+    internal static void aml()
+    {
+        vt = false;
+    }
+
+    internal static void amm()
+    {
+        wb = b.Progress.State.Unavailable;
+    }
+
+    internal static void amn()
+    {
+        vw = b.Progress.State.Unavailable;
+    }
+
+    internal static void amo()
+    {
+        we = b.Progress.State.Unavailable;
+    }
+
+    internal static void amp()
+    {
+        vr = b.Progress.State.Unavailable;
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe void amr(b.LanguageSupport* i)
+    {
+        yy((az*)i, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        ami();
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void amv(b.LanguageSupport* i)
+    {
+        yy((az*)i, "The C++ module failed to load during registration for the unload events.\n");
+        alz(new System.EventHandler(ana));
+    }
+
+    [System.Security.SecurityCritical]
+    internal static void amx()
+    {
+        _app_exit_callback();
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe int amy(void* cookie)
+    {
+        _exit_callback();
+        wg = false;
+        if (wm)
+        {
+            _cexit();
+            __native_startup_state = __enative_startup_state.__uninitialized;
+            wm = false;
+        }
+        wi = false;
+        return 0;
+    }
+
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Runtime.ConstrainedExecution.PrePrepareMethod]
+    [System.Security.SecurityCritical]
+    internal static void ana(object source, System.EventArgs arguments)
+    {
+        if (vy != 0 && System.Threading.Interlocked.Exchange(ref vo, 1) == 0)
+        {
+            bool shouldWait = System.Threading.Interlocked.Decrement(ref wj) == 0;
+
+            amx();
+
+            if (shouldWait)
+            {
+                amz();
+            }
+        }
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void anb(b.LanguageSupport* i, System.Exception innerException)
+    {
+        try
+        {
+            bool shouldWait = System.Threading.Interlocked.Decrement(ref wj) == 0;
+
+            amx();
+
+            if (shouldWait)
+            {
+                amz();
+            }
+        }
+        catch (System.Exception ex)
+        {
+            alx((System.Exception)innerException, (System.Exception)ex);
+        }
+        catch
+        {
+            alx((System.Exception)innerException, null);
+        }
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe b.LanguageSupport* anc(b.LanguageSupport* i)
+    {
+        yw((az*)i);
+        return i;
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe void ane(b.LanguageSupport* i)
+    {
+        yx((az*)i);
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    internal static unsafe void anf(b.LanguageSupport* i)
+    {
+        bool isRefCounted = false;
+        System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
+        try
+        {
+            yy((az*)i, "The C++ module failed to load.\n");
+            System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions(); try { }
+            finally
+            {
+                System.Threading.Interlocked.Increment(ref wj);
+                isRefCounted = true;
+            }
+            amw((b.LanguageSupport*)i);
+        }
+        catch (System.Exception ex)
+        {
+            if (isRefCounted)
+            {
+                anb((b.LanguageSupport*)i, (System.Exception)ex);
+            }
+            aly(yz((az*)i), (System.Exception)ex);
+        }
+        catch
+        {
+            if (isRefCounted)
+            {
+                anb((b.LanguageSupport*)i, null);
+            }
+            aly(yz((az*)i), (System.Exception)null);
+        }
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe System.ValueType anh()
+    {
+        if (wt != null)
+        {
+            System.IntPtr handlePtr = new System.IntPtr(wt);
+            var handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(handlePtr);
+            return (System.ValueType)handle;
+        }
+
+        return null;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void ani(object value)
+    {
+        wt = null;
+        anj(value);
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool anm()
+    {
+        return ank() != null;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static void ann()
+    {
+        if (!anm())
+        {
+            ani(new object());
+            wu = 0;
+        }
+        wu++;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static void ano()
+    {
+        wu--;
+        if (wu == 0)
+        {
+            anl();
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void anp()
+    {
+        System.Threading.Monitor.Enter(ank());
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void anq()
+    {
+        System.Threading.Monitor.Exit(ank());
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool anr()
+    {
+        bool enteredStartupLock = false;
+        if (anm())
+        {
+            anp();
+            enteredStartupLock = true;
+        }
+        return enteredStartupLock;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ans()
+    {
+        bool exitedStartupLock = false;
+        if (anm())
+        {
+            anq();
+            exitedStartupLock = true;
+        }
+        return exitedStartupLock;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ant()
+    {
+        ann();
+        return anm();
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void anu()
+    {
+        ano();
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+    {
+        delegate*<void> registered = null;
+
+        if (func == null)
+            return -1;
+
+        if (anr() == true)
+        {
+            try
+            {
+                try
+                {
+                    var begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+                    var end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+                    int usedBytes = unchecked((int)((nint)end - (nint)begin));
+
+                    if (unchecked(*__pexit_list_size - 1) < ((uint)usedBytes >> 2))
+                    {
+                        try
+                        {
+                            uint currentBytes = unchecked(*__pexit_list_size * 4);
+                            uint growBytes;
+                            if (currentBytes < 2048)
+                                growBytes = currentBytes;
+                            else
+                                growBytes = 2048;
+
+                            System.IntPtr grown = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*)begin), new System.IntPtr(unchecked((int)(currentBytes + growBytes))));
+                            end = (delegate*<void>*)((nint)grown.ToPointer() + usedBytes);
+                            begin = (delegate*<void>*)grown.ToPointer();
+                            uint currentSize = *__pexit_list_size;
+                            uint growSize;
+
+                            if (512 < currentSize)
+                                growSize = 512;
+                            else
+                                growSize = currentSize;
+
+                            *__pexit_list_size = currentSize + growSize;
+                        }
+                        catch (System.OutOfMemoryException)
+                        {
+                            System.IntPtr grown = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*)begin), new System.IntPtr(unchecked((int)(*__pexit_list_size * 4 + 8))));
+
+                            end = (delegate*<void>*)((nint)grown.ToPointer() - (nint)begin + (nint)end);
+                            begin = (delegate*<void>*)grown.ToPointer();
+                            *__pexit_list_size = *__pexit_list_size + 4;
+                        }
+                    }
+
+                    *end = func;
+                    end = end + 1;
+                    registered = func;
+                    *__ponexitbegin_e = (delegate*<void>*)EncodePointer(begin);
+                    *__ponexitend_e = (delegate*<void>*)EncodePointer(end);
+                }
+                catch (System.OutOfMemoryException)
+                {
+                }
+            }
+            finally
+            {
+                ans();
+            }
+
+            if (registered != null)
+                return 0;
+        }
+
+        return -1;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe int _initatexit_m()
+    {
+        System.IntPtr list;
+        int result = 0;
+
+        if (ant() == true)
+        {
+            list = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            wr = (delegate*<void>*)EncodePointer((void*)list);
+            ws = wr;
+            wq = 32;
+            result = 1;
+        }
+
+        return result;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe int _initatexit_app_domain()
+    {
+        System.IntPtr list;
+
+        if (ant() == true)
+        {
+            list = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer((void*)list);
+            __onexitend_app_domain = __onexitbegin_app_domain;
+            __exit_list_size_app_domain = 32;
+        }
+
+        return 1;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static System.ModuleHandle anv()
+    {
+        return typeof(b.ThisModule).Module.ModuleHandle;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe delegate*<void*> anw(delegate*<void*> methodToken)
+    {
+        var module = anv();
+        var method = module.ResolveMethodHandle(unchecked((int)(methodToken)));
+        System.IntPtr functionPointer = method.GetFunctionPointer();
+        return (delegate*<void*>)(functionPointer).ToPointer();
+    }
+}
