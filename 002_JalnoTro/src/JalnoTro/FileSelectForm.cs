@@ -812,9 +812,9 @@ namespace JalnoTro
                 if (listView1.SelectedIndices.Count > 0)
                 {
                     DocItemMetaInfo docInfo = (DocItemMetaInfo)(ItemCache[listView1.SelectedIndices[0]].Tag);
-                    // LockActive when the box is checked, LockPassive otherwise; HandleOpen may
-                    // still turn this into ReadActive.
-                    this.HandleOpen(docInfo, (cbLock.Checked == true) ? DMSConnector.OpenMode.LockActive : DMSConnector.OpenMode.LockPassive);
+                    // OPEN_READWRITE (locked) when the box is checked, OPEN_NONE otherwise; HandleOpen may
+                    // still turn this into OPEN_READONLY.
+                    this.HandleOpen(docInfo, (cbLock.Checked == true) ? DMSConnector.OpenMode.OPEN_READWRITE : DMSConnector.OpenMode.OPEN_NONE);
                 }
             }
             else
@@ -885,9 +885,9 @@ namespace JalnoTro
                 m_selectedDoc = docItem.fullPath;
                 m_selectedDocItem = docItem;
                 // The lock mode is kept only when locking is allowed, the folder is writable and
-                // the box is checked; otherwise it is ReadActive. With the callers shown, a
-                // checked box also means openMode is LockActive.
-                m_selectedDocItem.openMode = (m_bNoFileLock == false && m_isCurrFolderWritable && cbLock.Checked == true) ? openMode : DMSConnector.OpenMode.ReadActive;
+                // the box is checked; otherwise it is OPEN_READONLY. With the callers shown, a
+                // checked box also means openMode is OPEN_READWRITE.
+                m_selectedDocItem.openMode = (m_bNoFileLock == false && m_isCurrFolderWritable && cbLock.Checked == true) ? openMode : DMSConnector.OpenMode.OPEN_READONLY;
                 DialogResult = DialogResult.OK;
                 Close();
             }
@@ -1018,7 +1018,7 @@ namespace JalnoTro
                     if (lvItem != null)
                     {
                         DocItemMetaInfo docInfo = (DocItemMetaInfo)lvItem.Tag;
-                        this.HandleOpen(docInfo, (cbLock.Checked == true) ? DMSConnector.OpenMode.LockActive : DMSConnector.OpenMode.LockPassive);
+                        this.HandleOpen(docInfo, (cbLock.Checked == true) ? DMSConnector.OpenMode.OPEN_READWRITE : DMSConnector.OpenMode.OPEN_NONE);
                     }
                 }
                 else
