@@ -53,709 +53,709 @@ internal partial class Module1
 	[SecurityCritical]
 	public static extern unsafe void* EncodePointer(void* Ptr);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U2)]
 	internal static extern unsafe char CStringGetAt(ATL.ap* self, int index);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* CStringGetString(ATL.ap* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* CStringGetBuffer(ATL.ap* self, int minBufferLength);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CStringGetLength(ATL.ap* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* CStringToPointer(ATL.ap* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool CStringIsEmpty(ATL.ap* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void CStringReleaseBuffer(ATL.ap* self, int newLength);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self, ATL.ac* source);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.al* CStringAsSimpleString(ATL.ac* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self, char* source);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void CStringDestruct(ATL.ac* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringAssign(ATL.ac* self, ATL.ac* source);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringAssign(ATL.ac* self, char* source);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringAssign(ATL.ac* self, sbyte* source);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringAppend(ATL.ac* self, ATL.ap* source);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringAppend(ATL.ac* self, sbyte character);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CStringFind(ATL.ac* self, char* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringTokenize(ATL.ac* self, ATL.ac* result, char* tokens, int* start);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CStringFindChar(ATL.ac* self, [MarshalAs(UnmanagedType.U2)] char character, int start);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CStringCompareNoCase(ATL.ac* self, char* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringTrim(ATL.ac* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringMid(ATL.ac* self, ATL.ac* result, int first);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringMid(ATL.ac* self, ATL.ac* result, int first, int count);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringLeft(ATL.ac* self, ATL.ac* result, int count);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CStringLoadString(ATL.ac* self, HINSTANCE__* instance, uint id);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ap* SimpleStringConstruct(ATL.ap* self, ATL.IAtlStringMgr* manager);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SimpleStringDestruct(ATL.ap* self);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SimpleStringConcatenate(ATL.ap* destination, char* first, int firstLength, char* second, int secondLength);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self, ATL.IAtlStringMgr* manager);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self, sbyte* source, ATL.IAtlStringMgr* manager);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.IAtlStringMgr* CStringGetManager(ATL.ac* self);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* @new(uint size);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* LocalFree(void* hMem);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetWindowTextLengthW(HWND__* hWnd);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint ArchiveRead(CArchive* self, void* buffer, uint count);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ArchiveWrite(CArchive* self, void* buffer, uint count);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint ArchiveReadCount(CArchive* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ArchiveWriteCount(CArchive* self, uint count);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void AfxThrowInvalidArgException();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe tagMSG* AfxGetCurrentMessage();
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint WndGetStyle(CWnd* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WndModifyStyle(CWnd* self, uint remove, uint add, uint flags);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CWnd* WndGetParent(CWnd* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CWnd* WndFromHandle(HWND__* hWnd);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WndSubclassWindow(CWnd* self, HWND__* hWnd);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HWND__* WndUnsubclassWindow(CWnd* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void WndSetWindowText(CWnd* self, char* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void WndGetWindowText(CWnd* self, ATL.ac* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WndShowWindow(CWnd* self, int command);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CWnd* WndSetFocus(CWnd* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WndPreTranslateMessage(CWnd* self, tagMSG* message);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WndDefault(CWnd* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void WndDestruct(CWnd* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("GDI32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetTextExtentPoint32W(HDC__* hdc, char* lpString, int c, tagSIZE* psizl);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int MapDialogRect(HWND__* hDlg, tagRECT* lpRect);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* CharNextW(char* lpsz);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint RegisterWindowMessageW(char* lpString);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SysFreeString(char* bstrString);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CGdiObject* GdiObjectFromHandle(void* handle);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int PostMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* LockResource(void* hResData);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HWND__* GetFocus();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void AfxThrowOleException(int sc);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HWND__* GetParent(HWND__* hWnd);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int memcpy_s(void* dest, uint destSize, void* src, uint count);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HICON__* LoadCursorW(HINSTANCE__* hInstance, char* lpCursorName);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe AFX_MODULE_STATE* AfxGetModuleState();
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* pointer);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CPlex* PlexCreate(CPlex** head, uint max, uint elementSize);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void PlexFreeDataChain(CPlex* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void SetLastError(uint dwErrCode);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetLastError();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int DeactivateActCtx(uint dwFlags, uint ulCookie);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GlobalUnlock(void* hMem);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int MultiByteToWideChar(uint CodePage, uint dwFlags, sbyte* lpMultiByteStr, int cbMultiByte, char* lpWideCharStr, int cchWideChar);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DeleteArray(void* pointer);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetWindowContextHelpId(HWND__* hWnd, uint dwContextHelpId);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* _recalloc(void* memblock, uint num, uint size);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CFont* DcSelectFont(CDC* self, CFont* font);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ComboGetLbText(CComboBox* self, int index, ATL.ac* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ComboDestruct(CComboBox* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* SysAllocStringLen(char* strIn, uint ui);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetWindowTextW(HWND__* hWnd, char* lpString, int nMaxCount);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HINSTANCE__* LoadLibraryW(char* lpLibFileName);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* GlobalAlloc(uint uFlags, uint dwBytes);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void VariantInit(tagVARIANT* pvarg);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ActivateActCtx(void* hActCtx, uint* lpCookie);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void AfxThrowMemoryException();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HWND__* GetDlgItem(HWND__* hDlg, int nIDDlgItem);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetWindowLongW(HWND__* hWnd, int nIndex, int dwNewLong);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int EndDialog(HWND__* hDlg, int nResult);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SendDlgItemMessageW(HWND__* hDlg, int nIDDlgItem, uint Msg, uint wParam, int lParam);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetWindowPos(HWND__* hWnd, HWND__* hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ListInsertItem(CListCtrl* self, int mask, int item, uint text, char* state, int stateMask, uint image, uint param, int indent);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ListSetItemState(CListCtrl* self, int item, uint state, uint stateMask);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* ListGetItemText(CListCtrl* self, ATL.ac* result, int item, int subItem);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint ListGetItemData(CListCtrl* self, int item);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ListSetItem(CListCtrl* self, uint mask, int item, char* text, uint state, uint stateMask, int image, int param);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ListDestruct(CListCtrl* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AfxThrowArchiveException(int cause, char* fileName);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HINSTANCE__* GetModuleHandleW(char* lpModuleName);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("GDI32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetObjectW(void* h, int c, void* pv);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* __RTDynamicCast(void* inptr, int vfDelta, void* srcType, void* targetType, int isReference);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CStringList* StringListConstruct(CStringList* self, int blockSize);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe __POSITION* StringListAddTail(CStringList* self, ATL.ac* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StringListRemoveAll(CStringList* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StringListDestruct(CStringList* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HBITMAP__* LoadBitmapW(HINSTANCE__* hInstance, char* lpBitmapName);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint wcsnlen(char* str, uint numberOfElements);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* GlobalLock(void* hMem);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HWND__* CreateWindowExW(uint dwExStyle, char* lpClassName, char* lpWindowName, uint dwStyle, int X, int Y, int nWidth, int nHeight, HWND__* hWndParent, HMENU__* hMenu, HINSTANCE__* hInstance, void* lpParam);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("ole32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CreateStreamOnHGlobal(void* hGlobal, int fDeleteOnRelease, IStream** ppstm);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.IAtlStringMgr* AfxGetStringManager();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("SHLWAPI.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* PathFindExtensionW(char* pszPath);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* calloc(uint num, uint size);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void free(void* memblock);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InterlockedDecrement(int* Addend);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int MessageBoxW(HWND__* hWnd, char* lpText, char* lpCaption, uint uType);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void EditDestruct(CEdit* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int GetSystemMetrics(int nIndex);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InterlockedIncrement(int* Addend);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* LoadResource(HINSTANCE__* hModule, HRSRC__* hResInfo);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HRSRC__* FindResourceW(HINSTANCE__* hModule, char* lpName, char* lpType);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetDlgItemTextW(HWND__* hDlg, int nIDDlgItem, char* lpString);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int EnableWindow(HWND__* hWnd, int bEnable);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CImageList* ImageListConstruct(CImageList* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ImageListCreate(CImageList* self, int bitmapId, int width, uint grow, int mask, int flags);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CImageList* ImageListFromHandle(_IMAGELIST* handle);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ImageListDestruct(CImageList* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("SHLWAPI.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void PathRemoveExtensionW(char* pszPath);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int lstrlenA(sbyte* lpString);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetWindowTextW(HWND__* hWnd, char* lpString);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlLoadTypeLib(HINSTANCE__* hInstTypeLib, char* lpszIndex, char** pbstrPath, ITypeLib** ppTypeLib);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int AtlAxWinInit();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlAxGetHost(HWND__* h, IUnknown** pp);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlAxCreateControlLicEx(char* lpszName, HWND__* hWnd, IStream* pStream, IUnknown** ppUnkContainer, IUnknown** ppUnkControl, _GUID* iidSink, IUnknown* punkSink, char* bstrLic);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlGetPerUserRegistration(bool* pbEnabled);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlRegisterClassCategoriesHelper(_GUID* clsid, ATL._ATL_CATMAP_ENTRY* pCatMap, int bRegister);
@@ -764,152 +764,152 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FreeThunkProc(void* proc);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int wcsncpy_s(char* strDest, uint numberOfElements, char* strSource, uint count);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HWND__* GetWindow(HWND__* hWnd, uint uCmd);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint SysStringLen(char* pbstr);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CWindowDC* WindowDcConstruct(CWindowDC* self, CWnd* window);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void WindowDcDestruct(CWindowDC* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CRuntimeClass* WndGetRuntimeClass();
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WndCreateControl(CWnd* self, _GUID* clsid, char* windowName, uint style, tagRECT* rect, CWnd* parent, uint id, CFile* persist, int storage, char* licenseKey);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StringMemberDestruct(ATL.ap* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int DeleteFileW(char* lpFileName);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int __CxxQueryExceptionSize();
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxDetectRethrow(void* exceptionPointers);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("RPCRT4.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int UuidToStringW(_GUID* Uuid, ushort** StringUuid);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("ole32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CoCreateGuid(_GUID* pguid);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void __CxxUnregisterExceptionObject(void* storage, int rethrow);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("RPCRT4.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcStringFreeW(ushort** String);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxExceptionFilter(void* exceptionPointers, void* type, int flags, void* handler);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxRegisterExceptionObject(void* exceptionPointers, void* storage);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCP100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ThrowLengthError(sbyte* message);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCP100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ThrowOutOfRange(sbyte* message);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.exception* ExceptionConstruct(std.exception* self, std.exception* source);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.exception* ExceptionConstruct(std.exception* self, sbyte** message);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ExceptionDestruct(std.exception* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* CStringGetBuffer(ATL.ap* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* CStringGetBufferSetLength(ATL.ap* self, int length);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CStringRemoveChar(ATL.ac* self, [MarshalAs(UnmanagedType.U2)] char character);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringMakeLower(ATL.ac* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringRight(ATL.ac* self, ATL.ac* result, int count);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("SHLWAPI.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void PathStripPathW(char* pszPath);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetWindowRect(HWND__* hWnd, tagRECT* lpRect);
@@ -918,27 +918,27 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void CombineNativePath(char* first, char* second, char* third);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int DialogDoModal(CDialog* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DialogDestruct(CDialog* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int FlushInstructionCache(void* hProcess, void* lpBaseAddress, uint dwSize);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InflateRect(tagRECT* lprc, int dx, int dy);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void StringListAddTail(CStringList* self, CStringList* other);
@@ -947,7 +947,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LangInfo* FindLangInfo(char* language);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* GetCurrentProcess();
@@ -956,47 +956,47 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* GetNativeInstance();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AtlWinModuleAddCreateWndData(ATL._ATL_WIN_MODULE70* pWinModule, ATL._AtlCreateWndData* pData, void* pObject);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* AtlWinModuleExtractCreateWndData(ATL._ATL_WIN_MODULE70* pWinModule);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetThreadLocale();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int SetThreadLocale(uint Locale);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int _wcsnicmp(char* string1, char* string2, uint count);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlComModuleGetClassObject(ATL._ATL_COM_MODULE70* pComModule, _GUID* rclsid, _GUID* riid, void** ppv);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int AtlSetPerUserRegistration([MarshalAs(UnmanagedType.U1)] bool bEnable);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCP100.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ContainerOrphanAll(std._Container_base0* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* CStringAllocSysString(ATL.ac* self);
@@ -1005,142 +1005,142 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void SetNativeOption([MarshalAs(UnmanagedType.U1)] bool enabled);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringAppend(ATL.ac* self, char* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringAppend(ATL.ac* self, sbyte* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CStringCompare(ATL.ac* self, char* text);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ac* CStringMakeUpper(ATL.ac* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int DestroyWindow(HWND__* hWnd);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("ADVAPI32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegSetValueExW(HKEY__* hKey, char* lpValueName, uint Reserved, uint dwType, byte* lpData, uint cbData);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("ADVAPI32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegCloseKey(HKEY__* hKey);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HICON__* SetCursor(HICON__* hCursor);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SafeArrayGetUBound(tagSAFEARRAY* psa, uint nDim, int* plUbound);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("ADVAPI32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegOpenKeyExW(HKEY__* hKey, char* lpSubKey, uint ulOptions, uint samDesired, HKEY__** phkResult);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe AFX_MAINTAIN_STATE2* MaintainStateConstruct(AFX_MAINTAIN_STATE2* self, AFX_MODULE_STATE* state);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void MaintainStateDestruct(AFX_MAINTAIN_STATE2* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SafeArrayLock(tagSAFEARRAY* psa);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InterlockedExchange(int* Target, int Value);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ExceptionDelete(CException* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SafeArrayRedim(tagSAFEARRAY* psa, tagSAFEARRAYBOUND* psaboundNew);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetWindowLongW(HWND__* hWnd, int nIndex);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InitializeCriticalSectionAndSpinCount(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("ADVAPI32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegQueryValueExW(HKEY__* hKey, char* lpValueName, uint* lpReserved, uint* lpType, byte* lpData, uint* lpcbData);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe tagSAFEARRAY* SafeArrayCreate(ushort vt, uint cDims, tagSAFEARRAYBOUND* rgsabound);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SafeArrayUnlock(tagSAFEARRAY* psa);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SafeArrayDestroy(tagSAFEARRAY* psa);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("ADVAPI32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegCreateKeyExW(HKEY__* hKey, char* lpSubKey, uint Reserved, char* lpClass, uint dwOptions, uint samDesired, _SECURITY_ATTRIBUTES* lpSecurityAttributes, HKEY__** phkResult, uint* lpdwDisposition);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int _wsplitpath_s(char* path, char* drive, uint driveNumberOfElements, char* dir, uint dirNumberOfElements, char* fname, uint nameNumberOfElements, char* ext, uint extNumberOfElements);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetModuleHandleExW(uint dwFlags, char* lpModuleName, HINSTANCE__** phModule);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlInternalQueryInterface(void* pThis, ATL._ATL_INTMAP_ENTRY* pEntries, _GUID* iid, void** ppvObject);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlUpdateRegistryFromResourceD(HINSTANCE__* hInst, char* lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries, IRegistrar* pReg);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("atl100.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int AtlCreateRegistrar(IRegistrar** ppReg);
@@ -1149,122 +1149,122 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe AFX_MODULE_STATE* AfxGetStaticModuleState();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SafeArrayGetLBound(tagSAFEARRAY* psa, uint nDim, int* plLbound);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int _wcsicmp(char* string1, char* string2);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* SysAllocString(char* psz);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCP100.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ContainerSwapAll(std._Container_base0* self, std._Container_base0* other);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void WndMoveWindow(CWnd* self, int x, int y, int width, int height, int repaint);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* wcstok_s(char* str, char* delimiters, char** context);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CRuntimeClass* DialogGetRuntimeClass();
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CDialog* DialogConstruct(CDialog* self, uint templateId, CWnd* parent);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int DialogCreate(CDialog* self, char* templateName, CWnd* parent);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DialogEndDialog(CDialog* self, int result);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AfxEnableControlContainer(COccManager* pOccManager);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void OutputDebugStringW(char* lpOutputString);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe COleControlSite* ControlSiteConstruct(COleControlSite* self, COleControlContainer* container);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ControlSiteInvokeHelper(COleControlSite* self, int dispId, ushort flags, ushort returnType, void* returnValue, byte* paramInfo, sbyte* argList);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ControlSiteDestruct(COleControlSite* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe AFX_INTERFACEMAP* ControlSiteGetInterfaceMap();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int IsWindowVisible(HWND__* hWnd);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* memmove(void* dest, void* src, uint count);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe AFX_EVENTSINKMAP* GetEventSinkMap();
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint CmdTargetQueryInterface(CCmdTarget* self, void* iid, void** ppvObj);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint CmdTargetAddRef(CCmdTarget* self);
 
-	[DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint CmdTargetRelease(CCmdTarget* self);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("OLEAUT32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int VariantClear(tagVARIANT* pvarg);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* wcschr(char* str, [MarshalAs(UnmanagedType.U2)] char c);
@@ -1273,12 +1273,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InternalDllMain(HINSTANCE__* hInstance, uint dwReason, void* lpReserved);
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int AfxIsModuleDll();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HINSTANCE__* AfxGetInstanceHandleHelper();
@@ -1291,7 +1291,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* _getFiberPtrId();
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _amsg_exit(int rterrnum);
@@ -1300,22 +1300,22 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void __security_init_cookie();
 
-	[DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(uint dwMilliseconds);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _cexit();
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* pExPtrs);
 
-	[DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void terminate();

@@ -1,0 +1,259 @@
+// The members Module1 calls and does not hold: the connector's own managed ones and the C++/CLI
+// start-up state, written from their callers, and native code of ATL, MFC, the C++ standard
+// library and the plug-in's native half, which is declared and cannot run here.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+internal partial class Module1
+{
+	/// <summary>The resource ID offset the host gives the connector (DropboxGetResourceId adds it).</summary>
+	internal static uint pk;
+
+	/// <summary>The window message a ListCtrlEx sends its parent with the chosen item's index.</summary>
+	internal static uint lm;
+
+	// The C++/CLI start-up state: initialized per process (yb), the default domain entered (yc),
+	// native code initialized (yd) and from the class constructor (yh), domains initialized (ye),
+	// and the per-process exit list (begin ym, end yn, room yl).
+	[FixedAddressValueType]
+	internal static bool yb;
+	[FixedAddressValueType]
+	internal static bool yc;
+	[FixedAddressValueType]
+	internal static bool yd;
+	[FixedAddressValueType]
+	internal static bool yh;
+	[FixedAddressValueType]
+	internal static int ye;
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* ym;
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* yn;
+	[FixedAddressValueType]
+	internal static uint yl;
+
+	// The C runtime's DllMain state (uint.MaxValue: no DllMain running) and start-up state.
+	internal static uint __native_dllmain_reason = uint.MaxValue;
+	internal static uint __native_vcclrit_reason = uint.MaxValue;
+	internal static __enative_startup_state __native_startup_state;
+
+	/// <summary>The document the connector's map holds for docId, or null. The map is a
+	/// std::map&lt;std::wstring, shared_ptr&lt;Document&gt;&gt;: a node's value holds the key and then the
+	/// Document* at 28.</summary>
+	internal static unsafe Document* afm(DocumentMap* map, char* docId)
+	{
+		uint length = 0u;
+		while (docId[length] != '\0')
+		{
+			length++;
+		}
+		std.er._Node* node = *DocumentTreeRootPointer((std.eo*)map);
+		while (*DocumentNodeIsNil(node) == 0)
+		{
+			std.av* key = (std.av*)DocumentNodeValue(node);
+			int order = aou(key, 0u, *(uint*)((nint)key + 16), docId, length);
+			if (order == 0)
+			{
+				return *(Document**)((nint)key + 28);
+			}
+			node = order < 0 ? *DocumentNodeRight(node) : *DocumentNodeLeft(node);
+		}
+		return null;
+	}
+
+	/// <summary>std::wstring::compare(pos, n, ptr, count): the string's characters at 0 (or through a
+	/// pointer there once the capacity at 20 reaches 8), its length at 16.</summary>
+	internal static unsafe int aou(std.av* self, uint pos, uint n, char* ptr, uint count)
+	{
+		uint size = *(uint*)((nint)self + 16);
+		if (size < pos)
+		{
+			fixed (byte* message = System.Text.Encoding.ASCII.GetBytes("invalid string position\0"))
+			{
+				ThrowOutOfRange((sbyte*)message);
+			}
+		}
+		if (size - pos < n)
+		{
+			n = size - pos;
+		}
+		char* text = 8u <= *(uint*)((nint)self + 20) ? *(char**)self : (char*)self;
+		int order = CharTraitsCompare(text + pos, ptr, n < count ? n : count);
+		return order != 0 ? order : n < count ? -1 : n == count ? 0 : 1;
+	}
+
+	/// <summary>The menu item at index; each takes 32 bytes from the vector's begin.</summary>
+	internal static unsafe MenuItem* ahp(std.fc* self, uint index)
+	{
+		return (MenuItem*)(*(byte**)self + index * 32u);
+	}
+
+	/// <summary>Copy-constructs a menu item at destination.</summary>
+	internal static unsafe MenuItem* ahy(MenuItem* destination, MenuItem* source)
+	{
+		*(int*)destination = *(int*)source;
+		CStringConstruct((ATL.ac*)((nint)destination + 4), (ATL.ac*)((nint)source + 4));
+		CStringConstruct((ATL.ac*)((nint)destination + 8), (ATL.ac*)((nint)source + 8));
+		*(short*)((nint)destination + 12) = *(short*)((nint)source + 12);
+		*(int*)((nint)destination + 16) = *(int*)((nint)source + 16);
+		*(int*)((nint)destination + 20) = *(int*)((nint)source + 20);
+		*(int*)((nint)destination + 24) = *(int*)((nint)source + 24);
+		*(short*)((nint)destination + 28) = *(short*)((nint)source + 28);
+		return destination;
+	}
+
+	// The lock of the exit lists: a GC handle of its object kept in LockHandle.
+	[SecurityCritical]
+	internal static unsafe void aqw(object value)
+	{
+		if (LockHandle == null)
+		{
+			LockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+		}
+		else
+		{
+			GCHandle handle = GCHandle.FromIntPtr(new IntPtr(LockHandle));
+			handle.Target = value;
+		}
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe object aqx()
+	{
+		return LockHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(LockHandle)).Target;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void aqy()
+	{
+		if (LockHandle != null)
+		{
+			GCHandle.FromIntPtr(new IntPtr(LockHandle)).Free();
+			LockHandle = null;
+		}
+	}
+
+	/// <summary>Registers func on the per-process exit list.</summary>
+	[SecurityCritical]
+	internal static unsafe int _atexit_m(delegate*<void> func)
+	{
+		fixed (uint* size = &yl)
+		fixed (delegate*<void>** end = &yn)
+		fixed (delegate*<void>** begin = &ym)
+		{
+			return _atexit_helper(func, size, end, begin);
+		}
+	}
+
+	/// <summary>Runs the application domain's exit list, last registered first.</summary>
+	[SecurityCritical]
+	internal static unsafe void _app_exit_callback()
+	{
+		fixed (delegate*<void>** begin = &__onexitbegin_app_domain)
+		fixed (delegate*<void>** end = &__onexitend_app_domain)
+		{
+			RunExitList(begin, end);
+		}
+	}
+
+	/// <summary>Runs the process's exit list, last registered first.</summary>
+	[SecurityCritical]
+	internal static unsafe void _exit_callback()
+	{
+		fixed (delegate*<void>** begin = &ym)
+		fixed (delegate*<void>** end = &yn)
+		{
+			RunExitList(begin, end);
+		}
+	}
+
+	static unsafe void RunExitList(delegate*<void>** begin, delegate*<void>** end)
+	{
+		delegate*<void>* first = (delegate*<void>*)DecodePointer(*begin);
+		delegate*<void>* last = (delegate*<void>*)DecodePointer(*end);
+		if (first == null)
+		{
+			return;
+		}
+		while ((nint)last > (nint)first)
+		{
+			last = (delegate*<void>*)((nint)last - 4);
+			if (*last != null)
+			{
+				(*last)();
+			}
+		}
+		Marshal.FreeHGlobal(new IntPtr(first));
+		*begin = null;
+		*end = null;
+	}
+
+	// ATL's CSimpleStringT members the managed code calls.
+	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void adj(ATL.al* self);
+	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void adk(ATL.al* self, int length);
+	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void aeg(ATL.al* self, int length);
+	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void aeh(ATL.al* self, int length);
+
+	// The plug-in's native half, compiled into its own mixed-mode image.
+	const string NativeHalf = "DropboxConnector.dll";
+
+	/// <summary>The native half's ATL module object.</summary>
+	internal static unsafe void* mv => GetAtlModule();
+
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* GetAtlModule();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int aie(void* module, int resourceId, int bRegister, int entries);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern void aal();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool abw(FileNameEdit* self);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe AFX_MSGMAP* acb();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe AFX_MSGMAP* ack();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe AFX_MSGMAP* amy();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void aeb(ATL.at* self, int command);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void ahr(std.fc* self, uint count);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe MenuItem* aia(MenuItem* first, MenuItem* last, MenuItem* destination, std.fe* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void ahw(MenuItem* first, MenuItem* last, std.fe* allocator);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void akj(std.eo* self);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.StdCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int ala(void* pv, _GUID* riid, void** ppv);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void ano(std.fy* self);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void anj(std.fx* self);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void aoy(std.gh* self);
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe std.ga* apc(std.ga* self, std.fw* source);
+
+	// The C++/CLI start-up: whether the image has per-process and native initializers, the
+	// default domain's set-up and tear-down, and the language support's initialization.
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern bool aps();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern bool apt();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern void apw();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern void aqn();
+	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void aqk(b.LanguageSupport* self);
+}
