@@ -36,700 +36,700 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity()]
     [System.Security.SecurityCritical]
     public extern unsafe static void* EncodePointer(void* Ptr);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U2)]
     internal extern unsafe static char anx(ATL.o* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
     internal extern unsafe static bool any(ATL.o* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* anz(ATL.m* p0, ATL.o* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* anz(ATL.m* p0, sbyte p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aoa(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aob(ATL.m* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aoc(ATL.m* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aod(ATL.m* p0, ATL.m* p1, int p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aoe(ATL.m* p0, ATL.m* p1, int p2);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aof(ATL.o* p0, char* p1, int p2, char* p3, int p4);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aog(ATL.m* p0, ATL.IAtlStringMgr* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aog(ATL.m* p0, sbyte* p1, ATL.IAtlStringMgr* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.IAtlStringMgr* aoh(ATL.m* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int zc(CDialog* p0, char* p1, CWnd* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aoi(ATL.o* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int ze(CListCtrl* p0, uint p1, int p2, char* p3, uint p4, uint p5, int p6, int p7);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aoj(CListCtrl* p0, int p1, int p2, uint p3, char* p4, int p5, uint p6, uint p7, int p8);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aok(CDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint aol(CTreeCtrl* p0, _TREEITEM* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aom(ATL.m* p0, sbyte* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aon(CDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint aop(CListCtrl* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static __POSITION* aoq(CStringList* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aor(CStringList* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aos(CWnd* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aot(CDialog* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aou(CWnd* p0, char* p1, char* p2, uint p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aov(CTreeCtrl* p0, _TREEITEM* p1, uint p2, char* p3, int p4, int p5, uint p6, uint p7, int p8);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static _TREEITEM* zn(CTreeCtrl* p0, uint p1, char* p2, int p3, int p4, uint p5, uint p6, int p7, _TREEITEM* p8, _TREEITEM* p9);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static __POSITION* aoq(CStringList* p0, ATL.m* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CWnd* aow(CWnd* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aox(CWnd* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aoy(CWnd* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aoz(CWnd* p0, uint p1, uint p2, uint p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int apa(CDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apb(CEdit* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apc(CListCtrl* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apd(CComboBox* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CWnd* ape(CWnd* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apf(CWnd* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apg(CTreeCtrl* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int EnableWindow(HWND__* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aph(CImageList* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CImageList* api(CImageList* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apj(CDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CDialog* apk(CDialog* p0, uint p1, CWnd* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CWnd* apl(CWnd* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static HWND__* GetFocus();
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int PostMessageW(HWND__* p0, uint p1, uint p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int apm(CWnd* p0, tagMSG* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint apn(CWnd* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apo(CWnd* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint RegisterWindowMessageW(char* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static tagMSG* app();
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int apq(CWnd* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* apr(CListCtrl* p0, ATL.m* p1, int p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aps(ATL.m* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CImageList* apt(_IMAGELIST* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("GDI32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int GetTextExtentPoint32W(HDC__* p0, char* p1, int p2, tagSIZE* p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apu(CComboBox* p0, int p1, ATL.m* p2);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CGdiObject* apv(void* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CFont* apw(CDC* p0, CFont* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void apx(CWindowDC* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CWindowDC* apy(CWindowDC* p0, CWnd* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CWnd* apz(HWND__* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static HWND__* GetParent(HWND__* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static int GetSystemMetrics(int p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int ActivateActCtx(void* p0, uint* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static HINSTANCE__* GetModuleHandleW(char* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static HINSTANCE__* LoadLibraryW(char* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static uint GetLastError();
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static int DeactivateActCtx(uint p0, uint p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static void SetLastError(uint p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static AFX_MODULE_STATE* AfxGetModuleState();
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aqa(CImageList* p0, int p1, int p2, uint p3, int p4, int p5);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("GDI32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int GetObjectW(void* p0, int p1, void* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aqb(CGdiObject* p0, void* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static HBITMAP__* LoadBitmapW(HINSTANCE__* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static HINSTANCE__* AfxFindResourceHandle(char* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aqc(CGdiObject* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int AfxMessageBox(char* p0, uint p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aqd(CWnd* p0, ATL.m* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aqe(ATL.m* p0, uint p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aqf(char* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aom(ATL.m* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aog(ATL.m* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void __CxxUnregisterExceptionObject(void* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static int __CxxQueryExceptionSize();
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int __CxxDetectRethrow(void* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int __CxxRegisterExceptionObject(void* p0, void* p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static char* aqg(ATL.o* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aqh(ATL.o* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static char* aqi(ATL.o* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aom(ATL.m* p0, ATL.m* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static void AfxThrowInvalidArgException();
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aqj(CStringList* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CStringList* aqk(CStringList* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static char* aql(ATL.o* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aog(ATL.m* p0, ATL.m* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aqm(ATL.m* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.o* aqn(ATL.o* p0, ATL.IAtlStringMgr* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.IAtlStringMgr* AfxGetStringManager();
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aqo(ATL.o* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aog(ATL.m* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("SHLWAPI.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void PathRemoveExtensionW(char* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("SHLWAPI.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static char* PathFindExtensionW(char* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("SHLWAPI.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int PathAddExtensionW(char* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aqp(void* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void delete(void* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CRuntimeClass* aqq();
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void* @new(uint p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aqr(CWnd* p0, _GUID* p1, char* p2, uint p3, tagRECT* p4, CWnd* p5, uint p6, CFile* p7, int p8, char* p9);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aoa(ATL.m* p0, char* p1, int p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int aqs(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aqt(ATL.m* p0, ATL.m* p1, char* p2, int* p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aqu(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static ATL.m* aqv(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint aqw(CArchive* p0, void* p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void AfxThrowArchiveException(int p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aqx(CArchive* p0, void* p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CPlex* aqy(CPlex** p0, uint p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aqz(CPlex* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint ara(CArchive* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void arb(CArchive* p0, uint p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CPtrList* arc(CPtrList* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void* ard(CGdiObject* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void* are(CPtrList* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int wcscpy_s(char* p0, uint p1, char* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void arf(AFX_MAINTAIN_STATE2* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static AFX_MAINTAIN_STATE2* arg(AFX_MAINTAIN_STATE2* p0, AFX_MODULE_STATE* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static __POSITION* arh(CPtrList* p0, void* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int MessageBoxW(HWND__* p0, char* p1, char* p2, uint p3);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint GetTempFileNameW(char* p0, char* p1, uint p2, char* p3);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint GetTempPathW(uint p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aoq(CStringList* p0, CStringList* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void ari(CPtrList* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static __POSITION* arj(CStringList* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int ark(CWinApp* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void arl(CWinApp* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CWinApp* arm(CWinApp* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void arn(std._Container_base0* p0, std._Container_base0* p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void aro(sbyte* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void OutputDebugStringW(char* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static char* wcstok_s(char* p0, char* p1, char** p2);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static char* wcschr(char* p0, [MarshalAs(UnmanagedType.U2)] char p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int IsWindowVisible(HWND__* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void arp(CWnd* p0, int p1, int p2, int p3, int p4, int p5);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int VariantClear(tagVARIANT* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void VariantInit(tagVARIANT* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int GetWindowRect(HWND__* p0, tagRECT* p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void AfxEnableControlContainer(COccManager* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static AFX_EVENTSINKMAP* arq();
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static CRuntimeClass* arr();
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint ars(CCmdTarget* p0, void* p1, void** p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint art(CCmdTarget* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static uint aru(CCmdTarget* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void arv(COleControlSite* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static COleControlSite* arw(COleControlSite* p0, COleControlContainer* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void arx(COleControlSite* p0, int p1, ushort p2, ushort p3, void* p4, byte* p5, sbyte* p6);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static AFX_INTERFACEMAP* ary();
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void arz(sbyte* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static std.exception* asa(std.exception* p0, std.exception* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void* memmove(void* p0, void* p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void asb(std.exception* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static std.exception* asa(std.exception* p0, sbyte** p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int InternalDllMain(HINSTANCE__* p0, uint p1, void* p2);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static int AfxIsModuleDll();
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static HINSTANCE__* AfxGetInstanceHandleHelper();
@@ -739,23 +739,23 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void* _getFiberPtrId();
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static void _amsg_exit(int p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static void Sleep(uint p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static void _cexit();
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern static void terminate();

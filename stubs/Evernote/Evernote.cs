@@ -81,12 +81,27 @@ namespace EvernoteSharp
             string folder = Environment.GetEnvironmentVariable("EVERNOTE_STORE");
             return new NoteStoreWrapper(string.IsNullOrEmpty(folder) ? Path.Combine(Path.GetTempPath(), "evernote-store") : folder);
         }
+
+        /// <summary>Logs a user in and gives the account's note store. The accounts are the lines
+        /// "user password" (tab between) of the store's users.txt; an unknown user or a wrong
+        /// password is rejected with EDAMUserException.</summary>
+        public NoteStoreWrapper CreateNoteStore(string username, string password)
+        {
+            NoteStoreWrapper store = CreateNoteStore();
+            if (!File.ReadLines(Path.Combine(store.Folder, "users.txt")).Contains(username + "\t" + password))
+            {
+                throw new EDAMUserException("username or password invalid");
+            }
+            return store;
+        }
     }
 
     public class NoteStoreWrapper
     {
         static readonly XmlSerializer Serializer = new XmlSerializer(typeof(Note));
         readonly string folder;
+
+        internal string Folder => folder;
 
         internal NoteStoreWrapper(string folder)
         {

@@ -1,0 +1,179 @@
+// The members Module1 calls and does not hold: the link's own managed ones and the C++/CLI
+// start-up state, written from their callers, and native code of MFC, the C++ standard library
+// and the link's native half, which is declared and cannot run here.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+internal partial class Module1
+{
+    /// <summary>The resource ID base the host gives the link (adg adds it for the link's own buttons).</summary>
+    internal static uint hc;
+
+    /// <summary>The window message a ListCtrlEx sends its parent with the chosen item's index.</summary>
+    internal static uint ja;
+
+    // The C++/CLI start-up state: initialized per process (wg), the default domain entered (wh),
+    // native code initialized (wi) and from the class constructor (wm), domains initialized (wj),
+    // and the per-process exit list (begin wr, end ws, room wq).
+    [FixedAddressValueType] internal static bool wg;
+    [FixedAddressValueType] internal static bool wh;
+    [FixedAddressValueType] internal static bool wi;
+    [FixedAddressValueType] internal static bool wm;
+    [FixedAddressValueType] internal static int wj;
+    [FixedAddressValueType] internal static unsafe delegate*<void>* wr;
+    [FixedAddressValueType] internal static unsafe delegate*<void>* ws;
+    [FixedAddressValueType] internal static uint wq;
+
+    // The C runtime's DllMain state (uint.MaxValue: no DllMain running) and start-up state.
+    internal static uint __native_dllmain_reason = uint.MaxValue;
+    internal static uint __native_vcclrit_reason = uint.MaxValue;
+    internal static __enative_startup_state __native_startup_state;
+
+    /// <summary>Logs the link in with the user and password it stores (CStrings at 16 and 20): makes
+    /// the store factory, held at 24, and keeps the account's note store, held at 28. The service
+    /// rejects an unknown user or a wrong password with EDAMUserException. The parent window is
+    /// the one the native half's dialogs take.</summary>
+    internal static unsafe void acg(EvernoteLink* i, int parentWindow)
+    {
+        string user = new string(adi((ax*)i));
+        string password = new string(adj((ax*)i));
+        EvernoteSharp.StoreFactory factory = new EvernoteSharp.StoreFactory(new Uri("https://www.evernote.com/"), "CONSUMER_KEY", "CONSUMER_SECRET");
+        aes((ay*)((nint)i + 24), factory);
+        acu((av*)((nint)i + 28), factory.CreateNoteStore(user, password));
+    }
+
+    // The lock of the exit lists: a GC handle of its object kept in wt.
+    [SecurityCritical]
+    internal static unsafe void anj(object value)
+    {
+        if (wt == null)
+        {
+            wt = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+        }
+        else
+        {
+            GCHandle handle = GCHandle.FromIntPtr(new IntPtr(wt));
+            handle.Target = value;
+        }
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe object ank()
+    {
+        return wt == null ? null : GCHandle.FromIntPtr(new IntPtr(wt)).Target;
+    }
+
+    [SecurityCritical]
+    internal static unsafe void anl()
+    {
+        if (wt != null)
+        {
+            GCHandle.FromIntPtr(new IntPtr(wt)).Free();
+            wt = null;
+        }
+    }
+
+    /// <summary>Registers func on the per-process exit list.</summary>
+    [SecurityCritical]
+    internal static unsafe int _atexit_m(delegate*<void> func)
+    {
+        fixed (uint* size = &wq)
+        fixed (delegate*<void>** end = &ws)
+        fixed (delegate*<void>** begin = &wr)
+        {
+            return _atexit_helper(func, size, end, begin);
+        }
+    }
+
+    /// <summary>Runs the application domain's exit list, last registered first.</summary>
+    [SecurityCritical]
+    internal static unsafe void _app_exit_callback()
+    {
+        fixed (delegate*<void>** begin = &__onexitbegin_app_domain)
+        fixed (delegate*<void>** end = &__onexitend_app_domain)
+        {
+            RunExitList(begin, end);
+        }
+    }
+
+    /// <summary>Runs the process's exit list, last registered first.</summary>
+    [SecurityCritical]
+    internal static unsafe void _exit_callback()
+    {
+        fixed (delegate*<void>** begin = &wr)
+        fixed (delegate*<void>** end = &ws)
+        {
+            RunExitList(begin, end);
+        }
+    }
+
+    static unsafe void RunExitList(delegate*<void>** begin, delegate*<void>** end)
+    {
+        delegate*<void>* first = (delegate*<void>*)DecodePointer(*begin);
+        delegate*<void>* last = (delegate*<void>*)DecodePointer(*end);
+        if (first == null)
+        {
+            return;
+        }
+        while ((nint)last > (nint)first)
+        {
+            last = (delegate*<void>*)((nint)last - 4);
+            if (*last != null)
+            {
+                (*last)();
+            }
+        }
+        Marshal.FreeHGlobal(new IntPtr(first));
+        *begin = null;
+        *end = null;
+    }
+
+    // The link's native half, compiled into its own mixed-mode image: message maps, the dialogs'
+    // and the standard library's members it compiled, and its global objects' destructor (ahz).
+    const string NativeHalf = "EvernoteLink.dll";
+
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe AFX_MSGMAP* xl();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe AFX_MSGMAP* xu();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe AFX_MSGMAP* ye();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe AFX_MSGMAP* ajh();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool xp(FileNameEdit* self);
+    /// <summary>The note selected in the dialog's tree, or null.</summary>
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* yo(BrowseDialog* self);
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern void ahz();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void ajw(std.eq* self);
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void ajr(std.ep* self);
+    /// <summary>std::wstring::compare(pos, n, ptr, count).</summary>
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe int ale(std.em* self, uint pos, uint n, char* ptr, uint count);
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void ali(std.ez* self);
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void alm(std.es* self, std.eo* source);
+
+    // The C++/CLI start-up: whether the image has per-process and native initializers, the
+    // default domain's set-up and tear-down, and the language support's initialization.
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool ame();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool amf();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern void ami();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern void amz();
+    [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void amw(b.LanguageSupport* self);
+}

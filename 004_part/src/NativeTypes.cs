@@ -1,0 +1,75 @@
+// The link's own native types, which the managed half only points at. Each is as large as the
+// offsets the code uses imply (a 32-bit layout: pointers and GC handles take 4 bytes).
+using System.Runtime.InteropServices;
+
+/// <summary>The link object: software name (CString) at 4, reference count at 8, parent window at
+/// 12, user at 16, password at 20, the store factory (ay) at 24, the note store (av) at 28 and the
+/// document list (CPtrList, 28 bytes) at 32.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 60)]
+internal struct ax { }
+
+[StructLayout(LayoutKind.Sequential, Size = 60)]
+internal struct EvernoteLink { }
+
+[StructLayout(LayoutKind.Sequential, Size = 176)]
+internal struct CEvernoteLinkApp { }
+
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+internal struct ListCtrlEx { }
+
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+internal struct FileNameEdit { }
+
+[StructLayout(LayoutKind.Sequential, Size = 732)]
+internal struct BrowseDialog { }
+
+[StructLayout(LayoutKind.Sequential, Size = 196)]
+internal struct NewNoteDialog { }
+
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+internal struct WebLoginDialog { }
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct MimeTypes { }
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct Filter { }
+
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct LinkEnumeratorBase { }
+
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+internal struct SimpleEnumerator { }
+
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+internal struct EvernoteEnumerator { }
+
+/// <summary>A CList: head at 4, count at 12; a node links the next at 0 and holds its value at 8.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+internal struct au
+{
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    internal struct CNode { }
+}
+
+// gcroot holders: a GC handle in 4 bytes.
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct av { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct aw { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct ay { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct az { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct cc { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct cd { }
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct cq { }
+
+// Typed pointer lists over CPtrList.
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+internal struct ba { }
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+internal struct bb { }
