@@ -169,27 +169,6 @@ internal partial class Module1
 		}
 	}
 
-	static unsafe void RunExitList(delegate*<void>** begin, delegate*<void>** end)
-	{
-		delegate*<void>* first = (delegate*<void>*)DecodePointer(*begin);
-		delegate*<void>* last = (delegate*<void>*)DecodePointer(*end);
-		if (first == null)
-		{
-			return;
-		}
-		while ((nint)last > (nint)first)
-		{
-			last = (delegate*<void>*)((nint)last - 4);
-			if (*last != null)
-			{
-				(*last)();
-			}
-		}
-		Marshal.FreeHGlobal(new IntPtr(first));
-		*begin = null;
-		*end = null;
-	}
-
 	// ATL's CSimpleStringT members the managed code calls.
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void adj(ATL.al* self);

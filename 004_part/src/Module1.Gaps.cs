@@ -109,27 +109,6 @@ internal partial class Module1
         }
     }
 
-    static unsafe void RunExitList(delegate*<void>** begin, delegate*<void>** end)
-    {
-        delegate*<void>* first = (delegate*<void>*)DecodePointer(*begin);
-        delegate*<void>* last = (delegate*<void>*)DecodePointer(*end);
-        if (first == null)
-        {
-            return;
-        }
-        while ((nint)last > (nint)first)
-        {
-            last = (delegate*<void>*)((nint)last - 4);
-            if (*last != null)
-            {
-                (*last)();
-            }
-        }
-        Marshal.FreeHGlobal(new IntPtr(first));
-        *begin = null;
-        *end = null;
-    }
-
     // The link's native half, compiled into its own mixed-mode image: message maps, the dialogs'
     // and the standard library's members it compiled, and its global objects' destructor (ahz).
     const string NativeHalf = "EvernoteLink.dll";
