@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 using DropNet;
 using DropNet.Models;
 
-unsafe class Program
+unsafe partial class Program
 {
     static void Main(string[] args)
     {
@@ -99,30 +99,5 @@ unsafe class Program
         Console.WriteLine("FileNameEditSetText: " + Stops(() => Module1.FileNameEditSetText(edit, null)));
         Console.WriteLine("WebLoginDialogGetMessageMap: " + Stops(() => Module1.WebLoginDialogGetMessageMap(null)));
         Console.WriteLine("ConnectorGetDocumentTitle, GetLocalFile, GetOpenMode, SetDocumentModified: not run, the document map links its nodes by 32-bit pointers.");
-    }
-
-    // Runs a call that reaches native code and names where it stopped.
-    static string Stops(Action call)
-    {
-        try
-        {
-            call();
-            return "ran";
-        }
-        catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
-        {
-            return "stops at native code (" + e.GetType().Name + ": " + e.Message.Split('\n')[0] + ")";
-        }
-    }
-
-    static void* Alloc(int size)
-    {
-        // A gcroot's constructor stores a whole pointer, so every block has at least a pointer's room.
-        IntPtr memory = Marshal.AllocHGlobal(Math.Max(size, IntPtr.Size));
-        for (int offset = 0; offset < Math.Max(size, IntPtr.Size); offset++)
-        {
-            Marshal.WriteByte(memory, offset, 0);
-        }
-        return (void*)memory;
     }
 }

@@ -7,7 +7,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Evernote.EDAM.Type;
 
-unsafe class Program
+unsafe partial class Program
 {
     static void Main(string[] args)
     {
@@ -77,30 +77,5 @@ unsafe class Program
         Console.WriteLine("BrowseDialog yh: " + Stops(() => Module1.yh((BrowseDialog*)Alloc(732), null, (int*)Alloc(4))));
         Console.WriteLine("NewNoteDialog agl: " + Stops(() => Module1.agl((NewNoteDialog*)Alloc(196), null)));
         Console.WriteLine("WebLoginDialog ajg: " + Stops(() => Module1.ajg((WebLoginDialog*)Alloc(36))));
-    }
-
-    // Runs a call that reaches native code and names where it stopped.
-    static string Stops(Action call)
-    {
-        try
-        {
-            call();
-            return "ran";
-        }
-        catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
-        {
-            return "stops at native code (" + e.GetType().Name + ": " + e.Message.Split('\n')[0] + ")";
-        }
-    }
-
-    static void* Alloc(int size)
-    {
-        // A gcroot's constructor stores a whole pointer, so every block has at least a pointer's room.
-        IntPtr memory = Marshal.AllocHGlobal(Math.Max(size, IntPtr.Size));
-        for (int offset = 0; offset < Math.Max(size, IntPtr.Size); offset++)
-        {
-            Marshal.WriteByte(memory, offset, 0);
-        }
-        return (void*)memory;
     }
 }
