@@ -3444,7 +3444,7 @@ internal partial class Module1
 							IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4u + 8u)));
 							end = (delegate*<void>*)((nint)grown.ToPointer() - (nint)begin + (nint)end);
 							begin = (delegate*<void>*)grown.ToPointer();
-							*__pexit_list_size = *__pexit_list_size + 4u;
+							*__pexit_list_size = *__pexit_list_size + 2u;
 						}
 					}
 					*end = func;

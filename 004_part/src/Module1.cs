@@ -1594,9 +1594,9 @@ internal partial class Module1 {
 
     internal static unsafe int afc(ax* i, ATL.m* str, void* buffer, uint* buffersize)
     {
-        if ((uint)aqh((ATL.o*)str) > *buffersize)
+        if ((uint)aqh((ATL.o*)str) >= *buffersize)
         {
-            *(int*)buffersize = aqh((ATL.o*)str);
+            *(int*)buffersize = aqh((ATL.o*)str) + 1;
             return unchecked((int)0x8004DE01);
         }
         wcscpy_s((char*)buffer, *buffersize, aql((ATL.o*)str));
@@ -2611,7 +2611,7 @@ internal partial class Module1 {
 
                             end = (delegate*<void>*)((nint)grown.ToPointer() - (nint)begin + (nint)end);
                             begin = (delegate*<void>*)grown.ToPointer();
-                            *__pexit_list_size = *__pexit_list_size + 4;
+                            *__pexit_list_size = *__pexit_list_size + 2;
                         }
                     }
 
