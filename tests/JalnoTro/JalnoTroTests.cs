@@ -182,11 +182,24 @@ namespace Tests.JalnoTro
                 Assert.That(MessageShownBy(() => Call(form, "btnOpen_Click", null, EventArgs.Empty)), Is.EqualTo(StringResources.strMsgFileNameEmpty));
                 Assert.That(form.m_selectedDoc, Is.Null);
                 Get<TextBox>(form, "tboxPath").Text = "Drafts";
+                Assert.That(api.StartSession(new AuthenticationStrings { docbase = "Sales", user = "alice", password = "wrong" }), Is.False);
+                Call(form, "btnOpen_Click", null, EventArgs.Empty);
+                Assert.That(Get<TextBox>(form, "txtBoxCurrentFolder").Text, Is.EqualTo(StringResources.strHome), "a folder that fails to open is not entered");
+                Login();
                 Call(form, "btnOpen_Click", null, EventArgs.Empty);
                 Assert.That(Get<TextBox>(form, "txtBoxCurrentFolder").Text, Is.EqualTo(StringResources.strHome + "/Drafts"));
                 Call(form, "OpenFolder", "/Public/Archive");
                 Assert.That(Get<Button>(form, "btnOpen").Enabled, Is.False);
                 Assert.That(Get<Button>(form, "btnNewFolder").Enabled, Is.False);
+                Get<ListView>(form, "listView1").SelectedIndices.Add(0);
+                Call(form, "listView1_ItemSelectionChanged", null, null);
+                Assert.That(Get<Button>(form, "btnOpen").Enabled, Is.False, "selecting a row keeps Save off");
+                Get<TextBox>(form, "tboxPath").Text = "new.pdf";
+                Assert.That(MessageShownBy(() => Call(form, "btnOpen_Click", null, EventArgs.Empty)), Is.EqualTo(StringResources.strToolTipNoPermissionForFolder));
+                Call(form, "btnHome_Click", null, null);
+                Call(form, "btnCabinets_Click", null, null);
+                Assert.That(MessageShownBy(() => Call(form, "btnOpen_Click", null, EventArgs.Empty)), Is.EqualTo(StringResources.strToolTipNoPermissionForFolder), "no save into the hidden folder");
+                Assert.That(form.m_selectedDoc, Is.Null);
             }
         }
 

@@ -158,9 +158,12 @@ namespace DocumentumAPI
                 return (this == (DocAttributeList)obj);
         }
 
+        /// <summary>
+        /// Equal lists have the same count, so the count keeps the hash consistent with Equals.
+        /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _list.Count;
         }
 
         public static bool operator == (DocAttributeList atlist1, DocAttributeList atlist2)

@@ -469,8 +469,10 @@ namespace JalnoTro
         private void btnCabinets_Click(object sender, EventArgs e)
         {
             // Every cabinet becomes a folder row. Because the parent is empty, its path is '/'
-            // plus the name. m_curFullPath keeps the last opened folder.
+            // plus the name. m_curFullPath keeps the last opened folder, which is hidden now, so
+            // nothing is saved or created in it until a folder is opened again.
             string[] objects = m_API.GetCabinets(DocumentumAPI.CabType.CabTypeAll, "", 0);
+            m_isCurrFolderWritable = false;
             ResetView();
             AppendToItemCache(objects, ImgIdxCabinet, DocItemMetaInfo.ItemTypes.Folder, string.Empty);
             SetupView();
@@ -517,7 +519,8 @@ namespace JalnoTro
             // OpenFolder does the listing. The display path is reset to the Home label afterwards
             // so that Move Up can recognise the root.
             string tempPath = m_API.GetHomeDir();
-            OpenFolder(tempPath);
+            if (!OpenFolder(tempPath))
+                return;
             m_curFolder = JalnoTro.Resources.StringResources.strHome;
             txtBoxCurrentFolder.Text = m_curFolder;
         }
@@ -527,6 +530,7 @@ namespace JalnoTro
         {
             // Same as the cabinet list, but asks for CabTypePubAndUser instead of all cabinets.
             string[] objects = m_API.GetCabinets(DocumentumAPI.CabType.CabTypePubAndUser, "", 0);
+            m_isCurrFolderWritable = false;
             ResetView();
             AppendToItemCache(objects, ImgIdxCabinet, DocItemMetaInfo.ItemTypes.Folder, string.Empty);
             SetupView();
@@ -550,7 +554,8 @@ namespace JalnoTro
                 DocItemMetaInfo docInfo = (DocItemMetaInfo)item.Tag;
                 if (docInfo.itemType == DocItemMetaInfo.ItemTypes.Folder)
                 {
-                    OpenFolder(docInfo.fullPath); 
+                    if (!OpenFolder(docInfo.fullPath))
+                        return;
                     //Update Current Folder Text
                     int idx = docInfo.fullPath.LastIndexOf('/');
                     // LastIndexOf gives -1 for a path without '/', and Substring(0) then takes the
@@ -567,15 +572,22 @@ namespace JalnoTro
         }
 
         // Folder
-        private void OpenFolder(string strParentFolder)
+        private bool OpenFolder(string strParentFolder)
         {
             // Disabling the form blocks input while the repository calls run. The finally block
-            // re-enables it and restores the cursor even when a call throws; in that case the list
-            // and m_curFullPath keep their previous contents.
+            // re-enables it and restores the cursor even when a call throws; in that case the list,
+            // the permission state, m_curFullPath and the display path keep their previous contents
+            // and false tells the caller not to extend the display path.
             this.Cursor = Cursors.WaitCursor;
             this.Enabled = false; // Lock the Form from user input
             try
             {
+                // Populate the List View 
+                string[] folders = m_API.GetFolderNames(strParentFolder, "", 50);
+                // SelectedValue is the FileType extension: 'pdf', or empty for the all-files
+                // entry.
+                string[] files = m_API.GetFileNames(strParentFolder, "", (string)comboBox1.SelectedValue, 0);
+
                 // Write permission decides the Save button in SaveMode and the lock checkbox in
                 // OpenMode. New Folder and the folder text colour follow it in both modes.
                 m_isCurrFolderWritable = m_API.DoesUserHaveWritePermission(strParentFolder);
@@ -604,12 +616,6 @@ namespace JalnoTro
                     btnNewFolder.Enabled = false;
                 }
 
-                // Populate the List View 
-                string[] folders = m_API.GetFolderNames(strParentFolder, "", 50);
-                // SelectedValue is the FileType extension: 'pdf', or empty for the all-files
-                // entry.
-                string[] files = m_API.GetFileNames(strParentFolder, "", (string)comboBox1.SelectedValue, 0);
-
                 // Recorded only after both listings have returned, so the filter combo and
                 // HandleOpen/HandleSave use the folder whose contents are shown.
                 m_curFullPath = strParentFolder;
@@ -617,9 +623,13 @@ namespace JalnoTro
                 AppendToItemCache(folders, ImgIdxFolder, DocItemMetaInfo.ItemTypes.Folder, strParentFolder);
                 AppendToItemCache(files, -1, DocItemMetaInfo.ItemTypes.File, strParentFolder);
                 SetupView();
+                return true;
             }
             catch (System.Exception)
             {
+                // Move Up has already trimmed m_curFolder; the display path is what is shown.
+                m_curFolder = txtBoxCurrentFolder.Text;
+                return false;
             }
             finally
             {
@@ -795,7 +805,8 @@ namespace JalnoTro
                     {
                         strFolderPath = m_API.GetHomeDir() + strFolderPath;
                     }
-                    OpenFolder(strFolderPath);
+                    if (!OpenFolder(strFolderPath))
+                        return;
                     txtBoxCurrentFolder.Text = m_curFolder;
                 }
             }
@@ -856,7 +867,8 @@ namespace JalnoTro
             }
             else
             {
-                OpenFolder(ms_startPath);
+                if (!OpenFolder(ms_startPath))
+                    return;
                 m_curFolder = ms_startPath;
                 txtBoxCurrentFolder.Text = m_curFolder;
             }
@@ -865,13 +877,14 @@ namespace JalnoTro
         /// <summary>
         /// A folder is entered and the display path extended. A document ends the dialog with OK,
         /// recording the current folder as the next start path and the document's path and tag in
-        /// the public fields. It returns true in both cases.
+        /// the public fields. It returns true in both cases, and false when the folder cannot be opened.
         /// </summary>
         bool HandleOpen(DocItemMetaInfo docItem, DMSConnector.OpenMode openMode)
         {
             if (docItem.itemType == DocItemMetaInfo.ItemTypes.Folder)
             {
-                OpenFolder(docItem.fullPath);
+                if (!OpenFolder(docItem.fullPath))
+                    return false;
                 //Update Current Folder Text
                 int idx = docItem.fullPath.LastIndexOf('/');
                 string name = docItem.fullPath.Substring(idx + 1);
@@ -896,14 +909,16 @@ namespace JalnoTro
 
         /// <summary>
         /// Returns false and keeps the dialog open when the name matches an existing file or is
-        /// empty. A name matching a folder enters that folder. Otherwise the new name and
+        /// empty, when the shown folder is not writable, or when a matching folder cannot be
+        /// opened. A name matching a folder enters that folder. Otherwise the new name and
         /// m_curFullPath become the result and the dialog closes with OK.
         /// </summary>
         bool HandleSave(string newFileName, DocItemMetaInfo? docItem)
         {
             if (docItem != null && docItem.Value.itemType == DocItemMetaInfo.ItemTypes.Folder)
             {
-                OpenFolder(docItem.Value.fullPath);
+                if (!OpenFolder(docItem.Value.fullPath))
+                    return false;
                 //Update Current Folder Text
                 int idx = docItem.Value.fullPath.LastIndexOf('/');
                 string name = docItem.Value.fullPath.Substring(idx + 1);
@@ -923,6 +938,11 @@ namespace JalnoTro
                     MessageBox.Show(JalnoTro.Resources.StringResources.strMsgFileNameEmpty, m_API.m_ConnectorName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
+                else if (!m_isCurrFolderWritable)
+                {
+                    MessageBox.Show(JalnoTro.Resources.StringResources.strToolTipNoPermissionForFolder, m_API.m_ConnectorName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
 
                 // User has provided the document path for saving
                 ms_startPath = m_curFullPath;
@@ -936,7 +956,7 @@ namespace JalnoTro
 
         /// <summary>
         /// Also fires on deselection; with no selected index there is nothing to do. Selecting a
-        /// row enables the Open/Save button.
+        /// row enables the Open button, and the Save button only in a writable folder.
         /// </summary>
         private void listView1_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
@@ -947,7 +967,7 @@ namespace JalnoTro
             ListViewItem lvItem = ItemCache[listView1.SelectedIndices[0]];
             if (lvItem != null)
             {
-                btnOpen.Enabled = true;
+                btnOpen.Enabled = (m_mode == Mode.OpenMode) || m_isCurrFolderWritable;
  
                 DocItemMetaInfo docInfo = (DocItemMetaInfo)lvItem.Tag;
                 if (docInfo.itemType == DocItemMetaInfo.ItemTypes.File)
@@ -1178,7 +1198,8 @@ namespace JalnoTro
                     DocItemMetaInfo docInfo = (DocItemMetaInfo)lvi.Tag;
                     if (docInfo.itemType == DocItemMetaInfo.ItemTypes.Folder)
                     {
-                        OpenFolder(docInfo.fullPath); 
+                        if (!OpenFolder(docInfo.fullPath))
+                            return;
                         //Update Current Folder Text
                         int idx = docInfo.fullPath.LastIndexOf('/');
                         string name = docInfo.fullPath.Substring(idx + 1);
