@@ -104,8 +104,9 @@ namespace JalnoTro
         /// </summary>
         private string m_curFullPath;
         /// <summary>
-        /// Result of the last write-permission check. It drives the Save button, the lock checkbox,
-        /// the New Folder button, the red folder text and the warning tooltip.
+        /// Result of the last write-permission check, cleared while the cabinet or subscription list
+        /// is shown. It drives the Save button, the lock checkbox, the New Folder button, the red
+        /// folder text and the warning tooltip.
         /// </summary>
         private bool m_isCurrFolderWritable;
         /// <summary>
