@@ -234,5 +234,5 @@ internal partial class Module1
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	internal static extern void aqn();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aqk(b.LanguageSupport* self);
+	internal static extern unsafe void aqk(CrtImplementationDetails.LanguageSupport* self);
 }

@@ -13,17 +13,17 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static int Uninitialized;
 	[FixedAddressValueType]
-	internal static b.Progress.State InitializedNative;
+	internal static CrtImplementationDetails.Progress.State InitializedNative;
 	[FixedAddressValueType]
 	internal static bool IsDefaultDomain;
 	[FixedAddressValueType]
-	internal static b.Progress.State InitializedPerProcess;
+	internal static CrtImplementationDetails.Progress.State InitializedPerProcess;
 	[FixedAddressValueType]
 	internal static int Initialized;
 	[FixedAddressValueType]
-	internal static b.Progress.State InitializedPerAppDomain;
+	internal static CrtImplementationDetails.Progress.State InitializedPerAppDomain;
 	[FixedAddressValueType]
-	internal static b.Progress.State InitializedVtables;
+	internal static CrtImplementationDetails.Progress.State InitializedVtables;
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
 	[FixedAddressValueType]
@@ -3076,22 +3076,22 @@ internal partial class Module1
 
 	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new b.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new b.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
@@ -3138,26 +3138,26 @@ internal partial class Module1
 
 	internal static void ResetInitializedPerAppDomain()
 	{
-		InitializedPerAppDomain = b.Progress.State.Uninitialized;
+		InitializedPerAppDomain = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void ResetInitializedPerProcess()
 	{
-		InitializedPerProcess = b.Progress.State.Uninitialized;
+		InitializedPerProcess = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void ResetInitializedVtables()
 	{
-		InitializedVtables = b.Progress.State.Uninitialized;
+		InitializedVtables = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void ResetInitializedNative()
 	{
-		InitializedNative = b.Progress.State.Uninitialized;
+		InitializedNative = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* self)
+	internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* self)
 	{
 		StringRootAssign((ay*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		apw();
@@ -3165,7 +3165,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void InitializeUninitializer(b.LanguageSupport* self)
+	internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* self)
 	{
 		StringRootAssign((ay*)self, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
@@ -3211,7 +3211,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void Cleanup(b.LanguageSupport* self, Exception innerException)
+	internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* self, Exception innerException)
 	{
 		try
 		{
@@ -3233,14 +3233,14 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe b.LanguageSupport* LanguageSupportConstruct(b.LanguageSupport* self)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* self)
 	{
 		StringRootConstruct((ay*)self);
 		return self;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void LanguageSupportDestruct(b.LanguageSupport* self)
+	internal static unsafe void LanguageSupportDestruct(CrtImplementationDetails.LanguageSupport* self)
 	{
 		StringRootDestruct((ay*)self);
 	}
@@ -3248,7 +3248,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static unsafe void LanguageSupportInitialize(b.LanguageSupport* self)
+	internal static unsafe void LanguageSupportInitialize(CrtImplementationDetails.LanguageSupport* self)
 	{
 		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -3502,7 +3502,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]

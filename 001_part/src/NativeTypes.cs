@@ -65,7 +65,7 @@ internal struct ax { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct ay { }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	// The C++/CLI compiler's marker type of this module: its Module resolves method tokens.
 	internal class ThisModule { }

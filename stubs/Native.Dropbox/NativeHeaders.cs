@@ -141,7 +141,7 @@ namespace std
 	public struct gh { }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	// The C++/CLI start-up object: a gcroot of the message of the step that is running.
 	public struct LanguageSupport { }
