@@ -94,8 +94,8 @@ internal partial class Module1
 	internal static unsafe MenuItem* ahy(MenuItem* destination, MenuItem* source)
 	{
 		*(int*)destination = *(int*)source;
-		CStringConstruct((ATL.ac*)((nint)destination + 4), (ATL.ac*)((nint)source + 4));
-		CStringConstruct((ATL.ac*)((nint)destination + 8), (ATL.ac*)((nint)source + 8));
+		CStringConstruct((ATL.CStringT*)((nint)destination + 4), (ATL.CStringT*)((nint)source + 4));
+		CStringConstruct((ATL.CStringT*)((nint)destination + 8), (ATL.CStringT*)((nint)source + 8));
 		*(short*)((nint)destination + 12) = *(short*)((nint)source + 12);
 		*(int*)((nint)destination + 16) = *(int*)((nint)source + 16);
 		*(int*)((nint)destination + 20) = *(int*)((nint)source + 20);
@@ -171,13 +171,13 @@ internal partial class Module1
 
 	// ATL's CSimpleStringT members the managed code calls.
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void adj(ATL.al* self);
+	internal static extern unsafe void adj(ATL.CSimpleString* self);
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void adk(ATL.al* self, int length);
+	internal static extern unsafe void adk(ATL.CSimpleString* self, int length);
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aeg(ATL.al* self, int length);
+	internal static extern unsafe void aeg(ATL.CSimpleString* self, int length);
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aeh(ATL.al* self, int length);
+	internal static extern unsafe void aeh(ATL.CSimpleString* self, int length);
 
 	// The plug-in's native half, compiled into its own mixed-mode image.
 	const string NativeHalf = "DropboxConnector.dll";
@@ -201,7 +201,7 @@ internal partial class Module1
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe AFX_MSGMAP* amy();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aeb(ATL.at* self, int command);
+	internal static extern unsafe void aeb(ATL.CDialogImplBaseT* self, int command);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ahr(std.fc* self, uint count);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]

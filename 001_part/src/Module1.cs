@@ -57,163 +57,163 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U2)]
-	internal static extern unsafe char CStringGetAt(ATL.ap* self, int index);
+	internal static extern unsafe char CStringGetAt(ATL.CSimpleStringT* self, int index);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* CStringGetString(ATL.ap* self);
+	internal static extern unsafe char* CStringGetString(ATL.CSimpleStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* CStringGetBuffer(ATL.ap* self, int minBufferLength);
+	internal static extern unsafe char* CStringGetBuffer(ATL.CSimpleStringT* self, int minBufferLength);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CStringGetLength(ATL.ap* self);
+	internal static extern unsafe int CStringGetLength(ATL.CSimpleStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* CStringToPointer(ATL.ap* self);
+	internal static extern unsafe char* CStringToPointer(ATL.CSimpleStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool CStringIsEmpty(ATL.ap* self);
+	internal static extern unsafe bool CStringIsEmpty(ATL.CSimpleStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void CStringReleaseBuffer(ATL.ap* self, int newLength);
+	internal static extern unsafe void CStringReleaseBuffer(ATL.CSimpleStringT* self, int newLength);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self);
+	internal static extern unsafe ATL.CStringT* CStringConstruct(ATL.CStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self, ATL.ac* source);
+	internal static extern unsafe ATL.CStringT* CStringConstruct(ATL.CStringT* self, ATL.CStringT* source);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.al* CStringAsSimpleString(ATL.ac* self);
+	internal static extern unsafe ATL.CSimpleString* CStringAsSimpleString(ATL.CStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self, char* source);
+	internal static extern unsafe ATL.CStringT* CStringConstruct(ATL.CStringT* self, char* source);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void CStringDestruct(ATL.ac* self);
+	internal static extern unsafe void CStringDestruct(ATL.CStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringAssign(ATL.ac* self, ATL.ac* source);
+	internal static extern unsafe ATL.CStringT* CStringAssign(ATL.CStringT* self, ATL.CStringT* source);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringAssign(ATL.ac* self, char* source);
+	internal static extern unsafe ATL.CStringT* CStringAssign(ATL.CStringT* self, char* source);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringAssign(ATL.ac* self, sbyte* source);
+	internal static extern unsafe ATL.CStringT* CStringAssign(ATL.CStringT* self, sbyte* source);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringAppend(ATL.ac* self, ATL.ap* source);
+	internal static extern unsafe ATL.CStringT* CStringAppend(ATL.CStringT* self, ATL.CSimpleStringT* source);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringAppend(ATL.ac* self, sbyte character);
+	internal static extern unsafe ATL.CStringT* CStringAppend(ATL.CStringT* self, sbyte character);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CStringFind(ATL.ac* self, char* text);
+	internal static extern unsafe int CStringFind(ATL.CStringT* self, char* text);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringTokenize(ATL.ac* self, ATL.ac* result, char* tokens, int* start);
+	internal static extern unsafe ATL.CStringT* CStringTokenize(ATL.CStringT* self, ATL.CStringT* result, char* tokens, int* start);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CStringFindChar(ATL.ac* self, [MarshalAs(UnmanagedType.U2)] char character, int start);
+	internal static extern unsafe int CStringFindChar(ATL.CStringT* self, [MarshalAs(UnmanagedType.U2)] char character, int start);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CStringCompareNoCase(ATL.ac* self, char* text);
+	internal static extern unsafe int CStringCompareNoCase(ATL.CStringT* self, char* text);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringTrim(ATL.ac* self);
+	internal static extern unsafe ATL.CStringT* CStringTrim(ATL.CStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringMid(ATL.ac* self, ATL.ac* result, int first);
+	internal static extern unsafe ATL.CStringT* CStringMid(ATL.CStringT* self, ATL.CStringT* result, int first);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringMid(ATL.ac* self, ATL.ac* result, int first, int count);
+	internal static extern unsafe ATL.CStringT* CStringMid(ATL.CStringT* self, ATL.CStringT* result, int first, int count);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringLeft(ATL.ac* self, ATL.ac* result, int count);
+	internal static extern unsafe ATL.CStringT* CStringLeft(ATL.CStringT* self, ATL.CStringT* result, int count);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CStringLoadString(ATL.ac* self, HINSTANCE__* instance, uint id);
+	internal static extern unsafe int CStringLoadString(ATL.CStringT* self, HINSTANCE__* instance, uint id);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ap* SimpleStringConstruct(ATL.ap* self, ATL.IAtlStringMgr* manager);
+	internal static extern unsafe ATL.CSimpleStringT* SimpleStringConstruct(ATL.CSimpleStringT* self, ATL.IAtlStringMgr* manager);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SimpleStringDestruct(ATL.ap* self);
+	internal static extern unsafe void SimpleStringDestruct(ATL.CSimpleStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SimpleStringConcatenate(ATL.ap* destination, char* first, int firstLength, char* second, int secondLength);
+	internal static extern unsafe void SimpleStringConcatenate(ATL.CSimpleStringT* destination, char* first, int firstLength, char* second, int secondLength);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self, ATL.IAtlStringMgr* manager);
+	internal static extern unsafe ATL.CStringT* CStringConstruct(ATL.CStringT* self, ATL.IAtlStringMgr* manager);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringConstruct(ATL.ac* self, sbyte* source, ATL.IAtlStringMgr* manager);
+	internal static extern unsafe ATL.CStringT* CStringConstruct(ATL.CStringT* self, sbyte* source, ATL.IAtlStringMgr* manager);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.IAtlStringMgr* CStringGetManager(ATL.ac* self);
+	internal static extern unsafe ATL.IAtlStringMgr* CStringGetManager(ATL.CStringT* self);
 
 	[DllImport("MSVCR100.dll", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -298,7 +298,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void WndGetWindowText(CWnd* self, ATL.ac* text);
+	internal static extern unsafe void WndGetWindowText(CWnd* self, ATL.CStringT* text);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -463,7 +463,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ComboGetLbText(CComboBox* self, int index, ATL.ac* text);
+	internal static extern unsafe void ComboGetLbText(CComboBox* self, int index, ATL.CStringT* text);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -543,7 +543,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* ListGetItemText(CListCtrl* self, ATL.ac* result, int item, int subItem);
+	internal static extern unsafe ATL.CStringT* ListGetItemText(CListCtrl* self, ATL.CStringT* result, int item, int subItem);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -588,7 +588,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe __POSITION* StringListAddTail(CStringList* self, ATL.ac* text);
+	internal static extern unsafe __POSITION* StringListAddTail(CStringList* self, ATL.CStringT* text);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -802,7 +802,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void StringMemberDestruct(ATL.ap* self);
+	internal static extern unsafe void StringMemberDestruct(ATL.CSimpleStringT* self);
 
 	[DllImport("KERNEL32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -882,27 +882,27 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* CStringGetBuffer(ATL.ap* self);
+	internal static extern unsafe char* CStringGetBuffer(ATL.CSimpleStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* CStringGetBufferSetLength(ATL.ap* self, int length);
+	internal static extern unsafe char* CStringGetBufferSetLength(ATL.CSimpleStringT* self, int length);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CStringRemoveChar(ATL.ac* self, [MarshalAs(UnmanagedType.U2)] char character);
+	internal static extern unsafe int CStringRemoveChar(ATL.CStringT* self, [MarshalAs(UnmanagedType.U2)] char character);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringMakeLower(ATL.ac* self);
+	internal static extern unsafe ATL.CStringT* CStringMakeLower(ATL.CStringT* self);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringRight(ATL.ac* self, ATL.ac* result, int count);
+	internal static extern unsafe ATL.CStringT* CStringRight(ATL.CStringT* self, ATL.CStringT* result, int count);
 
 	[DllImport("SHLWAPI.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -999,7 +999,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* CStringAllocSysString(ATL.ac* self);
+	internal static extern unsafe char* CStringAllocSysString(ATL.CStringT* self);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1008,22 +1008,22 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringAppend(ATL.ac* self, char* text);
+	internal static extern unsafe ATL.CStringT* CStringAppend(ATL.CStringT* self, char* text);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringAppend(ATL.ac* self, sbyte* text);
+	internal static extern unsafe ATL.CStringT* CStringAppend(ATL.CStringT* self, sbyte* text);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int CStringCompare(ATL.ac* self, char* text);
+	internal static extern unsafe int CStringCompare(ATL.CStringT* self, char* text);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ac* CStringMakeUpper(ATL.ac* self);
+	internal static extern unsafe ATL.CStringT* CStringMakeUpper(ATL.CStringT* self);
 
 	[DllImport("USER32.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1459,7 +1459,7 @@ internal partial class Module1
 	{
 		if (*(HINSTANCE__**)((nint)self + 4) == null)
 		{
-			ATL.ap* moduleName = (ATL.ap*)((nint)self + 12);
+			ATL.CSimpleStringT* moduleName = (ATL.CSimpleStringT*)((nint)self + 12);
 			HINSTANCE__* module = GetModuleHandleW(CStringToPointer(moduleName));
 			*(HINSTANCE__**)((nint)self + 4) = module;
 			if (module == null)
@@ -1635,7 +1635,7 @@ internal partial class Module1
 		return *(HWND__**)self;
 	}
 
-	internal static unsafe int WindowGetText(ATL.CWindow* self, ATL.al* strText)
+	internal static unsafe int WindowGetText(ATL.CWindow* self, ATL.CSimpleString* strText)
 	{
 		int length = GetWindowTextLengthW(*(HWND__**)self);
 		int bufferLength = length + 1;
@@ -1654,7 +1654,7 @@ internal partial class Module1
 		return length;
 	}
 
-	internal static unsafe uint WindowGetDlgItemText(ATL.CWindow* self, int nID, ATL.al* strText)
+	internal static unsafe uint WindowGetDlgItemText(ATL.CWindow* self, int nID, ATL.CSimpleString* strText)
 	{
 		HWND__* item = GetDlgItem(*(HWND__**)self, nID);
 		if (item != null)
@@ -1702,14 +1702,14 @@ internal partial class Module1
 		return (__POSITION*)(SendMessageW(*(HWND__**)((nint)self + 32), 4108u, uint.MaxValue, 2) + 1);
 	}
 
-	internal static unsafe void StringDestruct(ATL.an* self)
+	internal static unsafe void StringDestruct(ATL.CPath* self)
 	{
-		CStringDestruct((ATL.ac*)self);
+		CStringDestruct((ATL.CStringT*)self);
 	}
 
-	internal static unsafe void FileNameEditSetText(FileNameEdit* self, ATL.ac* text)
+	internal static unsafe void FileNameEditSetText(FileNameEdit* self, ATL.CStringT* text)
 	{
-		WndSetWindowText((CWnd*)self, CStringGetString((ATL.ap*)text));
+		WndSetWindowText((CWnd*)self, CStringGetString((ATL.CSimpleStringT*)text));
 	}
 
 	internal static unsafe int FileNameEditPreTranslateMessage(FileNameEdit* self, tagMSG* pMsg)
@@ -1844,7 +1844,7 @@ internal partial class Module1
 		return ack();
 	}
 
-	internal static unsafe void WindowImplDestruct(ATL.ao* self)
+	internal static unsafe void WindowImplDestruct(ATL.CWindowImplRoot* self)
 	{
 		ATL.CWndProcThunk* thunk = (ATL.CWndProcThunk*)((nint)self + 8);
 		void* proc = *(void**)((nint)thunk + 12);
@@ -1864,7 +1864,7 @@ internal partial class Module1
 		EditDestruct((CEdit*)self);
 	}
 
-	internal static unsafe void DialogImplDestruct(ATL.at* self)
+	internal static unsafe void DialogImplDestruct(ATL.CDialogImplBaseT* self)
 	{
 		ATL.CWndProcThunk* thunk = (ATL.CWndProcThunk*)((nint)self + 8);
 		void* proc = *(void**)((nint)thunk + 12);
@@ -1874,14 +1874,14 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void DialogImplOnFinalMessage(ATL.at* self, HWND__* hWnd)
+	internal static unsafe void DialogImplOnFinalMessage(ATL.CDialogImplBaseT* self, HWND__* hWnd)
 	{
 	}
 
-	internal static unsafe void StringRemoveExtension(ATL.an* self)
+	internal static unsafe void StringRemoveExtension(ATL.CPath* self)
 	{
-		PathRemoveExtensionW(CStringGetBuffer((ATL.ap*)self, CStringGetLength((ATL.ap*)self)));
-		CStringReleaseBuffer((ATL.ap*)self, -1);
+		PathRemoveExtensionW(CStringGetBuffer((ATL.CSimpleStringT*)self, CStringGetLength((ATL.CSimpleStringT*)self)));
+		CStringReleaseBuffer((ATL.CSimpleStringT*)self, -1);
 	}
 
 	[SecuritySafeCritical]
@@ -1967,7 +1967,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void SimpleStringPrepareWrite(ATL.al* self, int nLength)
+	internal static unsafe void SimpleStringPrepareWrite(ATL.CSimpleString* self, int nLength)
 	{
 		ATL.CStringData* data = (ATL.CStringData*)(*(int*)self - 16);
 		int currentLength = *(int*)((nint)data + 4);
@@ -2002,7 +2002,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void ConversionBufferDestruct(ATL.bb* self)
+	internal static unsafe void ConversionBufferDestruct(ATL.CA2WEX* self)
 	{
 		char* buffer = *(char**)self;
 		if ((nint)buffer != (nint)self + 4)
@@ -2011,7 +2011,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void ConversionBufferInit(ATL.bb* self, sbyte* psz, uint nCodePage)
+	internal static unsafe void ConversionBufferInit(ATL.CA2WEX* self, sbyte* psz, uint nCodePage)
 	{
 		if (psz == null)
 		{
@@ -2148,7 +2148,7 @@ internal partial class Module1
 
 	internal static unsafe void DocumentDestruct(Document* self)
 	{
-		ATL.ap* localFile = (ATL.ap*)((nint)self + 16);
+		ATL.CSimpleStringT* localFile = (ATL.CSimpleStringT*)((nint)self + 16);
 		if (!CStringIsEmpty(localFile))
 		{
 			DeleteFileW(CStringGetString(localFile));
@@ -2213,7 +2213,7 @@ internal partial class Module1
 		aw* clientHandle = (aw*)((nint)self + 4);
 		if (null == (object)ClientRootGet(clientHandle))
 		{
-			ClientRootAssign(clientHandle, new DropNet.DropNetClient(new string(CStringGetString((ATL.ap*)((nint)self + 8))), new string(CStringGetString((ATL.ap*)((nint)self + 12)))));
+			ClientRootAssign(clientHandle, new DropNet.DropNetClient(new string(CStringGetString((ATL.CSimpleStringT*)((nint)self + 8))), new string(CStringGetString((ATL.CSimpleStringT*)((nint)self + 12)))));
 		}
 		return ClientRootGet(clientHandle);
 	}
@@ -2318,8 +2318,8 @@ internal partial class Module1
 		{
 			MenuItem* item = ahp((std.fc*)self, (uint)index);
 			*menuItemId = *(int*)item;
-			*text = CStringAllocSysString((ATL.ac*)((nint)item + 4));
-			*tooltip = CStringAllocSysString((ATL.ac*)((nint)item + 8));
+			*text = CStringAllocSysString((ATL.CStringT*)((nint)item + 4));
+			*tooltip = CStringAllocSysString((ATL.CStringT*)((nint)item + 8));
 			*isPartOfToolbar = *(short*)((nint)item + 12);
 			*cbType = *(DMSConnector.CallbackType*)((nint)item + 16);
 			*hIconBig = *(uint*)((nint)item + 20);
@@ -2390,8 +2390,8 @@ internal partial class Module1
 			do
 			{
 				*(int*)_Dest = *(int*)((nint)source - 8);
-				CStringAssign((ATL.ac*)((nint)_Dest + 4), (ATL.ac*)((nint)source - 4));
-				CStringAssign((ATL.ac*)((nint)_Dest + 8), (ATL.ac*)source);
+				CStringAssign((ATL.CStringT*)((nint)_Dest + 4), (ATL.CStringT*)((nint)source - 4));
+				CStringAssign((ATL.CStringT*)((nint)_Dest + 8), (ATL.CStringT*)source);
 				*(short*)((nint)_Dest + 12) = *(short*)((nint)source + 4);
 				*(int*)((nint)_Dest + 16) = *(int*)((nint)source + 8);
 				*(int*)((nint)_Dest + 20) = *(int*)((nint)source + 12);
@@ -2426,7 +2426,7 @@ internal partial class Module1
 		return aie(mv, 21, bRegister, 0);
 	}
 
-	internal static unsafe void ModuleWindowDestruct(ATL.fi* self)
+	internal static unsafe void ModuleWindowDestruct(ATL.CWindowImpl* self)
 	{
 		ATL.CWndProcThunk* thunk = (ATL.CWndProcThunk*)((nint)self + 8);
 		void* proc = *(void**)((nint)thunk + 12);
@@ -2438,7 +2438,7 @@ internal partial class Module1
 
 	internal static unsafe void LangOffsetDestruct(LangOffsetStruct* self)
 	{
-		CStringDestruct((ATL.ac*)self);
+		CStringDestruct((ATL.CStringT*)self);
 	}
 
 	internal static unsafe void MenuItemListTidy(MenuItemList* self)
@@ -2461,7 +2461,7 @@ internal partial class Module1
 
 	internal static unsafe void GeneralRegDestruct(GeneralReg* self)
 	{
-		CStringDestruct((ATL.ac*)self);
+		CStringDestruct((ATL.CStringT*)self);
 	}
 
 	internal static unsafe int ConnectorTerminate(CConnector* self)
@@ -2472,14 +2472,14 @@ internal partial class Module1
 
 	internal static unsafe int ConnectorGetName(CConnector* self, char** ConnectorName)
 	{
-		*ConnectorName = CStringAllocSysString((ATL.ac*)((nint)self + 8));
+		*ConnectorName = CStringAllocSysString((ATL.CStringT*)((nint)self + 8));
 		return 0;
 	}
 
 	internal static unsafe int ConnectorGetMenuInfo(CConnector* self, int* num, char** title)
 	{
 		*num = MenuItemListCount((MenuItemList*)((nint)self + 20));
-		*title = CStringAllocSysString((ATL.ac*)((nint)self + 8));
+		*title = CStringAllocSysString((ATL.CStringT*)((nint)self + 8));
 		return 0;
 	}
 
@@ -2540,7 +2540,7 @@ internal partial class Module1
 		{
 			return -2147024809;
 		}
-		*title = CStringAllocSysString((ATL.ac*)((nint)document + 12));
+		*title = CStringAllocSysString((ATL.CStringT*)((nint)document + 12));
 		return 0;
 	}
 
@@ -2551,7 +2551,7 @@ internal partial class Module1
 		{
 			return -2147024809;
 		}
-		*localFile = CStringAllocSysString((ATL.ac*)((nint)document + 4));
+		*localFile = CStringAllocSysString((ATL.CStringT*)((nint)document + 4));
 		return 0;
 	}
 
@@ -2587,7 +2587,7 @@ internal partial class Module1
 		return -2147467263;
 	}
 
-	internal static unsafe void CriticalSectionTerm(ATL.aq* self)
+	internal static unsafe void CriticalSectionTerm(ATL.CComObjectRootEx* self)
 	{
 		ATL.CComAutoDeleteCriticalSection* section = (ATL.CComAutoDeleteCriticalSection*)((nint)self + 4);
 		byte* initialized = (byte*)((nint)section + 24);
@@ -2598,7 +2598,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void SafeArrayDestroyOwned(ATL.au* self)
+	internal static unsafe void SafeArrayDestroyOwned(ATL.CComSafeArray* self)
 	{
 		tagSAFEARRAY* array = *(tagSAFEARRAY**)self;
 		if (array != null && SafeArrayUnlock(array) >= 0 && SafeArrayDestroy(*(tagSAFEARRAY**)self) >= 0)
@@ -2631,7 +2631,7 @@ internal partial class Module1
 		return hr;
 	}
 
-	internal static unsafe int CriticalSectionInit(ATL.aq* self)
+	internal static unsafe int CriticalSectionInit(ATL.CComObjectRootEx* self)
 	{
 		ATL.CComSafeDeleteCriticalSection* section = (ATL.CComSafeDeleteCriticalSection*)((nint)self + 4);
 		int hr = 0;
@@ -2660,7 +2660,7 @@ internal partial class Module1
 		delete(*(void**)((nint)self + 4));
 	}
 
-	internal static unsafe uint AddRef(ATL.fm* self)
+	internal static unsafe uint AddRef(ATL.CComObject* self)
 	{
 		*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 1;
 		return (uint)(*(int*)((nint)self + 4));
@@ -2668,7 +2668,7 @@ internal partial class Module1
 
 	internal static unsafe int PropPageOnMessage(CPropPageDlg* self, uint uMsg, uint wParam, int lParam, int* bHandled)
 	{
-		aeb((ATL.at*)self, 22);
+		aeb((ATL.CDialogImplBaseT*)self, 22);
 		*bHandled = 1;
 		return 1;
 	}

@@ -81,17 +81,17 @@ public struct PostRawDllMain { }
 
 namespace ATL
 {
-	public struct ac { }
-	public struct al { }
-	public struct an { }
-	public struct ao { }
-	public struct ap { }
-	public struct aq { }
-	public struct at { }
-	public struct au { }
-	public struct bb { }
-	public struct fi { }
-	public struct fm { }
+	public struct CStringT { } // MFC's CString: CStringT<wchar_t, StrTraitMFC_DLL<wchar_t>>
+	public struct CSimpleString { } // ATL's CSimpleStringT<wchar_t, false>, which CWindow fills
+	public struct CPath { } // CPathT<CString>
+	public struct CWindowImplRoot { }
+	public struct CSimpleStringT { } // CString's base: CSimpleStringT<wchar_t, true>
+	public struct CComObjectRootEx { }
+	public struct CDialogImplBaseT { }
+	public struct CComSafeArray { }
+	public struct CA2WEX { }
+	public struct CWindowImpl { }
+	public struct CComObject { }
 	public struct CComBSTR { }
 	public struct CComVariant { }
 	public struct CComAutoDeleteCriticalSection { }
