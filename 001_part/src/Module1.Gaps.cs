@@ -49,10 +49,10 @@ internal partial class Module1
 		{
 			length++;
 		}
-		std.er._Node* node = *DocumentTreeRootPointer((std.eo*)map);
+		std.DocumentMapTreeNodes._Node* node = *DocumentTreeRootPointer((std.DocumentMapTree*)map);
 		while (*DocumentNodeIsNil(node) == 0)
 		{
-			std.av* key = (std.av*)DocumentNodeValue(node);
+			std.wstring* key = (std.wstring*)DocumentNodeValue(node);
 			int order = aou(key, 0u, *(uint*)((nint)key + 16), docId, length);
 			if (order == 0)
 			{
@@ -65,7 +65,7 @@ internal partial class Module1
 
 	/// <summary>std::wstring::compare(pos, n, ptr, count): the string's characters at 0 (or through a
 	/// pointer there once the capacity at 20 reaches 8), its length at 16.</summary>
-	internal static unsafe int aou(std.av* self, uint pos, uint n, char* ptr, uint count)
+	internal static unsafe int aou(std.wstring* self, uint pos, uint n, char* ptr, uint count)
 	{
 		uint size = *(uint*)((nint)self + 16);
 		if (size < pos)
@@ -85,7 +85,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The menu item at index; each takes 32 bytes from the vector's begin.</summary>
-	internal static unsafe MenuItem* ahp(std.fc* self, uint index)
+	internal static unsafe MenuItem* ahp(std.MenuItemVector* self, uint index)
 	{
 		return (MenuItem*)(*(byte**)self + index * 32u);
 	}
@@ -203,23 +203,23 @@ internal partial class Module1
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void aeb(ATL.CDialogImplBaseT* self, int command);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ahr(std.fc* self, uint count);
+	internal static extern unsafe void ahr(std.MenuItemVector* self, uint count);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe MenuItem* aia(MenuItem* first, MenuItem* last, MenuItem* destination, std.fe* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag);
+	internal static extern unsafe MenuItem* aia(MenuItem* first, MenuItem* last, MenuItem* destination, std.MenuItemAllocator* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ahw(MenuItem* first, MenuItem* last, std.fe* allocator);
+	internal static extern unsafe void ahw(MenuItem* first, MenuItem* last, std.MenuItemAllocator* allocator);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void akj(std.eo* self);
+	internal static extern unsafe void akj(std.DocumentMapTree* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.StdCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ala(void* pv, _GUID* riid, void** ppv);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ano(std.fy* self);
+	internal static extern unsafe void ano(std.StringMapTree* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void anj(std.fx* self);
+	internal static extern unsafe void anj(std.StringPairBase* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aoy(std.gh* self);
+	internal static extern unsafe void aoy(std.StringMapPairBase* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.ga* apc(std.ga* self, std.fw* source);
+	internal static extern unsafe std.StringMapPair* apc(std.StringMapPair* self, std.StringPair* source);
 
 	// The C++/CLI start-up: whether the image has per-process and native initializers, the
 	// default domain's set-up and tear-down, and the language support's initialization.

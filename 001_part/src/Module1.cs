@@ -2156,42 +2156,42 @@ internal partial class Module1
 		StringMemberDestruct(localFile);
 	}
 
-	internal static unsafe std.er._Node** DocumentTreeRootPointer(std.eo* self)
+	internal static unsafe std.DocumentMapTreeNodes._Node** DocumentTreeRootPointer(std.DocumentMapTree* self)
 	{
-		return (std.er._Node**)(*(int*)((nint)self + 4) + 4);
+		return (std.DocumentMapTreeNodes._Node**)(*(int*)((nint)self + 4) + 4);
 	}
 
-	internal static unsafe sbyte* DocumentNodeColor(std.er._Node* _Pnode)
+	internal static unsafe sbyte* DocumentNodeColor(std.DocumentMapTreeNodes._Node* _Pnode)
 	{
 		return (sbyte*)((nint)_Pnode + 48);
 	}
 
-	internal static unsafe sbyte* DocumentNodeIsNil(std.er._Node* _Pnode)
+	internal static unsafe sbyte* DocumentNodeIsNil(std.DocumentMapTreeNodes._Node* _Pnode)
 	{
 		return (sbyte*)((nint)_Pnode + 49);
 	}
 
-	internal static unsafe std.er._Node** DocumentNodeLeft(std.er._Node* _Pnode)
+	internal static unsafe std.DocumentMapTreeNodes._Node** DocumentNodeLeft(std.DocumentMapTreeNodes._Node* _Pnode)
 	{
-		return (std.er._Node**)_Pnode;
+		return (std.DocumentMapTreeNodes._Node**)_Pnode;
 	}
 
-	internal static unsafe std.er._Node** DocumentNodeParent(std.er._Node* _Pnode)
+	internal static unsafe std.DocumentMapTreeNodes._Node** DocumentNodeParent(std.DocumentMapTreeNodes._Node* _Pnode)
 	{
-		return (std.er._Node**)((nint)_Pnode + 4);
+		return (std.DocumentMapTreeNodes._Node**)((nint)_Pnode + 4);
 	}
 
-	internal static unsafe std.er._Node** DocumentNodeRight(std.er._Node* _Pnode)
+	internal static unsafe std.DocumentMapTreeNodes._Node** DocumentNodeRight(std.DocumentMapTreeNodes._Node* _Pnode)
 	{
-		return (std.er._Node**)((nint)_Pnode + 8);
+		return (std.DocumentMapTreeNodes._Node**)((nint)_Pnode + 8);
 	}
 
-	internal static unsafe std.eq* DocumentNodeValue(std.er._Node* _Pnode)
+	internal static unsafe std.DocumentMapPair* DocumentNodeValue(std.DocumentMapTreeNodes._Node* _Pnode)
 	{
-		return (std.eq*)((nint)_Pnode + 12);
+		return (std.DocumentMapPair*)((nint)_Pnode + 12);
 	}
 
-	internal static unsafe void DocumentNodeDeallocate(std.eu* self, std.er._Node* _Ptr, uint count)
+	internal static unsafe void DocumentNodeDeallocate(std.DocumentMapNodeAllocator* self, std.DocumentMapTreeNodes._Node* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
@@ -2203,7 +2203,7 @@ internal partial class Module1
 		*_Right = temporary;
 	}
 
-	internal static unsafe std.eq* DocumentValueIdentity(std.eq* _Val)
+	internal static unsafe std.DocumentMapPair* DocumentValueIdentity(std.DocumentMapPair* _Val)
 	{
 		return _Val;
 	}
@@ -2316,7 +2316,7 @@ internal partial class Module1
 	{
 		if (index >= 0 && index < *(int*)((nint)self + 4) - *(int*)self >> 5)
 		{
-			MenuItem* item = ahp((std.fc*)self, (uint)index);
+			MenuItem* item = ahp((std.MenuItemVector*)self, (uint)index);
 			*menuItemId = *(int*)item;
 			*text = CStringAllocSysString((ATL.CStringT*)((nint)item + 4));
 			*tooltip = CStringAllocSysString((ATL.CStringT*)((nint)item + 8));
@@ -2330,7 +2330,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe void MenuItemVectorPushBack(std.fc* self, MenuItem* _Val)
+	internal static unsafe void MenuItemVectorPushBack(std.MenuItemVector* self, MenuItem* _Val)
 	{
 		MenuItem* last = *(MenuItem**)((nint)self + 4);
 		MenuItem* destination;
@@ -2363,12 +2363,12 @@ internal partial class Module1
 		*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 32;
 	}
 
-	internal static unsafe void MenuItemDeallocate(std.fe* self, MenuItem* _Ptr, uint count)
+	internal static unsafe void MenuItemDeallocate(std.MenuItemAllocator* self, MenuItem* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal static unsafe void MenuItemConstructAt(std.fe* _Alval, MenuItem* _Pdest, MenuItem* _Src)
+	internal static unsafe void MenuItemConstructAt(std.MenuItemAllocator* _Alval, MenuItem* _Pdest, MenuItem* _Src)
 	{
 		if (_Pdest != null)
 		{
@@ -2376,10 +2376,10 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe MenuItem* MenuItemVectorUninitializedMove(std.fc* self, MenuItem* _First, MenuItem* _Last, MenuItem* _Ptr)
+	internal static unsafe MenuItem* MenuItemVectorUninitializedMove(std.MenuItemVector* self, MenuItem* _First, MenuItem* _Last, MenuItem* _Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return aia(_First, _Last, _Ptr, (std.fe*)((nint)self + 12), 0, tag);
+		return aia(_First, _Last, _Ptr, (std.MenuItemAllocator*)((nint)self + 12), 0, tag);
 	}
 
 	internal static unsafe MenuItem* MenuItemCopy(MenuItem* _First, MenuItem* _Last, MenuItem* _Dest, std._Nonscalar_ptr_iterator_tag tag)
@@ -2446,7 +2446,7 @@ internal partial class Module1
 		if (*(int*)self != 0)
 		{
 			ContainerOrphanAll((std._Container_base0*)self);
-			ahw(*(MenuItem**)self, *(MenuItem**)((nint)self + 4), (std.fe*)((nint)self + 12));
+			ahw(*(MenuItem**)self, *(MenuItem**)((nint)self + 4), (std.MenuItemAllocator*)((nint)self + 12));
 			delete(*(void**)self);
 		}
 		*(int*)self = 0;
@@ -2456,7 +2456,7 @@ internal partial class Module1
 
 	internal static unsafe void DocumentMapDestruct(DocumentMap* self)
 	{
-		akj((std.eo*)self);
+		akj((std.DocumentMapTree*)self);
 	}
 
 	internal static unsafe void GeneralRegDestruct(GeneralReg* self)
@@ -2655,7 +2655,7 @@ internal partial class Module1
 		return hr;
 	}
 
-	internal static unsafe void DocumentListFreeHead(std.es* self)
+	internal static unsafe void DocumentTreeFreeHead(std.DocumentMapTreeStorage* self)
 	{
 		delete(*(void**)((nint)self + 4));
 	}
@@ -2850,21 +2850,21 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void MapDestruct(std.fv* self)
+	internal static unsafe void MapDestruct(std.StringMap* self)
 	{
-		ano((std.fy*)self);
+		ano((std.StringMapTree*)self);
 	}
 
-	internal static unsafe void PairDestruct(std.fw* self)
+	internal static unsafe void PairDestruct(std.StringPair* self)
 	{
-		anj((std.fx*)self);
+		anj((std.StringPairBase*)self);
 	}
 
 	internal static unsafe void WebLoginDialogOnNavigateComplete(WebLoginDialog* self, IDispatch* pDisp, tagVARIANT* URL)
 	{
 	}
 
-	internal static unsafe void WStringTidy(std.av* self)
+	internal static unsafe void WStringTidy(std.wstring* self)
 	{
 		if (8u <= *(uint*)((nint)self + 20))
 		{
@@ -2875,7 +2875,7 @@ internal partial class Module1
 		*(short*)self = 0;
 	}
 
-	internal static unsafe std.av* WStringMoveAssign(std.av* self, std.av* _Right)
+	internal static unsafe std.wstring* WStringMoveAssign(std.wstring* self, std.wstring* _Right)
 	{
 		if ((nint)self != (nint)_Right)
 		{
@@ -2904,13 +2904,13 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void MapFreeHead(std.gc* self)
+	internal static unsafe void MapFreeHead(std.StringMapTreeStorage* self)
 	{
 		delete(*(void**)((nint)self + 4));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool WStringLess(std.fu* self, std.av* _Left, std.av* _Right)
+	internal static unsafe bool WStringLess(std.WStringLess* self, std.wstring* _Left, std.wstring* _Right)
 	{
 		char* rightText;
 		uint rightLength = *(uint*)((nint)_Right + 16);
@@ -2926,7 +2926,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool WStringInside(std.av* self, char* _Ptr)
+	internal static unsafe bool WStringInside(std.wstring* self, char* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -2951,70 +2951,70 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe std.ga* MapNodeValue(std.gd._Node* _Pnode)
+	internal static unsafe std.StringMapPair* MapNodeValue(std.StringMapTreeNodes._Node* _Pnode)
 	{
-		return (std.ga*)((nint)_Pnode + 12);
+		return (std.StringMapPair*)((nint)_Pnode + 12);
 	}
 
-	internal static unsafe void MapNodeDeallocate(std.gf* self, std.gd._Node* _Ptr, uint count)
+	internal static unsafe void MapNodeDeallocate(std.StringMapNodeAllocator* self, std.StringMapTreeNodes._Node* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal static unsafe std.gd._Node** MapRootPointer(std.fy* self)
+	internal static unsafe std.StringMapTreeNodes._Node** MapRootPointer(std.StringMapTree* self)
 	{
-		return (std.gd._Node**)(*(int*)((nint)self + 4) + 4);
+		return (std.StringMapTreeNodes._Node**)(*(int*)((nint)self + 4) + 4);
 	}
 
-	internal static unsafe sbyte* MapNodeColor(std.gd._Node* _Pnode)
+	internal static unsafe sbyte* MapNodeColor(std.StringMapTreeNodes._Node* _Pnode)
 	{
 		return (sbyte*)((nint)_Pnode + 68);
 	}
 
-	internal static unsafe sbyte* MapNodeIsNil(std.gd._Node* _Pnode)
+	internal static unsafe sbyte* MapNodeIsNil(std.StringMapTreeNodes._Node* _Pnode)
 	{
 		return (sbyte*)((nint)_Pnode + 69);
 	}
 
-	internal static unsafe std.gd._Node** MapNodeLeft(std.gd._Node* _Pnode)
+	internal static unsafe std.StringMapTreeNodes._Node** MapNodeLeft(std.StringMapTreeNodes._Node* _Pnode)
 	{
-		return (std.gd._Node**)_Pnode;
+		return (std.StringMapTreeNodes._Node**)_Pnode;
 	}
 
-	internal static unsafe std.gd._Node** MapNodeParent(std.gd._Node* _Pnode)
+	internal static unsafe std.StringMapTreeNodes._Node** MapNodeParent(std.StringMapTreeNodes._Node* _Pnode)
 	{
-		return (std.gd._Node**)((nint)_Pnode + 4);
+		return (std.StringMapTreeNodes._Node**)((nint)_Pnode + 4);
 	}
 
-	internal static unsafe std.gd._Node** MapNodeRight(std.gd._Node* _Pnode)
+	internal static unsafe std.StringMapTreeNodes._Node** MapNodeRight(std.StringMapTreeNodes._Node* _Pnode)
 	{
-		return (std.gd._Node**)((nint)_Pnode + 8);
+		return (std.StringMapTreeNodes._Node**)((nint)_Pnode + 8);
 	}
 
-	internal static unsafe void MapEraseSubtree(std.fy* self, std.gd._Node* _Rootnode)
+	internal static unsafe void MapEraseSubtree(std.StringMapTree* self, std.StringMapTreeNodes._Node* _Rootnode)
 	{
-		std.gd._Node* node = _Rootnode;
+		std.StringMapTreeNodes._Node* node = _Rootnode;
 		while (*(sbyte*)((nint)node + 69) == 0)
 		{
-			MapEraseSubtree(self, *(std.gd._Node**)((nint)node + 8));
-			std.gd._Node* next = *(std.gd._Node**)node;
-			aoy((std.gh*)((nint)node + 12));
+			MapEraseSubtree(self, *(std.StringMapTreeNodes._Node**)((nint)node + 8));
+			std.StringMapTreeNodes._Node* next = *(std.StringMapTreeNodes._Node**)node;
+			aoy((std.StringMapPairBase*)((nint)node + 12));
 			delete(node);
 			node = next;
 		}
 	}
 
-	internal static unsafe std.ga* MapValueIdentity(std.ga* _Val)
+	internal static unsafe std.StringMapPair* MapValueIdentity(std.StringMapPair* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe void MapValueDestroy(std.gb* _Alval, std.ga* _Pdest)
+	internal static unsafe void MapValueDestroy(std.StringMapPairAllocator* _Alval, std.StringMapPair* _Pdest)
 	{
-		aoy((std.gh*)_Pdest);
+		aoy((std.StringMapPairBase*)_Pdest);
 	}
 
-	internal static unsafe void MapValueConstructAt(std.gb* _Alval, std.ga* _Pdest, std.fw* _Src)
+	internal static unsafe void MapValueConstructAt(std.StringMapPairAllocator* _Alval, std.StringMapPair* _Pdest, std.StringPair* _Src)
 	{
 		if (_Pdest != null)
 		{

@@ -114,31 +114,37 @@ namespace std
 	public struct _Container_base0 { }
 	public struct _Nonscalar_ptr_iterator_tag { }
 	public struct exception { }
-	public struct av { }
-	public struct eo { }
-	public struct eq { }
-	public struct er
+	public struct wstring { }
+	// The connector's document map, keyed by std::wstring: its _Tree, value pair, _Tree_nod (which
+	// declares the node), _Tree_val and node allocator.
+	public struct DocumentMapTree { }
+	public struct DocumentMapPair { }
+	public struct DocumentMapTreeNodes
 	{
 		public struct _Node { }
 	}
-	public struct es { }
-	public struct eu { }
-	public struct fc { }
-	public struct fe { }
-	public struct fu { }
-	public struct fv { }
-	public struct fw { }
-	public struct fx { }
-	public struct fy { }
-	public struct ga { }
-	public struct gb { }
-	public struct gc { }
-	public struct gd
+	public struct DocumentMapTreeStorage { }
+	public struct DocumentMapNodeAllocator { }
+	// std::vector<MenuItem> and its allocator, and std::less<std::wstring>.
+	public struct MenuItemVector { }
+	public struct MenuItemAllocator { }
+	public struct WStringLess { }
+	// A second std::map, whose value pair takes 56 bytes (two std::wstrings): the map, the pair its
+	// values are built from and that pair's _Pair_base, its _Tree, value pair, value allocator,
+	// _Tree_val, _Tree_nod, node allocator and the value pair's _Pair_base.
+	public struct StringMap { }
+	public struct StringPair { }
+	public struct StringPairBase { }
+	public struct StringMapTree { }
+	public struct StringMapPair { }
+	public struct StringMapPairAllocator { }
+	public struct StringMapTreeStorage { }
+	public struct StringMapTreeNodes
 	{
 		public struct _Node { }
 	}
-	public struct gf { }
-	public struct gh { }
+	public struct StringMapNodeAllocator { }
+	public struct StringMapPairBase { }
 }
 
 namespace CrtImplementationDetails
