@@ -1886,7 +1886,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ax* MetaDataRootConstruct(ax* self)
+	internal static unsafe MetaDataRoot* MetaDataRootConstruct(MetaDataRoot* self)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 		*(void**)self = handle.ToPointer();
@@ -1895,7 +1895,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void MetaDataRootDestruct(ax* self)
+	internal static unsafe void MetaDataRootDestruct(MetaDataRoot* self)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -1905,7 +1905,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe ax* MetaDataRootAssign(ax* self, DropNet.Models.MetaData value)
+	internal static unsafe MetaDataRoot* MetaDataRootAssign(MetaDataRoot* self, DropNet.Models.MetaData value)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -1914,7 +1914,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe DropNet.Models.MetaData MetaDataRootGet(ax* self)
+	internal static unsafe DropNet.Models.MetaData MetaDataRootGet(MetaDataRoot* self)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -1923,7 +1923,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ay* StringRootConstruct(ay* self)
+	internal static unsafe StringRoot* StringRootConstruct(StringRoot* self)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 		*(void**)self = handle.ToPointer();
@@ -1932,7 +1932,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void StringRootDestruct(ay* self)
+	internal static unsafe void StringRootDestruct(StringRoot* self)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -1942,7 +1942,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ay* StringRootAssign(ay* self, string value)
+	internal static unsafe StringRoot* StringRootAssign(StringRoot* self, string value)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -1951,7 +1951,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe string StringRootGet(ay* self)
+	internal static unsafe string StringRootGet(StringRoot* self)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -2210,7 +2210,7 @@ internal partial class Module1
 
 	internal static unsafe DropNet.DropNetClient DropboxGetClient(CDropbox* self)
 	{
-		aw* clientHandle = (aw*)((nint)self + 4);
+		ClientRoot* clientHandle = (ClientRoot*)((nint)self + 4);
 		if (null == (object)ClientRootGet(clientHandle))
 		{
 			ClientRootAssign(clientHandle, new DropNet.DropNetClient(new string(CStringGetString((ATL.CSimpleStringT*)((nint)self + 8))), new string(CStringGetString((ATL.CSimpleStringT*)((nint)self + 12)))));
@@ -2263,7 +2263,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe aw* ClientRootConstruct(aw* self)
+	internal static unsafe ClientRoot* ClientRootConstruct(ClientRoot* self)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 		*(void**)self = handle.ToPointer();
@@ -2272,7 +2272,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void ClientRootDestruct(aw* self)
+	internal static unsafe void ClientRootDestruct(ClientRoot* self)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -2282,7 +2282,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe aw* ClientRootAssign(aw* self, DropNet.DropNetClient value)
+	internal static unsafe ClientRoot* ClientRootAssign(ClientRoot* self, DropNet.DropNetClient value)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -2291,7 +2291,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe DropNet.DropNetClient ClientRootGet(aw* self)
+	internal static unsafe DropNet.DropNetClient ClientRootGet(ClientRoot* self)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -2299,7 +2299,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe DropNet.Models.MetaData MetaDataRootGetTarget(ax* self)
+	internal static unsafe DropNet.Models.MetaData MetaDataRootGetTarget(MetaDataRoot* self)
 	{
 		IntPtr pointer = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)pointer;
@@ -3159,7 +3159,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* self)
 	{
-		StringRootAssign((ay*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		StringRootAssign((StringRoot*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		apw();
 	}
 
@@ -3167,7 +3167,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* self)
 	{
-		StringRootAssign((ay*)self, "The C++ module failed to load during registration for the unload events.\n");
+		StringRootAssign((StringRoot*)self, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
 	}
 
@@ -3235,14 +3235,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* self)
 	{
-		StringRootConstruct((ay*)self);
+		StringRootConstruct((StringRoot*)self);
 		return self;
 	}
 
 	[SecurityCritical]
 	internal static unsafe void LanguageSupportDestruct(CrtImplementationDetails.LanguageSupport* self)
 	{
-		StringRootDestruct((ay*)self);
+		StringRootDestruct((StringRoot*)self);
 	}
 
 	[SecurityCritical]
@@ -3254,7 +3254,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			StringRootAssign((ay*)self, "The C++ module failed to load.\n");
+			StringRootAssign((StringRoot*)self, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -3272,7 +3272,7 @@ internal partial class Module1
 			{
 				Cleanup(self, exception);
 			}
-			ThrowModuleLoadException(StringRootGet((ay*)self), exception);
+			ThrowModuleLoadException(StringRootGet((StringRoot*)self), exception);
 		}
 		catch
 		{
@@ -3280,7 +3280,7 @@ internal partial class Module1
 			{
 				Cleanup(self, null);
 			}
-			ThrowModuleLoadException(StringRootGet((ay*)self), null);
+			ThrowModuleLoadException(StringRootGet((StringRoot*)self), null);
 		}
 	}
 

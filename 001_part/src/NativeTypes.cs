@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 84)]
 internal struct CConnector { }
 
-// Client handle (aw) at 4, application key and secret CStrings at 8 and 12.
+// Client gcroot (ClientRoot) at 4, application key and secret CStrings at 8 and 12.
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CDropbox { }
 
@@ -55,15 +55,16 @@ internal struct LangInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct GeneralReg { }
 
-// gcroot handles: a GCHandle of a DropNetClient (aw), a MetaData (ax) and a String (ay).
+// gcroot holders, each a GCHandle: of a DropNetClient (ClientRoot), a MetaData (MetaDataRoot) and
+// a String (StringRoot).
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct aw { }
+internal struct ClientRoot { }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ax { }
+internal struct MetaDataRoot { }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ay { }
+internal struct StringRoot { }
 
 namespace CrtImplementationDetails
 {

@@ -28,8 +28,8 @@ unsafe partial class Program
 
         // 1. Dropbox metadata: the CDropbox keeps its client's gcroot at 4.
         CDropbox* dropbox = (CDropbox*)Alloc(16);
-        Module1.ClientRootConstruct((aw*)((byte*)dropbox + 4));
-        Module1.ClientRootAssign((aw*)((byte*)dropbox + 4), new DropNetClient("app-key", "app-secret") { UserLogin = new UserLogin { Token = "token", Secret = "secret" } });
+        Module1.ClientRootConstruct((ClientRoot*)((byte*)dropbox + 4));
+        Module1.ClientRootAssign((ClientRoot*)((byte*)dropbox + 4), new DropNetClient("app-key", "app-secret") { UserLogin = new UserLogin { Token = "token", Secret = "secret" } });
         Console.WriteLine("DropboxGetClient twice gives one client: " + ReferenceEquals(Module1.DropboxGetClient(dropbox), Module1.DropboxGetClient(dropbox)));
         foreach (string path in new[] { file, folder, "/missing.txt" })
         {
@@ -37,14 +37,14 @@ unsafe partial class Program
             Console.WriteLine("DropboxGetMetaData(" + path + ") = " + (meta == null ? "null" : meta.Path + (meta.Is_Dir ? " folder [" + string.Join(", ", meta.Contents.Select(c => c.Path)) + "]" : " file, " + meta.Bytes + " bytes")));
         }
         CDropbox* loggedOut = (CDropbox*)Alloc(16);
-        Module1.ClientRootConstruct((aw*)((byte*)loggedOut + 4));
-        Module1.ClientRootAssign((aw*)((byte*)loggedOut + 4), new DropNetClient("app-key", "app-secret") { UserLogin = new UserLogin { Token = "" } });
+        Module1.ClientRootConstruct((ClientRoot*)((byte*)loggedOut + 4));
+        Module1.ClientRootAssign((ClientRoot*)((byte*)loggedOut + 4), new DropNetClient("app-key", "app-secret") { UserLogin = new UserLogin { Token = "" } });
         Console.WriteLine("not logged in: DropboxGetMetaData(" + file + ") = " + (Module1.DropboxGetMetaData(loggedOut, file) == null ? "null" : "metadata")
             + ", UserLogin cleared: " + (Module1.DropboxGetClient(loggedOut).UserLogin == null));
         Module1.pk = 3000;
         Console.WriteLine("DropboxGetResourceId(12) = " + Module1.DropboxGetResourceId(dropbox, 12));
         CDropbox* fresh = (CDropbox*)Alloc(16);
-        Module1.ClientRootConstruct((aw*)((byte*)fresh + 4));
+        Module1.ClientRootConstruct((ClientRoot*)((byte*)fresh + 4));
         Console.WriteLine("DropboxGetClient without a client: " + Stops(() => Module1.DropboxGetClient(fresh)));
 
         // 2. File-name filter.

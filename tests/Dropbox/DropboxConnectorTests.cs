@@ -12,7 +12,7 @@ namespace Tests.Dropbox
 {
     using CConnector = Dropbox::CConnector;
     using CDropbox = Dropbox::CDropbox;
-    using aw = Dropbox::aw;
+    using ClientRoot = Dropbox::ClientRoot;
     using CArchive = Dropbox::CArchive;
     using CPropPageDlg = Dropbox::CPropPageDlg;
     using DLGITEMTEMPLATE = Dropbox::DLGITEMTEMPLATE;
@@ -60,8 +60,8 @@ namespace Tests.Dropbox
         CDropbox* NewDropbox(string token)
         {
             CDropbox* dropbox = (CDropbox*)Alloc(16);
-            Module1.ClientRootConstruct((aw*)((byte*)dropbox + 4));
-            Module1.ClientRootAssign((aw*)((byte*)dropbox + 4), new DropNetClient("key", "secret") { UserLogin = new UserLogin { Token = token } });
+            Module1.ClientRootConstruct((ClientRoot*)((byte*)dropbox + 4));
+            Module1.ClientRootAssign((ClientRoot*)((byte*)dropbox + 4), new DropNetClient("key", "secret") { UserLogin = new UserLogin { Token = token } });
             return dropbox;
         }
 
