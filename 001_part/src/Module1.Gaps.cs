@@ -171,13 +171,13 @@ internal partial class Module1
 
 	// ATL's CSimpleStringT members the managed code calls.
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void adj(ATL.CSimpleString* self);
+	internal static extern unsafe void SimpleStringEmpty(ATL.CSimpleString* self);
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void adk(ATL.CSimpleString* self, int length);
+	internal static extern unsafe void SimpleStringReleaseBufferSetLength(ATL.CSimpleString* self, int length);
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aeg(ATL.CSimpleString* self, int length);
+	internal static extern unsafe void SimpleStringFork(ATL.CSimpleString* self, int length);
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aeh(ATL.CSimpleString* self, int length);
+	internal static extern unsafe void SimpleStringReallocate(ATL.CSimpleString* self, int length);
 
 	// The plug-in's native half, compiled into its own mixed-mode image.
 	const string NativeHalf = "DropboxConnector.dll";

@@ -1650,7 +1650,7 @@ internal partial class Module1
 		}
 		char* buffer = *(char**)strText;
 		length = GetWindowTextW(*(HWND__**)self, buffer, bufferLength);
-		adk(strText, length);
+		SimpleStringReleaseBufferSetLength(strText, length);
 		return length;
 	}
 
@@ -1671,10 +1671,10 @@ internal partial class Module1
 			}
 			char* buffer = *(char**)strText;
 			int length = GetWindowTextW(item, buffer, bufferLength);
-			adk(strText, length);
+			SimpleStringReleaseBufferSetLength(strText, length);
 			return (uint)length;
 		}
-		adj(strText);
+		SimpleStringEmpty(strText);
 		return 0u;
 	}
 
@@ -1977,7 +1977,7 @@ internal partial class Module1
 		}
 		if (*(int*)((nint)data + 12) > 1)
 		{
-			aeg(self, nLength);
+			SimpleStringFork(self, nLength);
 		}
 		else
 		{
@@ -1997,7 +1997,7 @@ internal partial class Module1
 				{
 					newLength = nLength;
 				}
-				aeh(self, newLength);
+				SimpleStringReallocate(self, newLength);
 			}
 		}
 	}
