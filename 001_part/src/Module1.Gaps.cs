@@ -183,43 +183,43 @@ internal partial class Module1
 	const string NativeHalf = "DropboxConnector.dll";
 
 	/// <summary>The native half's ATL module object.</summary>
-	internal static unsafe void* mv => GetAtlModule();
+	internal static unsafe void* AtlModule => GetAtlModule();
 
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* GetAtlModule();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int aie(void* module, int resourceId, int bRegister, int entries);
+	internal static extern unsafe int ModuleUpdateRegistryFromResource(void* module, int resourceId, int bRegister, int entries);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void aal();
+	internal static extern void ExitHandler();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool abw(FileNameEdit* self);
+	internal static extern unsafe bool FileNameEditOnReturn(FileNameEdit* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe AFX_MSGMAP* acb();
+	internal static extern unsafe AFX_MSGMAP* FileNameEditGetThisMessageMap();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe AFX_MSGMAP* ack();
+	internal static extern unsafe AFX_MSGMAP* ListCtrlExGetThisMessageMap();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe AFX_MSGMAP* amy();
+	internal static extern unsafe AFX_MSGMAP* WebLoginDialogGetThisMessageMap();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aeb(ATL.CDialogImplBaseT* self, int command);
+	internal static extern unsafe void SetPageFlags(ATL.CDialogImplBaseT* self, int flags);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ahr(std.MenuItemVector* self, uint count);
+	internal static extern unsafe void MenuItemVectorReserve(std.MenuItemVector* self, uint count);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe MenuItem* aia(MenuItem* first, MenuItem* last, MenuItem* destination, std.MenuItemAllocator* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag);
+	internal static extern unsafe MenuItem* MenuItemUninitializedMove(MenuItem* first, MenuItem* last, MenuItem* destination, std.MenuItemAllocator* allocator, int unused, std._Nonscalar_ptr_iterator_tag tag);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ahw(MenuItem* first, MenuItem* last, std.MenuItemAllocator* allocator);
+	internal static extern unsafe void MenuItemDestroyRange(MenuItem* first, MenuItem* last, std.MenuItemAllocator* allocator);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void akj(std.DocumentMapTree* self);
+	internal static extern unsafe void DocumentTreeDestruct(std.DocumentMapTree* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.StdCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ala(void* pv, _GUID* riid, void** ppv);
+	internal static extern unsafe int CreateComObjectInstance(void* pv, _GUID* riid, void** ppv);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ano(std.StringMapTree* self);
+	internal static extern unsafe void MapTreeDestruct(std.StringMapTree* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void anj(std.StringPairBase* self);
+	internal static extern unsafe void PairBaseDestruct(std.StringPairBase* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aoy(std.StringMapPairBase* self);
+	internal static extern unsafe void MapPairBaseDestruct(std.StringMapPairBase* self);
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.StringMapPair* apc(std.StringMapPair* self, std.StringPair* source);
+	internal static extern unsafe std.StringMapPair* MapPairConstruct(std.StringMapPair* self, std.StringPair* source);
 
 	// The C++/CLI start-up: whether the image has per-process and native initializers, the
 	// default domain's set-up and tear-down, and the language support's initialization.

@@ -1431,7 +1431,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandler()
 	{
-		_atexit_m(&aal);
+		_atexit_m(&ExitHandler);
 	}
 
 	internal static unsafe uint GetFileNameOffset(char* lpszPathName)
@@ -1714,7 +1714,7 @@ internal partial class Module1
 
 	internal static unsafe int FileNameEditPreTranslateMessage(FileNameEdit* self, tagMSG* pMsg)
 	{
-		if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13 && (WndGetStyle((CWnd*)self) & 2048u) != 2048u && abw(self))
+		if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13 && (WndGetStyle((CWnd*)self) & 2048u) != 2048u && FileNameEditOnReturn(self))
 		{
 			return 1;
 		}
@@ -1778,7 +1778,7 @@ internal partial class Module1
 
 	internal static unsafe AFX_MSGMAP* FileNameEditGetMessageMap(FileNameEdit* self)
 	{
-		return acb();
+		return FileNameEditGetThisMessageMap();
 	}
 
 	internal static unsafe int ListCtrlExGetSelectedIndex(ListCtrlEx* self)
@@ -1841,7 +1841,7 @@ internal partial class Module1
 
 	internal static unsafe AFX_MSGMAP* ListCtrlExGetMessageMap(ListCtrlEx* self)
 	{
-		return ack();
+		return ListCtrlExGetThisMessageMap();
 	}
 
 	internal static unsafe void WindowImplDestruct(ATL.CWindowImplRoot* self)
@@ -2339,7 +2339,7 @@ internal partial class Module1
 			nint index = (nint)_Val - (nint)(*(MenuItem**)self) >> 5;
 			if (last == *(MenuItem**)((nint)self + 8))
 			{
-				ahr(self, 1u);
+				MenuItemVectorReserve(self, 1u);
 			}
 			MenuItem* source = (MenuItem*)(index * 32 + (nint)(*(MenuItem**)self));
 			destination = *(MenuItem**)((nint)self + 4);
@@ -2352,7 +2352,7 @@ internal partial class Module1
 		{
 			if (last == *(MenuItem**)((nint)self + 8))
 			{
-				ahr(self, 1u);
+				MenuItemVectorReserve(self, 1u);
 			}
 			destination = *(MenuItem**)((nint)self + 4);
 			if (destination != null)
@@ -2379,7 +2379,7 @@ internal partial class Module1
 	internal static unsafe MenuItem* MenuItemVectorUninitializedMove(std.MenuItemVector* self, MenuItem* _First, MenuItem* _Last, MenuItem* _Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return aia(_First, _Last, _Ptr, (std.MenuItemAllocator*)((nint)self + 12), 0, tag);
+		return MenuItemUninitializedMove(_First, _Last, _Ptr, (std.MenuItemAllocator*)((nint)self + 12), 0, tag);
 	}
 
 	internal static unsafe MenuItem* MenuItemCopy(MenuItem* _First, MenuItem* _Last, MenuItem* _Dest, std._Nonscalar_ptr_iterator_tag tag)
@@ -2423,7 +2423,7 @@ internal partial class Module1
 
 	internal static unsafe int UpdateRegistry(int bRegister)
 	{
-		return aie(mv, 21, bRegister, 0);
+		return ModuleUpdateRegistryFromResource(AtlModule, 21, bRegister, 0);
 	}
 
 	internal static unsafe void ModuleWindowDestruct(ATL.CWindowImpl* self)
@@ -2446,7 +2446,7 @@ internal partial class Module1
 		if (*(int*)self != 0)
 		{
 			ContainerOrphanAll((std._Container_base0*)self);
-			ahw(*(MenuItem**)self, *(MenuItem**)((nint)self + 4), (std.MenuItemAllocator*)((nint)self + 12));
+			MenuItemDestroyRange(*(MenuItem**)self, *(MenuItem**)((nint)self + 4), (std.MenuItemAllocator*)((nint)self + 12));
 			delete(*(void**)self);
 		}
 		*(int*)self = 0;
@@ -2456,7 +2456,7 @@ internal partial class Module1
 
 	internal static unsafe void DocumentMapDestruct(DocumentMap* self)
 	{
-		akj((std.DocumentMapTree*)self);
+		DocumentTreeDestruct((std.DocumentMapTree*)self);
 	}
 
 	internal static unsafe void GeneralRegDestruct(GeneralReg* self)
@@ -2617,7 +2617,7 @@ internal partial class Module1
 		int hr;
 		if (pv == null)
 		{
-			hr = ala(null, riid, ppv);
+			hr = CreateComObjectInstance(null, riid, ppv);
 		}
 		else if (ppv == null)
 		{
@@ -2668,7 +2668,7 @@ internal partial class Module1
 
 	internal static unsafe int PropPageOnMessage(CPropPageDlg* self, uint uMsg, uint wParam, int lParam, int* bHandled)
 	{
-		aeb((ATL.CDialogImplBaseT*)self, 22);
+		SetPageFlags((ATL.CDialogImplBaseT*)self, 22);
 		*bHandled = 1;
 		return 1;
 	}
@@ -2843,7 +2843,7 @@ internal partial class Module1
 
 	internal static unsafe AFX_MSGMAP* WebLoginDialogGetMessageMap(WebLoginDialog* self)
 	{
-		return amy();
+		return WebLoginDialogGetThisMessageMap();
 	}
 
 	internal static unsafe void WebLoginDialogDoDataExchange(WebLoginDialog* self, CDataExchange* pDX)
@@ -2852,12 +2852,12 @@ internal partial class Module1
 
 	internal static unsafe void MapDestruct(std.StringMap* self)
 	{
-		ano((std.StringMapTree*)self);
+		MapTreeDestruct((std.StringMapTree*)self);
 	}
 
 	internal static unsafe void PairDestruct(std.StringPair* self)
 	{
-		anj((std.StringPairBase*)self);
+		PairBaseDestruct((std.StringPairBase*)self);
 	}
 
 	internal static unsafe void WebLoginDialogOnNavigateComplete(WebLoginDialog* self, IDispatch* pDisp, tagVARIANT* URL)
@@ -2998,7 +2998,7 @@ internal partial class Module1
 		{
 			MapEraseSubtree(self, *(std.StringMapTreeNodes._Node**)((nint)node + 8));
 			std.StringMapTreeNodes._Node* next = *(std.StringMapTreeNodes._Node**)node;
-			aoy((std.StringMapPairBase*)((nint)node + 12));
+			MapPairBaseDestruct((std.StringMapPairBase*)((nint)node + 12));
 			delete(node);
 			node = next;
 		}
@@ -3011,14 +3011,14 @@ internal partial class Module1
 
 	internal static unsafe void MapValueDestroy(std.StringMapPairAllocator* _Alval, std.StringMapPair* _Pdest)
 	{
-		aoy((std.StringMapPairBase*)_Pdest);
+		MapPairBaseDestruct((std.StringMapPairBase*)_Pdest);
 	}
 
 	internal static unsafe void MapValueConstructAt(std.StringMapPairAllocator* _Alval, std.StringMapPair* _Pdest, std.StringPair* _Src)
 	{
 		if (_Pdest != null)
 		{
-			apc(_Pdest, _Src);
+			MapPairConstruct(_Pdest, _Src);
 		}
 	}
 
