@@ -14,25 +14,25 @@ internal partial class Module1
 	/// <summary>The window message a ListCtrlEx sends its parent with the chosen item's index.</summary>
 	internal static uint lm;
 
-	// The C++/CLI start-up state: initialized per process (yb), the default domain entered (yc),
-	// native code initialized (yd) and from the class constructor (yh), domains initialized (ye),
-	// and the per-process exit list (begin ym, end yn, room yl).
+	// The C++/CLI start-up state: what the default domain has initialized and whether it was
+	// entered, whether native code was initialized from the class constructor, how many domains are
+	// initialized, and the per-process exit list (begin, end and room).
 	[FixedAddressValueType]
-	internal static bool yb;
+	internal static bool DefaultDomainInitializedPerProcess;
 	[FixedAddressValueType]
-	internal static bool yc;
+	internal static bool DefaultDomainEntered;
 	[FixedAddressValueType]
-	internal static bool yd;
+	internal static bool DefaultDomainInitializedNative;
 	[FixedAddressValueType]
-	internal static bool yh;
+	internal static bool InitializedNativeFromCCTOR;
 	[FixedAddressValueType]
-	internal static int ye;
+	internal static int InitializedDomainCount;
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* ym;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* yn;
+	internal static unsafe delegate*<void>* __onexitend_m;
 	[FixedAddressValueType]
-	internal static uint yl;
+	internal static uint __exit_list_size;
 
 	// The C runtime's DllMain state (uint.MaxValue: no DllMain running) and start-up state.
 	internal static uint __native_dllmain_reason = uint.MaxValue;
@@ -106,7 +106,7 @@ internal partial class Module1
 
 	// The lock of the exit lists: a GC handle of its object kept in LockHandle.
 	[SecurityCritical]
-	internal static unsafe void aqw(object value)
+	internal static unsafe void SetLockHandleTarget(object value)
 	{
 		if (LockHandle == null)
 		{
@@ -120,13 +120,13 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe object aqx()
+	internal static unsafe object GetLockObject()
 	{
 		return LockHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(LockHandle)).Target;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void aqy()
+	internal static unsafe void FreeLockHandle()
 	{
 		if (LockHandle != null)
 		{
@@ -139,9 +139,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _atexit_m(delegate*<void> func)
 	{
-		fixed (uint* size = &yl)
-		fixed (delegate*<void>** end = &yn)
-		fixed (delegate*<void>** begin = &ym)
+		fixed (uint* size = &__exit_list_size)
+		fixed (delegate*<void>** end = &__onexitend_m)
+		fixed (delegate*<void>** begin = &__onexitbegin_m)
 		{
 			return _atexit_helper(func, size, end, begin);
 		}
@@ -162,8 +162,8 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void _exit_callback()
 	{
-		fixed (delegate*<void>** begin = &ym)
-		fixed (delegate*<void>** end = &yn)
+		fixed (delegate*<void>** begin = &__onexitbegin_m)
+		fixed (delegate*<void>** end = &__onexitend_m)
 		{
 			RunExitList(begin, end);
 		}
@@ -225,14 +225,14 @@ internal partial class Module1
 	// default domain's set-up and tear-down, and the language support's initialization.
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool aps();
+	internal static extern bool DefaultDomainHasPerProcess();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool apt();
+	internal static extern bool DefaultDomainHasNative();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void apw();
+	internal static extern void DefaultDomainInitialize();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern void aqn();
+	internal static extern void DefaultDomainUninitialize();
 	[DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void aqk(CrtImplementationDetails.LanguageSupport* self);
+	internal static extern unsafe void LanguageSupportInitializeCore(CrtImplementationDetails.LanguageSupport* self);
 }

@@ -3112,13 +3112,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool ShouldInitializeNative()
 	{
-		return aps() && !yb || apt() && !yd && __native_startup_state == __enative_startup_state.__uninitialized;
+		return DefaultDomainHasPerProcess() && !DefaultDomainInitializedPerProcess || DefaultDomainHasNative() && !DefaultDomainInitializedNative && __native_startup_state == __enative_startup_state.__uninitialized;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool GetNativeInitFlag()
 	{
-		return yc;
+		return DefaultDomainEntered;
 	}
 
 	internal static void ResetInitialized()
@@ -3160,7 +3160,7 @@ internal partial class Module1
 	internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* self)
 	{
 		StringRootAssign((StringRoot*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		apw();
+		DefaultDomainInitialize();
 	}
 
 	[SecurityCritical]
@@ -3181,14 +3181,14 @@ internal partial class Module1
 	internal static unsafe int NativeExitCallback(void* cookie)
 	{
 		_exit_callback();
-		yb = false;
-		if (yh)
+		DefaultDomainInitializedPerProcess = false;
+		if (InitializedNativeFromCCTOR)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			yh = false;
+			InitializedNativeFromCCTOR = false;
 		}
-		yd = false;
+		DefaultDomainInitializedNative = false;
 		return 0;
 	}
 
@@ -3199,11 +3199,11 @@ internal partial class Module1
 	{
 		if (Initialized != 0 && Interlocked.Exchange(ref Uninitialized, 1) == 0)
 		{
-			bool lastDomain = Interlocked.Decrement(ref ye) == 0;
+			bool lastDomain = Interlocked.Decrement(ref InitializedDomainCount) == 0;
 			AppExitCallback();
 			if (lastDomain)
 			{
-				aqn();
+				DefaultDomainUninitialize();
 			}
 		}
 	}
@@ -3215,11 +3215,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool lastDomain = Interlocked.Decrement(ref ye) == 0;
+			bool lastDomain = Interlocked.Decrement(ref InitializedDomainCount) == 0;
 			AppExitCallback();
 			if (lastDomain)
 			{
-				aqn();
+				DefaultDomainUninitialize();
 			}
 		}
 		catch (Exception nestedException)
@@ -3261,10 +3261,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref ye);
+				Interlocked.Increment(ref InitializedDomainCount);
 				counted = true;
 			}
-			aqk(self);
+			LanguageSupportInitializeCore(self);
 		}
 		catch (Exception exception)
 		{
@@ -3301,7 +3301,7 @@ internal partial class Module1
 	internal static unsafe void SetLockObject(object value)
 	{
 		LockHandle = null;
-		aqw(value);
+		SetLockHandleTarget(value);
 	}
 
 	[SecuritySafeCritical]
@@ -3309,7 +3309,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockInitialized()
 	{
-		return aqx() != null;
+		return GetLockObject() != null;
 	}
 
 	[DebuggerStepThrough]
@@ -3331,7 +3331,7 @@ internal partial class Module1
 		LockCount = LockCount - 1;
 		if (LockCount == 0)
 		{
-			aqy();
+			FreeLockHandle();
 		}
 	}
 
@@ -3339,14 +3339,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(aqx());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(aqx());
+		Monitor.Exit(GetLockObject());
 	}
 
 	[SecurityCritical]
@@ -3477,9 +3477,9 @@ internal partial class Module1
 		if (InitializeLock())
 		{
 			IntPtr list = Marshal.AllocHGlobal(128);
-			ym = (delegate*<void>*)EncodePointer(list.ToPointer());
-			yn = ym;
-			yl = 32u;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(list.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
