@@ -9,10 +9,10 @@ using System.Security;
 internal partial class Module1
 {
 	/// <summary>The resource ID offset the host gives the connector (DropboxGetResourceId adds it).</summary>
-	internal static uint pk;
+	internal static uint ResourceOffset;
 
 	/// <summary>The window message a ListCtrlEx sends its parent with the chosen item's index.</summary>
-	internal static uint lm;
+	internal static uint ListCtrlExItemChosenMessage;
 
 	// The C++/CLI start-up state: what the default domain has initialized and whether it was
 	// entered, whether native code was initialized from the class constructor, how many domains are
@@ -42,7 +42,7 @@ internal partial class Module1
 	/// <summary>The document the connector's map holds for docId, or null. The map is a
 	/// std::map&lt;std::wstring, shared_ptr&lt;Document&gt;&gt;: a node's value holds the key and then the
 	/// Document* at 28.</summary>
-	internal static unsafe Document* afm(DocumentMap* map, char* docId)
+	internal static unsafe Document* FindDocument(DocumentMap* map, char* docId)
 	{
 		uint length = 0u;
 		while (docId[length] != '\0')
@@ -53,7 +53,7 @@ internal partial class Module1
 		while (*DocumentNodeIsNil(node) == 0)
 		{
 			std.wstring* key = (std.wstring*)DocumentNodeValue(node);
-			int order = aou(key, 0u, *(uint*)((nint)key + 16), docId, length);
+			int order = WStringCompare(key, 0u, *(uint*)((nint)key + 16), docId, length);
 			if (order == 0)
 			{
 				return *(Document**)((nint)key + 28);
@@ -65,7 +65,7 @@ internal partial class Module1
 
 	/// <summary>std::wstring::compare(pos, n, ptr, count): the string's characters at 0 (or through a
 	/// pointer there once the capacity at 20 reaches 8), its length at 16.</summary>
-	internal static unsafe int aou(std.wstring* self, uint pos, uint n, char* ptr, uint count)
+	internal static unsafe int WStringCompare(std.wstring* self, uint pos, uint n, char* ptr, uint count)
 	{
 		uint size = *(uint*)((nint)self + 16);
 		if (size < pos)
@@ -85,13 +85,13 @@ internal partial class Module1
 	}
 
 	/// <summary>The menu item at index; each takes 32 bytes from the vector's begin.</summary>
-	internal static unsafe MenuItem* ahp(std.MenuItemVector* self, uint index)
+	internal static unsafe MenuItem* MenuItemAt(std.MenuItemVector* self, uint index)
 	{
 		return (MenuItem*)(*(byte**)self + index * 32u);
 	}
 
 	/// <summary>Copy-constructs a menu item at destination.</summary>
-	internal static unsafe MenuItem* ahy(MenuItem* destination, MenuItem* source)
+	internal static unsafe MenuItem* ConstructMenuItem(MenuItem* destination, MenuItem* source)
 	{
 		*(int*)destination = *(int*)source;
 		CStringConstruct((ATL.CStringT*)((nint)destination + 4), (ATL.CStringT*)((nint)source + 4));

@@ -1802,7 +1802,7 @@ internal partial class Module1
 			SendMessageW(*(HWND__**)((nint)self + 32), 4108u, index, 2);
 			if (index != uint.MaxValue)
 			{
-				SendMessageW(*(HWND__**)((nint)WndFromHandle(GetParent(*(HWND__**)((nint)self + 32))) + 32), lm, index, 0);
+				SendMessageW(*(HWND__**)((nint)WndFromHandle(GetParent(*(HWND__**)((nint)self + 32))) + 32), ListCtrlExItemChosenMessage, index, 0);
 			}
 		}
 		*pResult = 0;
@@ -1829,7 +1829,7 @@ internal partial class Module1
 				SendMessageW(*(HWND__**)((nint)self + 32), 4108u, index, 2);
 				if (index != uint.MaxValue)
 				{
-					SendMessageW(*(HWND__**)((nint)WndFromHandle(GetParent(*(HWND__**)((nint)self + 32))) + 32), lm, index, 0);
+					SendMessageW(*(HWND__**)((nint)WndFromHandle(GetParent(*(HWND__**)((nint)self + 32))) + 32), ListCtrlExItemChosenMessage, index, 0);
 				}
 			}
 		}
@@ -2242,7 +2242,7 @@ internal partial class Module1
 
 	internal static unsafe uint DropboxGetResourceId(CDropbox* self, uint baseResID)
 	{
-		return pk + baseResID;
+		return ResourceOffset + baseResID;
 	}
 
 	internal static unsafe DropNet.Models.MetaData DropboxGetMetaData(CDropbox* self, string path)
@@ -2316,7 +2316,7 @@ internal partial class Module1
 	{
 		if (index >= 0 && index < *(int*)((nint)self + 4) - *(int*)self >> 5)
 		{
-			MenuItem* item = ahp((std.MenuItemVector*)self, (uint)index);
+			MenuItem* item = MenuItemAt((std.MenuItemVector*)self, (uint)index);
 			*menuItemId = *(int*)item;
 			*text = CStringAllocSysString((ATL.CStringT*)((nint)item + 4));
 			*tooltip = CStringAllocSysString((ATL.CStringT*)((nint)item + 8));
@@ -2345,7 +2345,7 @@ internal partial class Module1
 			destination = *(MenuItem**)((nint)self + 4);
 			if (destination != null)
 			{
-				ahy(destination, source);
+				ConstructMenuItem(destination, source);
 			}
 		}
 		else
@@ -2357,7 +2357,7 @@ internal partial class Module1
 			destination = *(MenuItem**)((nint)self + 4);
 			if (destination != null)
 			{
-				ahy(destination, _Val);
+				ConstructMenuItem(destination, _Val);
 			}
 		}
 		*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 32;
@@ -2372,7 +2372,7 @@ internal partial class Module1
 	{
 		if (_Pdest != null)
 		{
-			ahy(_Pdest, _Src);
+			ConstructMenuItem(_Pdest, _Src);
 		}
 	}
 
@@ -2535,7 +2535,7 @@ internal partial class Module1
 
 	internal static unsafe int ConnectorGetDocumentTitle(CConnector* self, char* docId, char** title)
 	{
-		Document* document = afm((DocumentMap*)((nint)self + 72), docId);
+		Document* document = FindDocument((DocumentMap*)((nint)self + 72), docId);
 		if (document == null)
 		{
 			return -2147024809;
@@ -2546,7 +2546,7 @@ internal partial class Module1
 
 	internal static unsafe int ConnectorGetLocalFile(CConnector* self, char* docId, char** localFile)
 	{
-		Document* document = afm((DocumentMap*)((nint)self + 72), docId);
+		Document* document = FindDocument((DocumentMap*)((nint)self + 72), docId);
 		if (document == null)
 		{
 			return -2147024809;
@@ -2557,7 +2557,7 @@ internal partial class Module1
 
 	internal static unsafe int ConnectorGetOpenMode(CConnector* self, char* docId, DMSConnector.OpenMode* mode)
 	{
-		Document* document = afm((DocumentMap*)((nint)self + 72), docId);
+		Document* document = FindDocument((DocumentMap*)((nint)self + 72), docId);
 		if (document == null)
 		{
 			return -2147024809;
@@ -2568,7 +2568,7 @@ internal partial class Module1
 
 	internal static unsafe int ConnectorSetDocumentModified(CConnector* self, char* docId)
 	{
-		Document* document = afm((DocumentMap*)((nint)self + 72), docId);
+		Document* document = FindDocument((DocumentMap*)((nint)self + 72), docId);
 		if (document == null)
 		{
 			return -2147024809;
@@ -2922,7 +2922,7 @@ internal partial class Module1
 		{
 			rightText = (char*)_Right;
 		}
-		return aou(_Left, 0u, *(uint*)((nint)_Left + 16), rightText, rightLength) < 0;
+		return WStringCompare(_Left, 0u, *(uint*)((nint)_Left + 16), rightText, rightLength) < 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

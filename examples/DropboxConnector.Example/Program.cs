@@ -41,7 +41,7 @@ unsafe partial class Program
         Module1.ClientRootAssign((ClientRoot*)((byte*)loggedOut + 4), new DropNetClient("app-key", "app-secret") { UserLogin = new UserLogin { Token = "" } });
         Console.WriteLine("not logged in: DropboxGetMetaData(" + file + ") = " + (Module1.DropboxGetMetaData(loggedOut, file) == null ? "null" : "metadata")
             + ", UserLogin cleared: " + (Module1.DropboxGetClient(loggedOut).UserLogin == null));
-        Module1.pk = 3000;
+        Module1.ResourceOffset = 3000;
         Console.WriteLine("DropboxGetResourceId(12) = " + Module1.DropboxGetResourceId(dropbox, 12));
         CDropbox* fresh = (CDropbox*)Alloc(16);
         Module1.ClientRootConstruct((ClientRoot*)((byte*)fresh + 4));

@@ -93,7 +93,7 @@ namespace Tests.Dropbox
         [Test]
         public void ResourceIdsMoveByTheOffset()
         {
-            Module1.pk = 500;
+            Module1.ResourceOffset = 500;
             Assert.That(Module1.DropboxGetResourceId(NewDropbox("token"), 34), Is.EqualTo(534u));
         }
 
