@@ -1,4 +1,4 @@
-// The members Module1 calls and does not hold: the connector's own managed ones and the C++/CLI
+// The members the rest of Module1 calls: the connector's own managed ones and the C++/CLI
 // start-up state, written from their callers, and native code of ATL, MFC, the C++ standard
 // library and the plug-in's native half, which is declared and cannot run here.
 using System;
