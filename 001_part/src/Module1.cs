@@ -1786,7 +1786,7 @@ internal partial class Module1
 		__POSITION* position = (__POSITION*)(SendMessageW(*(HWND__**)((nint)self + 32), 4108u, uint.MaxValue, 2) + 1);
 		if (position != null)
 		{
-			uint index = (uint)(int)((nint)position - 1);
+			uint index = (uint)((nint)position - 1);
 			SendMessageW(*(HWND__**)((nint)self + 32), 4108u, index, 2);
 			return (int)index;
 		}
@@ -1798,7 +1798,7 @@ internal partial class Module1
 		__POSITION* position = (__POSITION*)(SendMessageW(*(HWND__**)((nint)self + 32), 4108u, uint.MaxValue, 2) + 1);
 		if (position != null)
 		{
-			uint index = (uint)(int)((nint)position - 1);
+			uint index = (uint)((nint)position - 1);
 			SendMessageW(*(HWND__**)((nint)self + 32), 4108u, index, 2);
 			if (index != uint.MaxValue)
 			{
@@ -1825,7 +1825,7 @@ internal partial class Module1
 			__POSITION* position = (__POSITION*)(SendMessageW(*(HWND__**)((nint)self + 32), 4108u, uint.MaxValue, 2) + 1);
 			if (position != null)
 			{
-				uint index = (uint)(int)((nint)position - 1);
+				uint index = (uint)((nint)position - 1);
 				SendMessageW(*(HWND__**)((nint)self + 32), 4108u, index, 2);
 				if (index != uint.MaxValue)
 				{
@@ -2211,7 +2211,7 @@ internal partial class Module1
 	internal static unsafe DropNet.DropNetClient DropboxGetClient(CDropbox* self)
 	{
 		ClientRoot* clientHandle = (ClientRoot*)((nint)self + 4);
-		if (null == (object)ClientRootGet(clientHandle))
+		if (ClientRootGet(clientHandle) == null)
 		{
 			ClientRootAssign(clientHandle, new DropNet.DropNetClient(new string(CStringGetString((ATL.CSimpleStringT*)((nint)self + 8))), new string(CStringGetString((ATL.CSimpleStringT*)((nint)self + 12)))));
 		}
@@ -3097,8 +3097,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe Guid FromGUID(_GUID* guid)
 	{
-		Guid result = new Guid(*(uint*)guid, *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
-		return result;
+		return new Guid(*(uint*)guid, *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
 	}
 
 	[SecuritySafeCritical]
