@@ -154,5 +154,5 @@ internal partial class Module1
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     internal static extern void amz();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void amw(b.LanguageSupport* self);
+    internal static extern unsafe void amw(CrtImplementationDetails.LanguageSupport* self);
 }

@@ -10,12 +10,12 @@ using Microsoft.VisualC;
 
 internal partial class Module1 {
     [FixedAddressValueType()] internal static int vo;
-    [FixedAddressValueType()] internal static b.Progress.State vr;
+    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State vr;
     [FixedAddressValueType()] internal static bool vt;
-    [FixedAddressValueType()] internal static b.Progress.State vw;
+    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State vw;
     [FixedAddressValueType()] internal static int vy;
-    [FixedAddressValueType()] internal static b.Progress.State wb;
-    [FixedAddressValueType()] internal static b.Progress.State we;
+    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State wb;
+    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State we;
     [FixedAddressValueType()] internal static uint __exit_list_size_app_domain;
     [FixedAddressValueType()] internal static unsafe delegate*<void>* __onexitbegin_app_domain;
     [FixedAddressValueType()] internal static unsafe delegate*<void>* __onexitend_app_domain;
@@ -2244,22 +2244,22 @@ internal partial class Module1 {
 
     internal static void alx(System.Exception innerException, System.Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void aly(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void aly(string errorMessage, System.Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void alz(System.EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2305,26 +2305,26 @@ internal partial class Module1 {
 
     internal static void amm()
     {
-        wb = b.Progress.State.Unavailable;
+        wb = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     internal static void amn()
     {
-        vw = b.Progress.State.Unavailable;
+        vw = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     internal static void amo()
     {
-        we = b.Progress.State.Unavailable;
+        we = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     internal static void amp()
     {
-        vr = b.Progress.State.Unavailable;
+        vr = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void amr(b.LanguageSupport* i)
+    internal static unsafe void amr(CrtImplementationDetails.LanguageSupport* i)
     {
         yy((az*)i, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         ami();
@@ -2332,7 +2332,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void amv(b.LanguageSupport* i)
+    internal static unsafe void amv(CrtImplementationDetails.LanguageSupport* i)
     {
         yy((az*)i, "The C++ module failed to load during registration for the unload events.\n");
         alz(new System.EventHandler(ana));
@@ -2380,7 +2380,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void anb(b.LanguageSupport* i, System.Exception innerException)
+    internal static unsafe void anb(CrtImplementationDetails.LanguageSupport* i, System.Exception innerException)
     {
         try
         {
@@ -2404,14 +2404,14 @@ internal partial class Module1 {
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe b.LanguageSupport* anc(b.LanguageSupport* i)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* anc(CrtImplementationDetails.LanguageSupport* i)
     {
         yw((az*)i);
         return i;
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void ane(b.LanguageSupport* i)
+    internal static unsafe void ane(CrtImplementationDetails.LanguageSupport* i)
     {
         yx((az*)i);
     }
@@ -2419,7 +2419,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void anf(b.LanguageSupport* i)
+    internal static unsafe void anf(CrtImplementationDetails.LanguageSupport* i)
     {
         bool isRefCounted = false;
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
@@ -2432,13 +2432,13 @@ internal partial class Module1 {
                 System.Threading.Interlocked.Increment(ref wj);
                 isRefCounted = true;
             }
-            amw((b.LanguageSupport*)i);
+            amw((CrtImplementationDetails.LanguageSupport*)i);
         }
         catch (System.Exception ex)
         {
             if (isRefCounted)
             {
-                anb((b.LanguageSupport*)i, (System.Exception)ex);
+                anb((CrtImplementationDetails.LanguageSupport*)i, (System.Exception)ex);
             }
             aly(yz((az*)i), (System.Exception)ex);
         }
@@ -2446,7 +2446,7 @@ internal partial class Module1 {
         {
             if (isRefCounted)
             {
-                anb((b.LanguageSupport*)i, null);
+                anb((CrtImplementationDetails.LanguageSupport*)i, null);
             }
             aly(yz((az*)i), (System.Exception)null);
         }
@@ -2676,7 +2676,7 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static System.ModuleHandle anv()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [System.Security.SecurityCritical]

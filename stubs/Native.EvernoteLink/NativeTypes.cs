@@ -1,7 +1,7 @@
 // Header-like stand-in for the native types of outside libraries (MFC, ATL, the C++ standard
 // library, Win32/COM, msclr) that the Evernote link only points at, and for the C++/CLI start-up
-// types (namespace b, PostDllMain, PostRawDllMain). The native ones are declared, not rebuilt: no
-// fields, as nothing managed reads them by member.
+// types (namespace CrtImplementationDetails, PostDllMain, PostRawDllMain). The native ones are
+// declared, not rebuilt: no fields, as nothing managed reads them by member.
 using System;
 
 // MFC
@@ -116,7 +116,7 @@ namespace msclr
 public struct PostDllMain { }
 public struct PostRawDllMain { }
 
-namespace b
+namespace CrtImplementationDetails
 {
     public struct LanguageSupport { }
 
