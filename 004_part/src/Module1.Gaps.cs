@@ -14,17 +14,17 @@ internal partial class Module1
     /// <summary>The window message a ListCtrlEx sends its parent with the chosen item's index.</summary>
     internal static uint ja;
 
-    // The C++/CLI start-up state: initialized per process (wg), the default domain entered (wh),
-    // native code initialized (wi) and from the class constructor (wm), domains initialized (wj),
-    // and the per-process exit list (begin wr, end ws, room wq).
-    [FixedAddressValueType] internal static bool wg;
-    [FixedAddressValueType] internal static bool wh;
-    [FixedAddressValueType] internal static bool wi;
-    [FixedAddressValueType] internal static bool wm;
-    [FixedAddressValueType] internal static int wj;
-    [FixedAddressValueType] internal static unsafe delegate*<void>* wr;
-    [FixedAddressValueType] internal static unsafe delegate*<void>* ws;
-    [FixedAddressValueType] internal static uint wq;
+    // The C++/CLI start-up state of the default domain (initialized per process, entered, native
+    // code initialized, also from the class constructor), the count of initialized domains, and the
+    // per-process exit list (begin, end and room).
+    [FixedAddressValueType] internal static bool DefaultDomainInitializedPerProcess;
+    [FixedAddressValueType] internal static bool DefaultDomainEntered;
+    [FixedAddressValueType] internal static bool DefaultDomainInitializedNative;
+    [FixedAddressValueType] internal static bool DefaultDomainInitializedNativeFromCCTOR;
+    [FixedAddressValueType] internal static int AllDomainsCount;
+    [FixedAddressValueType] internal static unsafe delegate*<void>* __onexitbegin_m;
+    [FixedAddressValueType] internal static unsafe delegate*<void>* __onexitend_m;
+    [FixedAddressValueType] internal static uint __exit_list_size;
 
     // The C runtime's DllMain state (uint.MaxValue: no DllMain running) and start-up state.
     internal static uint __native_dllmain_reason = uint.MaxValue;
@@ -44,17 +44,17 @@ internal partial class Module1
         acu((av*)((nint)i + 28), factory.CreateNoteStore(user, password));
     }
 
-    // The lock of the exit lists: a GC handle of its object kept in wt.
+    // The lock of the exit lists: a GC handle of its object kept in LockHandle.
     [SecurityCritical]
     internal static unsafe void anj(object value)
     {
-        if (wt == null)
+        if (LockHandle == null)
         {
-            wt = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+            LockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
         }
         else
         {
-            GCHandle handle = GCHandle.FromIntPtr(new IntPtr(wt));
+            GCHandle handle = GCHandle.FromIntPtr(new IntPtr(LockHandle));
             handle.Target = value;
         }
     }
@@ -62,16 +62,16 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe object ank()
     {
-        return wt == null ? null : GCHandle.FromIntPtr(new IntPtr(wt)).Target;
+        return LockHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(LockHandle)).Target;
     }
 
     [SecurityCritical]
     internal static unsafe void anl()
     {
-        if (wt != null)
+        if (LockHandle != null)
         {
-            GCHandle.FromIntPtr(new IntPtr(wt)).Free();
-            wt = null;
+            GCHandle.FromIntPtr(new IntPtr(LockHandle)).Free();
+            LockHandle = null;
         }
     }
 
@@ -79,9 +79,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe int _atexit_m(delegate*<void> func)
     {
-        fixed (uint* size = &wq)
-        fixed (delegate*<void>** end = &ws)
-        fixed (delegate*<void>** begin = &wr)
+        fixed (uint* size = &__exit_list_size)
+        fixed (delegate*<void>** end = &__onexitend_m)
+        fixed (delegate*<void>** begin = &__onexitbegin_m)
         {
             return _atexit_helper(func, size, end, begin);
         }
@@ -102,8 +102,8 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void _exit_callback()
     {
-        fixed (delegate*<void>** begin = &wr)
-        fixed (delegate*<void>** end = &ws)
+        fixed (delegate*<void>** begin = &__onexitbegin_m)
+        fixed (delegate*<void>** end = &__onexitend_m)
         {
             RunExitList(begin, end);
         }

@@ -9,18 +9,18 @@ using EvernoteSharp;
 using Microsoft.VisualC;
 
 internal partial class Module1 {
-    [FixedAddressValueType()] internal static int vo;
-    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State vr;
-    [FixedAddressValueType()] internal static bool vt;
-    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State vw;
-    [FixedAddressValueType()] internal static int vy;
-    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State wb;
-    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State we;
+    [FixedAddressValueType()] internal static int Uninitialized;
+    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State InitializedNative;
+    [FixedAddressValueType()] internal static bool IsDefaultDomain;
+    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State InitializedPerProcess;
+    [FixedAddressValueType()] internal static int Initialized;
+    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State InitializedPerAppDomain;
+    [FixedAddressValueType()] internal static CrtImplementationDetails.Progress.State InitializedVtables;
     [FixedAddressValueType()] internal static uint __exit_list_size_app_domain;
     [FixedAddressValueType()] internal static unsafe delegate*<void>* __onexitbegin_app_domain;
     [FixedAddressValueType()] internal static unsafe delegate*<void>* __onexitend_app_domain;
-    [FixedAddressValueType()] internal static unsafe void* wt;
-    [FixedAddressValueType()] internal static int wu;
+    [FixedAddressValueType()] internal static unsafe void* LockHandle;
+    [FixedAddressValueType()] internal static int LockCount;
     [DllImport("KERNEL32.dll")]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Security.SecurityCritical]
@@ -2279,48 +2279,48 @@ internal partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool amg()
     {
-        return ame() && !wg || amf() && !wi && __native_startup_state == 0;
+        return ame() && !DefaultDomainInitializedPerProcess || amf() && !DefaultDomainInitializedNative && __native_startup_state == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool amh()
     {
-        return wh;
+        return DefaultDomainEntered;
     }
 
     internal static void amj()
     {
-        vy = 0;
+        Initialized = 0;
     }
 
     internal static void amk()
     {
-        vo = 0;
+        Uninitialized = 0;
     }
 
     internal static void aml()
     {
-        vt = false;
+        IsDefaultDomain = false;
     }
 
     internal static void amm()
     {
-        wb = CrtImplementationDetails.Progress.State.Unavailable;
+        InitializedPerAppDomain = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     internal static void amn()
     {
-        vw = CrtImplementationDetails.Progress.State.Unavailable;
+        InitializedPerProcess = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     internal static void amo()
     {
-        we = CrtImplementationDetails.Progress.State.Unavailable;
+        InitializedVtables = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     internal static void amp()
     {
-        vr = CrtImplementationDetails.Progress.State.Unavailable;
+        InitializedNative = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     [System.Security.SecurityCritical]
@@ -2348,14 +2348,14 @@ internal partial class Module1 {
     internal static unsafe int amy(void* cookie)
     {
         _exit_callback();
-        wg = false;
-        if (wm)
+        DefaultDomainInitializedPerProcess = false;
+        if (DefaultDomainInitializedNativeFromCCTOR)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            wm = false;
+            DefaultDomainInitializedNativeFromCCTOR = false;
         }
-        wi = false;
+        DefaultDomainInitializedNative = false;
         return 0;
     }
 
@@ -2364,9 +2364,9 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static void ana(object source, System.EventArgs arguments)
     {
-        if (vy != 0 && System.Threading.Interlocked.Exchange(ref vo, 1) == 0)
+        if (Initialized != 0 && System.Threading.Interlocked.Exchange(ref Uninitialized, 1) == 0)
         {
-            bool shouldWait = System.Threading.Interlocked.Decrement(ref wj) == 0;
+            bool shouldWait = System.Threading.Interlocked.Decrement(ref AllDomainsCount) == 0;
 
             amx();
 
@@ -2384,7 +2384,7 @@ internal partial class Module1 {
     {
         try
         {
-            bool shouldWait = System.Threading.Interlocked.Decrement(ref wj) == 0;
+            bool shouldWait = System.Threading.Interlocked.Decrement(ref AllDomainsCount) == 0;
 
             amx();
 
@@ -2429,7 +2429,7 @@ internal partial class Module1 {
             System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions(); try { }
             finally
             {
-                System.Threading.Interlocked.Increment(ref wj);
+                System.Threading.Interlocked.Increment(ref AllDomainsCount);
                 isRefCounted = true;
             }
             amw((CrtImplementationDetails.LanguageSupport*)i);
@@ -2456,9 +2456,9 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe System.ValueType anh()
     {
-        if (wt != null)
+        if (LockHandle != null)
         {
-            System.IntPtr handlePtr = new System.IntPtr(wt);
+            System.IntPtr handlePtr = new System.IntPtr(LockHandle);
             var handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(handlePtr);
             return (System.ValueType)handle;
         }
@@ -2470,7 +2470,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe void ani(object value)
     {
-        wt = null;
+        LockHandle = null;
         anj(value);
     }
 
@@ -2489,17 +2489,17 @@ internal partial class Module1 {
         if (!anm())
         {
             ani(new object());
-            wu = 0;
+            LockCount = 0;
         }
-        wu++;
+        LockCount++;
     }
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static void ano()
     {
-        wu--;
-        if (wu == 0)
+        LockCount--;
+        if (LockCount == 0)
         {
             anl();
         }
@@ -2647,9 +2647,9 @@ internal partial class Module1 {
         if (ant() == true)
         {
             list = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-            wr = (delegate*<void>*)EncodePointer((void*)list);
-            ws = wr;
-            wq = 32;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer((void*)list);
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32;
             result = 1;
         }
 
