@@ -8,11 +8,11 @@ using System.Security;
 
 internal partial class Module1
 {
-    /// <summary>The resource ID base the host gives the link (adg adds it for the link's own buttons).</summary>
-    internal static uint hc;
+    /// <summary>The resource ID offset the host gives the link (adg adds it for the link's own buttons).</summary>
+    internal static uint ResourceOffset;
 
     /// <summary>The window message a ListCtrlEx sends its parent with the chosen item's index.</summary>
-    internal static uint ja;
+    internal static uint ListItemChosenMessage;
 
     // The C++/CLI start-up state of the default domain (initialized per process, entered, native
     // code initialized, also from the class constructor), the count of initialized domains, and the

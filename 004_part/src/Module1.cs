@@ -780,7 +780,7 @@ internal partial class Module1 {
             var index = (int)(item - 1);
             SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, unchecked((uint)(index)), 2);
             if (unchecked((uint)(index)) != 4294967295)
-                SendMessageW((HWND__*)*(int*)((nint)apz(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ja, unchecked((uint)(index)), 0);
+                SendMessageW((HWND__*)*(int*)((nint)apz(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ListItemChosenMessage, unchecked((uint)(index)), 0);
         }
 
         *(int*)pResult = 0;
@@ -805,7 +805,7 @@ internal partial class Module1 {
                 int index = (int)(item - 1);
                 SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, unchecked((uint)(index)), 2);
                 if (unchecked((uint)(index)) != 4294967295)
-                    SendMessageW((HWND__*)*(int*)((nint)apz(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ja, unchecked((uint)(index)), 0);
+                    SendMessageW((HWND__*)*(int*)((nint)apz(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ListItemChosenMessage, unchecked((uint)(index)), 0);
             }
         }
         else
@@ -1383,19 +1383,19 @@ internal partial class Module1 {
                 break;
 
             case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTON:
-                temp = hc + 108;
+                temp = ResourceOffset + 108;
                 break;
 
             case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTOFF:
-                temp = hc + 109;
+                temp = ResourceOffset + 109;
                 break;
 
             case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTON:
-                temp = hc + 110;
+                temp = ResourceOffset + 110;
                 break;
 
             case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTOFF:
-                temp = hc + 111;
+                temp = ResourceOffset + 111;
                 break;
         }
 
@@ -1632,16 +1632,16 @@ internal partial class Module1 {
                 return 8;
 
             case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTON:
-                return hc + 108;
+                return ResourceOffset + 108;
 
             case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTOFF:
-                return hc + 109;
+                return ResourceOffset + 109;
 
             case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTON:
-                return hc + 110;
+                return ResourceOffset + 110;
 
             case ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTOFF:
-                return hc + 111;
+                return ResourceOffset + 111;
         }
 
         return 0;

@@ -32,7 +32,7 @@ unsafe partial class Program
         Console.WriteLine("adh(user, password): " + Stops(() => Module1.adh((ax*)link, null, null)) + "; adl(software): " + Stops(() => Module1.adl((ax*)link, null)));
 
         // 2. Resource ids of the PDF annotation buttons from the host's base, and the link's caps.
-        Module1.hc = 2000;
+        Module1.ResourceOffset = 2000;
         foreach (ZENNEZO.RESOURCETYPE_E type in new[] { ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFHIGHLIGHTON, ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTON, ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTOFF })
         {
             uint id = 0;

@@ -54,7 +54,7 @@ namespace Tests.EvernoteLink
         [Test]
         public void ResourceIdsAddTheHostBaseOnlyForTheLinksOwnButtons()
         {
-            Module1.hc = 3000;
+            Module1.ResourceOffset = 3000;
             uint id = 0;
             Assert.That(Module1.adg((ax*)link, ResourceType.RESOURCE_PDFHIGHLIGHTOFF, &id), Is.EqualTo(0));
             Assert.That(id, Is.EqualTo(5u));
