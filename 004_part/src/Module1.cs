@@ -40,56 +40,56 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U2)]
-    internal extern unsafe static char anx(ATL.o* p0, int p1);
+    internal extern unsafe static char anx(ATL.CSimpleStringT* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal extern unsafe static bool any(ATL.o* p0);
+    internal extern unsafe static bool any(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* anz(ATL.m* p0, ATL.o* p1);
+    internal extern unsafe static ATL.CStringT* anz(ATL.CStringT* p0, ATL.CSimpleStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* anz(ATL.m* p0, sbyte p1);
+    internal extern unsafe static ATL.CStringT* anz(ATL.CStringT* p0, sbyte p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aoa(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
+    internal extern unsafe static int aoa(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aob(ATL.m* p0, char* p1);
+    internal extern unsafe static int aob(ATL.CStringT* p0, char* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aoc(ATL.m* p0);
+    internal extern unsafe static ATL.CStringT* aoc(ATL.CStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aod(ATL.m* p0, ATL.m* p1, int p2);
+    internal extern unsafe static ATL.CStringT* aod(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aoe(ATL.m* p0, ATL.m* p1, int p2);
+    internal extern unsafe static ATL.CStringT* aoe(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aof(ATL.o* p0, char* p1, int p2, char* p3, int p4);
+    internal extern unsafe static void aof(ATL.CSimpleStringT* p0, char* p1, int p2, char* p3, int p4);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aog(ATL.m* p0, ATL.IAtlStringMgr* p1);
+    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0, ATL.IAtlStringMgr* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aog(ATL.m* p0, sbyte* p1, ATL.IAtlStringMgr* p2);
+    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0, sbyte* p1, ATL.IAtlStringMgr* p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.IAtlStringMgr* aoh(ATL.m* p0);
+    internal extern unsafe static ATL.IAtlStringMgr* aoh(ATL.CStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -97,7 +97,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aoi(ATL.o* p0, int p1);
+    internal extern unsafe static void aoi(ATL.CSimpleStringT* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -117,7 +117,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aom(ATL.m* p0, sbyte* p1);
+    internal extern unsafe static ATL.CStringT* aom(ATL.CStringT* p0, sbyte* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -157,7 +157,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static __POSITION* aoq(CStringList* p0, ATL.m* p1);
+    internal extern unsafe static __POSITION* aoq(CStringList* p0, ATL.CStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -265,11 +265,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* apr(CListCtrl* p0, ATL.m* p1, int p2, int p3);
+    internal extern unsafe static ATL.CStringT* apr(CListCtrl* p0, ATL.CStringT* p1, int p2, int p3);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aps(ATL.m* p0, char* p1);
+    internal extern unsafe static int aps(ATL.CStringT* p0, char* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -285,7 +285,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apu(CComboBox* p0, int p1, ATL.m* p2);
+    internal extern unsafe static void apu(CComboBox* p0, int p1, ATL.CStringT* p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -377,11 +377,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqd(CWnd* p0, ATL.m* p1);
+    internal extern unsafe static void aqd(CWnd* p0, ATL.CStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqe(ATL.m* p0, uint p1);
+    internal extern unsafe static int aqe(ATL.CStringT* p0, uint p1);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -389,11 +389,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aom(ATL.m* p0, char* p1);
+    internal extern unsafe static ATL.CStringT* aom(ATL.CStringT* p0, char* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aog(ATL.m* p0, char* p1);
+    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0, char* p1);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -417,19 +417,19 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* aqg(ATL.o* p0, int p1);
+    internal extern unsafe static char* aqg(ATL.CSimpleStringT* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqh(ATL.o* p0);
+    internal extern unsafe static int aqh(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* aqi(ATL.o* p0);
+    internal extern unsafe static char* aqi(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aom(ATL.m* p0, ATL.m* p1);
+    internal extern unsafe static ATL.CStringT* aom(ATL.CStringT* p0, ATL.CStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -445,19 +445,19 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* aql(ATL.o* p0);
+    internal extern unsafe static char* aql(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aog(ATL.m* p0, ATL.m* p1);
+    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0, ATL.CStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqm(ATL.m* p0);
+    internal extern unsafe static void aqm(ATL.CStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.o* aqn(ATL.o* p0, ATL.IAtlStringMgr* p1);
+    internal extern unsafe static ATL.CSimpleStringT* aqn(ATL.CSimpleStringT* p0, ATL.IAtlStringMgr* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -465,11 +465,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqo(ATL.o* p0);
+    internal extern unsafe static void aqo(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aog(ATL.m* p0);
+    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0);
     [DllImport("SHLWAPI.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -505,23 +505,23 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aoa(ATL.m* p0, char* p1, int p2);
+    internal extern unsafe static int aoa(ATL.CStringT* p0, char* p1, int p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqs(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal extern unsafe static int aqs(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aqt(ATL.m* p0, ATL.m* p1, char* p2, int* p3);
+    internal extern unsafe static ATL.CStringT* aqt(ATL.CStringT* p0, ATL.CStringT* p1, char* p2, int* p3);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aqu(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal extern unsafe static ATL.CStringT* aqu(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.m* aqv(ATL.m* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal extern unsafe static ATL.CStringT* aqv(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -766,9 +766,9 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     internal extern static void __security_init_cookie();
 
-    internal static unsafe void wz(ATL.l* i)
+    internal static unsafe void wz(ATL.CPathT* i)
     {
-		aqm((ATL.m*)i);
+		aqm((ATL.CStringT*)i);
 	}
 
     internal static unsafe void xg(ListCtrlEx* i, tagNMHDR* pNMHDR, int* pResult)
@@ -936,17 +936,17 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe int yq(ATL.l* i, char* pszExtension)
+    internal static unsafe int yq(ATL.CPathT* i, char* pszExtension)
     {
-        int result = PathAddExtensionW(aqg((ATL.o*)i, aqh((ATL.o*)i) + ((pszExtension == null) ? 4 : aqf(pszExtension))), pszExtension);
-        aoi((ATL.o*)i, -1);
+        int result = PathAddExtensionW(aqg((ATL.CSimpleStringT*)i, aqh((ATL.CSimpleStringT*)i) + ((pszExtension == null) ? 4 : aqf(pszExtension))), pszExtension);
+        aoi((ATL.CSimpleStringT*)i, -1);
         return result;
     }
 
-    internal static unsafe void ys(ATL.l* i)
+    internal static unsafe void ys(ATL.CPathT* i)
     {
-        PathRemoveExtensionW(aqg((ATL.o*)i, aqh((ATL.o*)i)));
-        aoi((ATL.o*)i, -1);
+        PathRemoveExtensionW(aqg((ATL.CSimpleStringT*)i, aqh((ATL.CSimpleStringT*)i)));
+        aoi((ATL.CSimpleStringT*)i, -1);
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1052,7 +1052,7 @@ internal partial class Module1 {
         return aou(i, lpszText, lpszCaption, nType);
     }
 
-    internal static unsafe ATL.m* zj(CStringList* i, __POSITION** rPosition)
+    internal static unsafe ATL.CStringT* zj(CStringList* i, __POSITION** rPosition)
     {
         var node = (CStringList.CNode*)*(int*)rPosition;
 
@@ -1060,7 +1060,7 @@ internal partial class Module1 {
             AfxThrowInvalidArgException();
 
         *(int*)rPosition = *(int*)node;
-        return (ATL.m*)((nint)node + 8);
+        return (ATL.CStringT*)((nint)node + 8);
     }
 
     internal static unsafe int zk(CTreeCtrl* i, _TREEITEM* hItem)
@@ -1123,12 +1123,12 @@ internal partial class Module1 {
         {
             HINSTANCE__* module;
             CDllIsolationWrapperBase* moduleName = (CDllIsolationWrapperBase*)((nint)i + 12);
-            module = GetModuleHandleW(aqi((ATL.o*)moduleName));
+            module = GetModuleHandleW(aqi((ATL.CSimpleStringT*)moduleName));
             *(int*)((nint)i + 4) = (int)module;
 
             if (module == null)
             {
-                HINSTANCE__* result = LoadLibraryW(aqi((ATL.o*)moduleName));
+                HINSTANCE__* result = LoadLibraryW(aqi((ATL.CSimpleStringT*)moduleName));
 
                 *(int*)((nint)i + 4) = (int)result;
                 int loaded;
@@ -1162,12 +1162,12 @@ internal partial class Module1 {
     {
     }
 
-    internal static unsafe ATL.m* aan(CStringList* i, __POSITION* position)
+    internal static unsafe ATL.CStringT* aan(CStringList* i, __POSITION* position)
     {
 
         if (position == null)
             AfxThrowInvalidArgException();
-        return (ATL.m*)((nint)position + 8);
+        return (ATL.CStringT*)((nint)position + 8);
     }
 
     internal static unsafe void aar(CWebBrowser2* i)
@@ -1197,7 +1197,7 @@ internal partial class Module1 {
 
     internal static unsafe uint abn(EvernoteEnumerator* i)
     {
-        return any((ATL.o*)((nint)i + 16)) ? 0u : unchecked((uint)(*(int*)((nint)i + 32)));
+        return any((ATL.CSimpleStringT*)((nint)i + 16)) ? 0u : unchecked((uint)(*(int*)((nint)i + 32)));
     }
 
     internal static unsafe string abr(MimeTypes* i, string ext)
@@ -1218,7 +1218,7 @@ internal partial class Module1 {
         ari((CPtrList*)i);
     }
 
-    internal static unsafe int acf(EvernoteLink* i, ATL.m* __unnamed000, ATL.m* sUser, ATL.m* sPassword)
+    internal static unsafe int acf(EvernoteLink* i, ATL.CStringT* __unnamed000, ATL.CStringT* sUser, ATL.CStringT* sPassword)
     {
         int result;
         try
@@ -1409,19 +1409,19 @@ internal partial class Module1 {
 
     internal static unsafe int adh(ax* i, char* pszUser, char* pszPassword)
     {
-        aom((ATL.m*)((nint)i + 16), pszUser);
-        aom((ATL.m*)((nint)i + 20), pszPassword);
+        aom((ATL.CStringT*)((nint)i + 16), pszUser);
+        aom((ATL.CStringT*)((nint)i + 20), pszPassword);
         return 0;
     }
 
     internal static unsafe char* adi(ax* i)
     {
-        return aql((ATL.o*)((nint)i + 16));
+        return aql((ATL.CSimpleStringT*)((nint)i + 16));
     }
 
     internal static unsafe char* adj(ax* i)
     {
-        return aql((ATL.o*)((nint)i + 20));
+        return aql((ATL.CSimpleStringT*)((nint)i + 20));
     }
 
     internal static unsafe int adk(ax* i, HWND__* hwndParent)
@@ -1432,7 +1432,7 @@ internal partial class Module1 {
 
     internal static unsafe int adl(ax* i, char* pszSoftware)
     {
-        aom((ATL.m*)((nint)i + 4), pszSoftware);
+        aom((ATL.CStringT*)((nint)i + 4), pszSoftware);
         return 0;
     }
 
@@ -1592,14 +1592,14 @@ internal partial class Module1 {
         return afh((cd*)i);
     }
 
-    internal static unsafe int afc(ax* i, ATL.m* str, void* buffer, uint* buffersize)
+    internal static unsafe int afc(ax* i, ATL.CStringT* str, void* buffer, uint* buffersize)
     {
-        if ((uint)aqh((ATL.o*)str) >= *buffersize)
+        if ((uint)aqh((ATL.CSimpleStringT*)str) >= *buffersize)
         {
-            *(int*)buffersize = aqh((ATL.o*)str) + 1;
+            *(int*)buffersize = aqh((ATL.CSimpleStringT*)str) + 1;
             return unchecked((int)0x8004DE01);
         }
-        wcscpy_s((char*)buffer, *buffersize, aql((ATL.o*)str));
+        wcscpy_s((char*)buffer, *buffersize, aql((ATL.CSimpleStringT*)str));
         return 0;
     }
 

@@ -80,9 +80,9 @@ namespace ATL
 {
     public struct CComVariant { }
     public struct IAtlStringMgr { }
-    public struct l { }
-    public struct m { }
-    public struct o { }
+    public struct CPathT { }
+    public struct CStringT { }
+    public struct CSimpleStringT { }
 }
 
 namespace std
