@@ -130,16 +130,16 @@ internal partial class Module1
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     internal static extern void ahz();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ajw(std.eq* self);
+    internal static extern unsafe void ajw(std._Tree* self);
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ajr(std.ep* self);
+    internal static extern unsafe void ajr(std.SourcePairBase* self);
     /// <summary>std::wstring::compare(pos, n, ptr, count).</summary>
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int ale(std.em* self, uint pos, uint n, char* ptr, uint count);
+    internal static extern unsafe int ale(std.wstring* self, uint pos, uint n, char* ptr, uint count);
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ali(std.ez* self);
+    internal static extern unsafe void ali(std.MapValuePairBase* self);
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void alm(std.es* self, std.eo* source);
+    internal static extern unsafe void alm(std.MapValuePair* self, std.SourcePair* source);
 
     // The C++/CLI start-up: whether the image has per-process and native initializers, the
     // default domain's set-up and tear-down, and the language support's initialization.

@@ -1984,21 +1984,21 @@ internal partial class Module1 {
     {
     }
 
-    internal static unsafe void ajp(std.en* i)
+    internal static unsafe void ajp(std.map* i)
     {
-        ajw((std.eq*)i);
+        ajw((std._Tree*)i);
     }
 
-    internal static unsafe void ajq(std.eo* i)
+    internal static unsafe void ajq(std.SourcePair* i)
     {
-        ajr((std.ep*)i);
+        ajr((std.SourcePairBase*)i);
     }
 
     internal static unsafe void ajt(WebLoginDialog* i, IDispatch* pDisp, tagVARIANT* URL)
     {
     }
 
-    internal static unsafe void ajv(std.em* i)
+    internal static unsafe void ajv(std.wstring* i)
     {
         if (unchecked((uint)(*(int*)((nint)i + 20))) >= 8)
             delete((void*)*(int*)i);
@@ -2007,7 +2007,7 @@ internal partial class Module1 {
         *(short*)i = 0;
     }
 
-    internal static unsafe std.em* ajy(std.em* i, std.em* _Right)
+    internal static unsafe std.wstring* ajy(std.wstring* i, std.wstring* _Right)
     {
         if (i != _Right)
         {
@@ -2031,16 +2031,16 @@ internal partial class Module1 {
             *(int*)((nint)_Right + 16) = 0;
             *(short*)_Right = 0;
         }
-        return (std.em*)i;
+        return (std.wstring*)i;
     }
 
-    internal static unsafe void aka(std.eu* i)
+    internal static unsafe void aka(std.TreeStorage* i)
     {
         delete((void*)*(int*)((nint)i + 4));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool akb(std.el* i, std.em* _Left, std.em* _Right)
+    internal static unsafe bool akb(std.less* i, std.wstring* _Left, std.wstring* _Right)
     {
         char* _Ptr1;
 
@@ -2053,7 +2053,7 @@ internal partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool akd(std.em* i, char* _Ptr)
+    internal static unsafe bool akd(std.wstring* i, char* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -2081,58 +2081,58 @@ internal partial class Module1 {
         return false;
     }
 
-    internal static unsafe std.es* aki(std.ev._Node* _Pnode)
+    internal static unsafe std.MapValuePair* aki(std._Tree_nod._Node* _Pnode)
     {
-        return (std.es*)((nint)_Pnode + 12);
+        return (std.MapValuePair*)((nint)_Pnode + 12);
     }
 
-    internal static unsafe void akj(std.ex* i, std.ev._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void akj(std.TreeNodeAllocator* i, std._Tree_nod._Node* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.ev._Node** akl(std.eq* i)
+    internal static unsafe std._Tree_nod._Node** akl(std._Tree* i)
     {
-        return (std.ev._Node**)(*(int*)((nint)i + 4) + 4);
+        return (std._Tree_nod._Node**)(*(int*)((nint)i + 4) + 4);
     }
 
-    internal static unsafe sbyte* akm(std.ev._Node* _Pnode)
+    internal static unsafe sbyte* akm(std._Tree_nod._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 68);
     }
 
-    internal static unsafe sbyte* akn(std.ev._Node* _Pnode)
+    internal static unsafe sbyte* akn(std._Tree_nod._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 69);
     }
 
-    internal static unsafe std.ev._Node** ako(std.ev._Node* _Pnode)
+    internal static unsafe std._Tree_nod._Node** ako(std._Tree_nod._Node* _Pnode)
     {
-        return (std.ev._Node**)_Pnode;
+        return (std._Tree_nod._Node**)_Pnode;
     }
 
-    internal static unsafe std.ev._Node** akp(std.ev._Node* _Pnode)
+    internal static unsafe std._Tree_nod._Node** akp(std._Tree_nod._Node* _Pnode)
     {
-        return (std.ev._Node**)((nint)_Pnode + 4);
+        return (std._Tree_nod._Node**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe std.ev._Node** akq(std.ev._Node* _Pnode)
+    internal static unsafe std._Tree_nod._Node** akq(std._Tree_nod._Node* _Pnode)
     {
-        return (std.ev._Node**)((nint)_Pnode + 8);
+        return (std._Tree_nod._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe void akr(std.eq* i, std.ev._Node* _Rootnode)
+    internal static unsafe void akr(std._Tree* i, std._Tree_nod._Node* _Rootnode)
     {
-        std.ev._Node* _Left = _Rootnode;
+        std._Tree_nod._Node* _Left = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 69) == 0)
         {
             do
             {
-                akr((std.eq*)i, (std.ev._Node*)*(int*)((nint)_Left + 8));
-                _Left = (std.ev._Node*)*(int*)_Left;
-                std.es* p = (std.es*)((nint)_Rootnode + 12);
+                akr((std._Tree*)i, (std._Tree_nod._Node*)*(int*)((nint)_Left + 8));
+                _Left = (std._Tree_nod._Node*)*(int*)_Left;
+                std.MapValuePair* p = (std.MapValuePair*)((nint)_Rootnode + 12);
 
-                ali((std.ez*)p);
+                ali((std.MapValuePairBase*)p);
                 delete((void*)_Rootnode);
                 _Rootnode = _Left;
             }
@@ -2148,26 +2148,26 @@ internal partial class Module1 {
         *_Right = _Val;
     }
 
-    internal static unsafe std.es* akz(std.es* _Val)
+    internal static unsafe std.MapValuePair* akz(std.MapValuePair* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void ala(std.et* _Alval, std.es* _Pdest)
+    internal static unsafe void ala(std.MapValueAllocator* _Alval, std.MapValuePair* _Pdest)
     {
-        ali((std.ez*)_Pdest);
+        ali((std.MapValuePairBase*)_Pdest);
     }
 
-    internal static unsafe void all(std.et* _Alval, std.es* _Pdest, std.eo* _Src)
+    internal static unsafe void all(std.MapValueAllocator* _Alval, std.MapValuePair* _Pdest, std.SourcePair* _Src)
     {
-        std.es* dest = _Pdest;
+        std.MapValuePair* dest = _Pdest;
         bool constructed = false;
 
         try
         {
             if (_Pdest != null)
             {
-                alm((std.es*)_Pdest, (std.eo*)_Src);
+                alm((std.MapValuePair*)_Pdest, (std.SourcePair*)_Src);
             }
             constructed = true;
         }

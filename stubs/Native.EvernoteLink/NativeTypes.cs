@@ -85,25 +85,28 @@ namespace ATL
     public struct CSimpleStringT { }
 }
 
+// The C++ standard library: one map keyed by wstring (less<wstring>), its tree and nodes. Its value
+// is a pair with a const wstring key (MapValuePair), built from another pair (SourcePair); each pair
+// is destroyed through its _Pair_base (the ...PairBase types). TreeStorage frees the tree's head node.
 namespace std
 {
     public struct _Container_base0 { }
     public struct exception { }
-    public struct el { }
-    public struct em { }
-    public struct en { }
-    public struct eo { }
-    public struct ep { }
-    public struct eq { }
-    public struct es { }
-    public struct et { }
-    public struct eu { }
-    public struct ev
+    public struct less { }
+    public struct wstring { }
+    public struct map { }
+    public struct SourcePair { }
+    public struct SourcePairBase { }
+    public struct _Tree { }
+    public struct MapValuePair { }
+    public struct MapValueAllocator { }
+    public struct TreeStorage { }
+    public struct _Tree_nod
     {
         public struct _Node { }
     }
-    public struct ex { }
-    public struct ez { }
+    public struct TreeNodeAllocator { }
+    public struct MapValuePairBase { }
 }
 
 namespace msclr
