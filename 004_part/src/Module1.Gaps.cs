@@ -40,8 +40,8 @@ internal partial class Module1
         string user = new string(adi((ax*)i));
         string password = new string(adj((ax*)i));
         EvernoteSharp.StoreFactory factory = new EvernoteSharp.StoreFactory(new Uri("https://www.evernote.com/"), "CONSUMER_KEY", "CONSUMER_SECRET");
-        aes((ay*)((nint)i + 24), factory);
-        acu((av*)((nint)i + 28), factory.CreateNoteStore(user, password));
+        aes((StoreFactoryRoot*)((nint)i + 24), factory);
+        acu((NoteStoreRoot*)((nint)i + 28), factory.CreateNoteStore(user, password));
     }
 
     // The lock of the exit lists: a GC handle of its object kept in LockHandle.

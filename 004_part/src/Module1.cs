@@ -950,14 +950,14 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe EvernoteSharp.NoteStoreWrapper yt(av* i)
+    internal static unsafe EvernoteSharp.NoteStoreWrapper yt(NoteStoreRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (EvernoteSharp.NoteStoreWrapper)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Collections.Generic.Dictionary<string, string> yu(aw* i)
+    internal static unsafe System.Collections.Generic.Dictionary<string, string> yu(MimeTypeStore* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (System.Collections.Generic.Dictionary<string, string>)handle.Target;
@@ -965,7 +965,7 @@ internal partial class Module1 {
 
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe az* yw(az* i)
+    internal static unsafe StringRoot* yw(StringRoot* i)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         return i;
@@ -973,7 +973,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void yx(az* i)
+    internal static unsafe void yx(StringRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -982,7 +982,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe az* yy(az* i, string t)
+    internal static unsafe StringRoot* yy(StringRoot* i, string t)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Target = t;
@@ -990,7 +990,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe string yz(az* i)
+    internal static unsafe string yz(StringRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (string)handle.Target;
@@ -1205,7 +1205,7 @@ internal partial class Module1 {
         string result = null;
 
         result = string.Empty;
-        return acz((aw*)i).TryGetValue(ext, out result) ? result : "application/octet-stream";
+        return acz((MimeTypeStore*)i).TryGetValue(ext, out result) ? result : "application/octet-stream";
     }
 
     internal static unsafe void acb(ba* i)
@@ -1270,7 +1270,7 @@ internal partial class Module1 {
 
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe av* acs(av* i)
+    internal static unsafe NoteStoreRoot* acs(NoteStoreRoot* i)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         return i;
@@ -1278,7 +1278,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void act(av* i)
+    internal static unsafe void act(NoteStoreRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1287,7 +1287,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe av* acu(av* i, EvernoteSharp.NoteStoreWrapper t)
+    internal static unsafe NoteStoreRoot* acu(NoteStoreRoot* i, EvernoteSharp.NoteStoreWrapper t)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Target = t;
@@ -1295,7 +1295,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe EvernoteSharp.NoteStoreWrapper acv(av* i)
+    internal static unsafe EvernoteSharp.NoteStoreWrapper acv(NoteStoreRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (EvernoteSharp.NoteStoreWrapper)handle.Target;
@@ -1303,7 +1303,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe aw* acw(aw* i)
+    internal static unsafe MimeTypeStore* acw(MimeTypeStore* i)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         return i;
@@ -1311,7 +1311,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void acx(aw* i)
+    internal static unsafe void acx(MimeTypeStore* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1320,7 +1320,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe aw* acy(aw* i, System.Collections.Generic.Dictionary<string, string> t)
+    internal static unsafe MimeTypeStore* acy(MimeTypeStore* i, System.Collections.Generic.Dictionary<string, string> t)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Target = t;
@@ -1328,7 +1328,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Collections.Generic.Dictionary<string, string> acz(aw* i)
+    internal static unsafe System.Collections.Generic.Dictionary<string, string> acz(MimeTypeStore* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (System.Collections.Generic.Dictionary<string, string>)handle.Target;
@@ -1540,7 +1540,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical()]
-    internal static unsafe void aer(ay* i)
+    internal static unsafe void aer(StoreFactoryRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1549,7 +1549,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical()]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe ay* aes(ay* i, EvernoteSharp.StoreFactory t)
+    internal static unsafe StoreFactoryRoot* aes(StoreFactoryRoot* i, EvernoteSharp.StoreFactory t)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Target = t;
@@ -1557,39 +1557,39 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe EvernoteSharp.StoreFactory aet(ay* i)
+    internal static unsafe EvernoteSharp.StoreFactory aet(StoreFactoryRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (EvernoteSharp.StoreFactory)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe EvernoteSharp.StoreFactory aeu(ay* i)
+    internal static unsafe EvernoteSharp.StoreFactory aeu(StoreFactoryRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (EvernoteSharp.StoreFactory)handle.Target;
     }
 
-    internal static unsafe msclr.ca* aev(msclr.ca* i, System.Security.Cryptography.MD5CryptoServiceProvider _ptr)
+    internal static unsafe msclr.Md5Holder* aev(msclr.Md5Holder* i, System.Security.Cryptography.MD5CryptoServiceProvider _ptr)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(_ptr);
         return i;
     }
 
-    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider aew(msclr.ca* i)
+    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider aew(msclr.Md5Holder* i)
     {
-        return aff((cc*)i);
+        return aff((Md5Root*)i);
     }
 
-    internal static unsafe msclr.cb* aey(msclr.cb* i, System.Xml.XmlWriter _ptr)
+    internal static unsafe msclr.XmlWriterHolder* aey(msclr.XmlWriterHolder* i, System.Xml.XmlWriter _ptr)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(_ptr);
         return i;
     }
 
-    internal static unsafe System.Xml.XmlWriter aez(msclr.cb* i)
+    internal static unsafe System.Xml.XmlWriter aez(msclr.XmlWriterHolder* i)
     {
-        return afh((cd*)i);
+        return afh((XmlWriterRoot*)i);
     }
 
     internal static unsafe int afc(ax* i, ATL.CStringT* str, void* buffer, uint* buffersize)
@@ -1649,7 +1649,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void afe(cc* i)
+    internal static unsafe void afe(Md5Root* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1657,7 +1657,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider aff(cc* i)
+    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider aff(Md5Root* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (System.Security.Cryptography.MD5CryptoServiceProvider)handle.Target;
@@ -1665,7 +1665,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void afg(cd* i)
+    internal static unsafe void afg(XmlWriterRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1673,7 +1673,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Xml.XmlWriter afh(cd* i)
+    internal static unsafe System.Xml.XmlWriter afh(XmlWriterRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (System.Xml.XmlWriter)handle.Target;
@@ -1811,7 +1811,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical()]
-    internal static unsafe void agp(cq* i)
+    internal static unsafe void agp(NotebookRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1819,7 +1819,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Evernote.EDAM.Type.Notebook agq(cq* i)
+    internal static unsafe Evernote.EDAM.Type.Notebook agq(NotebookRoot* i)
     {
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (Evernote.EDAM.Type.Notebook)handle.Target;
@@ -2326,7 +2326,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe void amr(CrtImplementationDetails.LanguageSupport* i)
     {
-        yy((az*)i, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        yy((StringRoot*)i, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         ami();
     }
 
@@ -2334,7 +2334,7 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void amv(CrtImplementationDetails.LanguageSupport* i)
     {
-        yy((az*)i, "The C++ module failed to load during registration for the unload events.\n");
+        yy((StringRoot*)i, "The C++ module failed to load during registration for the unload events.\n");
         alz(new System.EventHandler(ana));
     }
 
@@ -2406,14 +2406,14 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe CrtImplementationDetails.LanguageSupport* anc(CrtImplementationDetails.LanguageSupport* i)
     {
-        yw((az*)i);
+        yw((StringRoot*)i);
         return i;
     }
 
     [System.Security.SecurityCritical]
     internal static unsafe void ane(CrtImplementationDetails.LanguageSupport* i)
     {
-        yx((az*)i);
+        yx((StringRoot*)i);
     }
 
     [System.Security.SecurityCritical]
@@ -2425,7 +2425,7 @@ internal partial class Module1 {
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            yy((az*)i, "The C++ module failed to load.\n");
+            yy((StringRoot*)i, "The C++ module failed to load.\n");
             System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions(); try { }
             finally
             {
@@ -2440,7 +2440,7 @@ internal partial class Module1 {
             {
                 anb((CrtImplementationDetails.LanguageSupport*)i, (System.Exception)ex);
             }
-            aly(yz((az*)i), (System.Exception)ex);
+            aly(yz((StringRoot*)i), (System.Exception)ex);
         }
         catch
         {
@@ -2448,7 +2448,7 @@ internal partial class Module1 {
             {
                 anb((CrtImplementationDetails.LanguageSupport*)i, null);
             }
-            aly(yz((az*)i), (System.Exception)null);
+            aly(yz((StringRoot*)i), (System.Exception)null);
         }
     }
 

@@ -3,8 +3,8 @@
 using System.Runtime.InteropServices;
 
 /// <summary>The link object: software name (CString) at 4, reference count at 8, parent window at
-/// 12, user at 16, password at 20, the store factory (ay) at 24, the note store (av) at 28 and the
-/// document list (CPtrList, 28 bytes) at 32.</summary>
+/// 12, user at 16, password at 20, the store factory (StoreFactoryRoot) at 24, the note store
+/// (NoteStoreRoot) at 28 and the document list (CPtrList, 28 bytes) at 32.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 60)]
 internal struct ax { }
 
@@ -52,21 +52,23 @@ internal struct au
     internal struct CNode { }
 }
 
-// gcroot holders: a GC handle in 4 bytes.
+// gcroot holders, each a GC handle in 4 bytes: of the note store (NoteStoreWrapper), the MIME type
+// map (Dictionary<string, string>), the store factory, a string (the start-up's failure message),
+// an MD5 provider, an XmlWriter and a notebook.
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct av { }
+internal struct NoteStoreRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct aw { }
+internal struct MimeTypeStore { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ay { }
+internal struct StoreFactoryRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct az { }
+internal struct StringRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct cc { }
+internal struct Md5Root { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct cd { }
+internal struct XmlWriterRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct cq { }
+internal struct NotebookRoot { }
 
 // Typed pointer lists over CPtrList.
 [StructLayout(LayoutKind.Sequential, Size = 28)]

@@ -24,7 +24,7 @@ unsafe partial class Program
         // factory's handle at 24 and the note store's at 28.
         EvernoteLink* link = (EvernoteLink*)Alloc(60);
         *(int*)((byte*)link + 24) = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt32();
-        Module1.acs((av*)((byte*)link + 28));
+        Module1.acs((NoteStoreRoot*)((byte*)link + 28));
 
         // 1. Log in with the stored user and password.
         Console.WriteLine("adk(parent 0x1234) = " + Module1.adk((ax*)link, (HWND__*)0x1234) + ", parent window stored: 0x" + (*(int*)((byte*)link + 12)).ToString("X"));
@@ -52,7 +52,7 @@ unsafe partial class Program
             Console.WriteLine("acq(" + name + ") = " + (found == null ? "null" : found.Guid + ", acp = " + Module1.acp(link, found)));
         }
         MimeTypes* mimeTypes = (MimeTypes*)Alloc(4);
-        Module1.acy(Module1.acw((aw*)mimeTypes), new Dictionary<string, string> { { ".pdf", "application/pdf" }, { ".tif", "image/tiff" } });
+        Module1.acy(Module1.acw((MimeTypeStore*)mimeTypes), new Dictionary<string, string> { { ".pdf", "application/pdf" }, { ".tif", "image/tiff" } });
         foreach (string ext in new[] { ".pdf", ".xyz" })
         {
             Console.WriteLine("abr(" + ext + ") = " + Module1.abr(mimeTypes, ext));

@@ -111,8 +111,8 @@ namespace std
 
 namespace msclr
 {
-    public struct ca { }
-    public struct cb { }
+    public struct Md5Holder { }
+    public struct XmlWriterHolder { }
 }
 
 // The C++/CLI start-up (the CRT's managed module initialisation).

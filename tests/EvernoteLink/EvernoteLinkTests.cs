@@ -8,8 +8,8 @@ using NUnit.Framework;
 
 namespace Tests.EvernoteLink
 {
-    using av = EvernoteLink::av;
-    using aw = EvernoteLink::aw;
+    using NoteStoreRoot = EvernoteLink::NoteStoreRoot;
+    using MimeTypeStore = EvernoteLink::MimeTypeStore;
     using ax = EvernoteLink::ax;
     using HWND__ = EvernoteLink::HWND__;
     using Link = EvernoteLink::EvernoteLink;
@@ -33,7 +33,7 @@ namespace Tests.EvernoteLink
             }
             link = (Link*)memory;
             *(int*)((byte*)link + 24) = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt32();
-            Module1.acs((av*)((byte*)link + 28));
+            Module1.acs((NoteStoreRoot*)((byte*)link + 28));
         }
 
         [TearDown]
@@ -48,7 +48,7 @@ namespace Tests.EvernoteLink
             // Here the stored CStrings are read through MFC, which is not loaded: any failure but a
             // rejected user is E_FAIL, and no note store is kept.
             Assert.That(Module1.acf(link, null, null, null), Is.EqualTo(unchecked((int)0x80004005)));
-            Assert.That(Module1.acv((av*)((byte*)link + 28)), Is.Null);
+            Assert.That(Module1.acv((NoteStoreRoot*)((byte*)link + 28)), Is.Null);
         }
 
         [Test]
@@ -89,7 +89,7 @@ namespace Tests.EvernoteLink
         public void UnknownExtensionsAreOctetStreams()
         {
             MimeTypes* mimeTypes = (MimeTypes*)Marshal.AllocHGlobal(8);
-            Module1.acy(Module1.acw((aw*)mimeTypes), new Dictionary<string, string> { { ".pdf", "application/pdf" } });
+            Module1.acy(Module1.acw((MimeTypeStore*)mimeTypes), new Dictionary<string, string> { { ".pdf", "application/pdf" } });
             Assert.That(Module1.abr(mimeTypes, ".pdf"), Is.EqualTo("application/pdf"));
             Assert.That(Module1.abr(mimeTypes, ".PDF"), Is.EqualTo("application/octet-stream"));
             Marshal.FreeHGlobal((IntPtr)mimeTypes);
