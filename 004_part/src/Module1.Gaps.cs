@@ -37,8 +37,8 @@ internal partial class Module1
     /// the one the native half's dialogs take.</summary>
     internal static unsafe void acg(EvernoteLink* i, int parentWindow)
     {
-        string user = new string(adi((ax*)i));
-        string password = new string(adj((ax*)i));
+        string user = new string(adi((DocumentLink*)i));
+        string password = new string(adj((DocumentLink*)i));
         EvernoteSharp.StoreFactory factory = new EvernoteSharp.StoreFactory(new Uri("https://www.evernote.com/"), "CONSUMER_KEY", "CONSUMER_SECRET");
         aes((StoreFactoryRoot*)((nint)i + 24), factory);
         acu((NoteStoreRoot*)((nint)i + 28), factory.CreateNoteStore(user, password));

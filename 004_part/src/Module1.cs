@@ -996,17 +996,17 @@ internal partial class Module1 {
         return (string)handle.Target;
     }
 
-    internal static unsafe __POSITION* zb(au* i, int nIndex)
+    internal static unsafe __POSITION* zb(CList* i, int nIndex)
     {
         if (nIndex < *(int*)((nint)i + 12) && nIndex >= 0)
         {
-            var node = (au.CNode*)*(int*)((nint)i + 4);
+            var node = (CList.CNode*)*(int*)((nint)i + 4);
             if (nIndex != 0)
             {
                 do
                 {
                     --nIndex;
-                    node = (au.CNode*)*(int*)node;
+                    node = (CList.CNode*)*(int*)node;
                 }
                 while (nIndex != 0);
             }
@@ -1208,7 +1208,7 @@ internal partial class Module1 {
         return acz((MimeTypeStore*)i).TryGetValue(ext, out result) ? result : "application/octet-stream";
     }
 
-    internal static unsafe void acb(ba* i)
+    internal static unsafe void acb(LinkDocumentInfoList* i)
     {
         ari((CPtrList*)i);
     }
@@ -1263,7 +1263,7 @@ internal partial class Module1 {
         return default(Evernote.EDAM.Type.Resource);
     }
 
-    internal static unsafe __POSITION* acr(ba* i, ZENNEZO.LinkDocumentInfo* newElement)
+    internal static unsafe __POSITION* acr(LinkDocumentInfoList* i, ZENNEZO.LinkDocumentInfo* newElement)
     {
         return arh((CPtrList*)i, newElement);
     }
@@ -1334,17 +1334,17 @@ internal partial class Module1 {
         return (System.Collections.Generic.Dictionary<string, string>)handle.Target;
     }
 
-    internal static unsafe int adb(ax* i)
+    internal static unsafe int adb(DocumentLink* i)
     {
         return 0;
     }
 
-    internal static unsafe int adc(ax* i)
+    internal static unsafe int adc(DocumentLink* i)
     {
         return 0;
     }
 
-    internal static unsafe int adg(ax* i, ZENNEZO.RESOURCETYPE_E res_type, uint* pID)
+    internal static unsafe int adg(DocumentLink* i, ZENNEZO.RESOURCETYPE_E res_type, uint* pID)
     {
         uint temp = 0;
 
@@ -1407,133 +1407,133 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe int adh(ax* i, char* pszUser, char* pszPassword)
+    internal static unsafe int adh(DocumentLink* i, char* pszUser, char* pszPassword)
     {
         aom((ATL.CStringT*)((nint)i + 16), pszUser);
         aom((ATL.CStringT*)((nint)i + 20), pszPassword);
         return 0;
     }
 
-    internal static unsafe char* adi(ax* i)
+    internal static unsafe char* adi(DocumentLink* i)
     {
         return aql((ATL.CSimpleStringT*)((nint)i + 16));
     }
 
-    internal static unsafe char* adj(ax* i)
+    internal static unsafe char* adj(DocumentLink* i)
     {
         return aql((ATL.CSimpleStringT*)((nint)i + 20));
     }
 
-    internal static unsafe int adk(ax* i, HWND__* hwndParent)
+    internal static unsafe int adk(DocumentLink* i, HWND__* hwndParent)
     {
         *(int*)((nint)i + 12) = (int)hwndParent;
         return 0;
     }
 
-    internal static unsafe int adl(ax* i, char* pszSoftware)
+    internal static unsafe int adl(DocumentLink* i, char* pszSoftware)
     {
         aom((ATL.CStringT*)((nint)i + 4), pszSoftware);
         return 0;
     }
 
-    internal static unsafe int adn(ax* i)
+    internal static unsafe int adn(DocumentLink* i)
     {
         return 0;
     }
 
-    internal static unsafe int ado(ax* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum)
+    internal static unsafe int ado(DocumentLink* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adp(ax* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum, ZENNEZO.CLinkDocFilter* pDocFilter, char* pszExt)
+    internal static unsafe int adp(DocumentLink* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum, ZENNEZO.CLinkDocFilter* pDocFilter, char* pszExt)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adr(ax* i, char* pszFileSpecifier, ZENNEZO.LinkDocumentInfo** ppDocInfo)
+    internal static unsafe int adr(DocumentLink* i, char* pszFileSpecifier, ZENNEZO.LinkDocumentInfo** ppDocInfo)
     {
         *(int*)ppDocInfo = (int)are((CPtrList*)((nint)i + 32));
         return 0;
     }
 
-    internal static unsafe int adw(ax* i, char* pszFileSpecifier)
+    internal static unsafe int adw(DocumentLink* i, char* pszFileSpecifier)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adx(ax* i, ZENNEZO.CLinkCaps* Caps)
+    internal static unsafe int adx(DocumentLink* i, ZENNEZO.CLinkCaps* Caps)
     {
         *(int*)Caps = *(int*)Caps | 720;
         return 0;
     }
 
-    internal static unsafe void aeb(ax* i)
+    internal static unsafe void aeb(DocumentLink* i)
     {
         *(int*)((nint)i + 8) = *(int*)((nint)i + 8) + 1;
     }
 
-    internal static unsafe char* aed(ax* i)
+    internal static unsafe char* aed(DocumentLink* i)
     {
         return null;
     }
 
-    internal static unsafe int aee(ax* i, char* pURI)
+    internal static unsafe int aee(DocumentLink* i, char* pURI)
     {
         return 0;
     }
 
-    internal static unsafe int aei(ax* i, sbyte* LinkIdentifier)
+    internal static unsafe int aei(DocumentLink* i, sbyte* LinkIdentifier)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int aej(ax* i, char* pszPath)
+    internal static unsafe int aej(DocumentLink* i, char* pszPath)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int aek(ax* i, ZENNEZO.LinkDocumentInfo** ppDocInfo)
+    internal static unsafe int aek(DocumentLink* i, ZENNEZO.LinkDocumentInfo** ppDocInfo)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int ael(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, char* pszValue)
+    internal static unsafe int ael(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, char* pszValue)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int ael(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E eState)
+    internal static unsafe int ael(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E eState)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int aem(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo)
+    internal static unsafe int aem(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adt(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.LinkEnumerator** ppLinkEnum)
+    internal static unsafe int adt(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.LinkEnumerator** ppLinkEnum)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adt(ax* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E* peState)
+    internal static unsafe int adt(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E* peState)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int aen(ax* i)
+    internal static unsafe int aen(DocumentLink* i)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int aeo(ax* i, uint* pdwErrorCode, char* lpszErrorMessage, uint dwSize)
+    internal static unsafe int aeo(DocumentLink* i, uint* pdwErrorCode, char* lpszErrorMessage, uint dwSize)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int aep(ax* i, int* pbPDFOpenAsImage, int* pbPDFIgnoreTags, char* pszPassword, uint nBuffSize)
+    internal static unsafe int aep(DocumentLink* i, int* pbPDFOpenAsImage, int* pbPDFIgnoreTags, char* pszPassword, uint nBuffSize)
     {
         return unchecked((int)0x80004001);
     }
@@ -1592,7 +1592,7 @@ internal partial class Module1 {
         return afh((XmlWriterRoot*)i);
     }
 
-    internal static unsafe int afc(ax* i, ATL.CStringT* str, void* buffer, uint* buffersize)
+    internal static unsafe int afc(DocumentLink* i, ATL.CStringT* str, void* buffer, uint* buffersize)
     {
         if ((uint)aqh((ATL.CSimpleStringT*)str) >= *buffersize)
         {
@@ -1603,7 +1603,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe uint adg(ax* i, ZENNEZO.RESOURCETYPE_E res_type)
+    internal static unsafe uint adg(DocumentLink* i, ZENNEZO.RESOURCETYPE_E res_type)
     {
         switch (res_type)
         {

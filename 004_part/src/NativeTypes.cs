@@ -2,12 +2,16 @@
 // offsets the code uses imply (a 32-bit layout: pointers and GC handles take 4 bytes).
 using System.Runtime.InteropServices;
 
-/// <summary>The link object: software name (CString) at 4, reference count at 8, parent window at
-/// 12, user at 16, password at 20, the store factory (StoreFactoryRoot) at 24, the note store
-/// (NoteStoreRoot) at 28 and the document list (CPtrList, 28 bytes) at 32.</summary>
+/// <summary>The link object as the host's document-link interface sees it: the members the host
+/// calls (settings, caps, resource IDs, documents, reference count). Software name (CString) at 4,
+/// reference count at 8, parent window at 12, user at 16, password at 20, the store factory
+/// (StoreFactoryRoot) at 24, the note store (NoteStoreRoot) at 28 and the document list
+/// (LinkDocumentInfoList, 28 bytes) at 32.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 60)]
-internal struct ax { }
+internal struct DocumentLink { }
 
+/// <summary>The same object at the same address as the link's Evernote side: logging in and
+/// finding a note's resources.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 60)]
 internal struct EvernoteLink { }
 
@@ -44,9 +48,9 @@ internal struct SimpleEnumerator { }
 [StructLayout(LayoutKind.Sequential, Size = 36)]
 internal struct EvernoteEnumerator { }
 
-/// <summary>A CList: head at 4, count at 12; a node links the next at 0 and holds its value at 8.</summary>
+/// <summary>MFC's CList: head at 4, count at 12; a node links the next at 0 and holds its value at 8.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 28)]
-internal struct au
+internal struct CList
 {
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct CNode { }
@@ -70,8 +74,9 @@ internal struct XmlWriterRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct NotebookRoot { }
 
-// Typed pointer lists over CPtrList.
+// Typed pointer lists over CPtrList (CTypedPtrList): of the host's LinkDocumentInfo, and one whose
+// element type the managed half does not show (bb).
 [StructLayout(LayoutKind.Sequential, Size = 28)]
-internal struct ba { }
+internal struct LinkDocumentInfoList { }
 [StructLayout(LayoutKind.Sequential, Size = 28)]
 internal struct bb { }

@@ -27,20 +27,20 @@ unsafe partial class Program
         Module1.acs((NoteStoreRoot*)((byte*)link + 28));
 
         // 1. Log in with the stored user and password.
-        Console.WriteLine("adk(parent 0x1234) = " + Module1.adk((ax*)link, (HWND__*)0x1234) + ", parent window stored: 0x" + (*(int*)((byte*)link + 12)).ToString("X"));
+        Console.WriteLine("adk(parent 0x1234) = " + Module1.adk((DocumentLink*)link, (HWND__*)0x1234) + ", parent window stored: 0x" + (*(int*)((byte*)link + 12)).ToString("X"));
         Console.WriteLine("acf = 0x" + Module1.acf(link, null, null, null).ToString("X") + " (the stored user and password are read through MFC's CString: " + Stops(() => Module1.acg(link, 0)) + ")");
-        Console.WriteLine("adh(user, password): " + Stops(() => Module1.adh((ax*)link, null, null)) + "; adl(software): " + Stops(() => Module1.adl((ax*)link, null)));
+        Console.WriteLine("adh(user, password): " + Stops(() => Module1.adh((DocumentLink*)link, null, null)) + "; adl(software): " + Stops(() => Module1.adl((DocumentLink*)link, null)));
 
         // 2. Resource ids of the PDF annotation buttons from the host's base, and the link's caps.
         Module1.ResourceOffset = 2000;
         foreach (ZENNEZO.RESOURCETYPE_E type in new[] { ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFHIGHLIGHTON, ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTON, ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTOFF })
         {
             uint id = 0;
-            int hr = Module1.adg((ax*)link, type, &id);
-            Console.WriteLine("adg(" + type + ") = " + hr + ", id " + id + "; adg(" + type + ") = " + Module1.adg((ax*)link, type));
+            int hr = Module1.adg((DocumentLink*)link, type, &id);
+            Console.WriteLine("adg(" + type + ") = " + hr + ", id " + id + "; adg(" + type + ") = " + Module1.adg((DocumentLink*)link, type));
         }
         ZENNEZO.CLinkCaps caps = new ZENNEZO.CLinkCaps();
-        Console.WriteLine("adx = " + Module1.adx((ax*)link, &caps) + ", caps 0x" + caps.Flags.ToString("X"));
+        Console.WriteLine("adx = " + Module1.adx((DocumentLink*)link, &caps) + ", caps 0x" + caps.Flags.ToString("X"));
 
         // 3. Resources of a note and MIME types; the map is behind a GC handle made by acw/acy.
         Note note = new Note { Resources = new List<Resource> {
@@ -65,9 +65,9 @@ unsafe partial class Program
         }
 
         // 5. The calls the link leaves unimplemented, and the reference count.
-        Console.WriteLine("ado = 0x" + Module1.ado((ax*)link, null, null).ToString("X8") + ", adw = 0x" + Module1.adw((ax*)link, null).ToString("X8")
-            + ", aek = 0x" + Module1.aek((ax*)link, null).ToString("X8") + ", aep = 0x" + Module1.aep((ax*)link, null, null, null, 0).ToString("X8"));
-        Module1.aeb((ax*)link);
+        Console.WriteLine("ado = 0x" + Module1.ado((DocumentLink*)link, null, null).ToString("X8") + ", adw = 0x" + Module1.adw((DocumentLink*)link, null).ToString("X8")
+            + ", aek = 0x" + Module1.aek((DocumentLink*)link, null).ToString("X8") + ", aep = 0x" + Module1.aep((DocumentLink*)link, null, null, null, 0).ToString("X8"));
+        Module1.aeb((DocumentLink*)link);
         Console.WriteLine("aeb: reference count " + *(int*)((byte*)link + 8));
 
         // 6. The dialogs, controls and the app: each reaches MFC or the native half.

@@ -10,7 +10,7 @@ namespace Tests.EvernoteLink
 {
     using NoteStoreRoot = EvernoteLink::NoteStoreRoot;
     using MimeTypeStore = EvernoteLink::MimeTypeStore;
-    using ax = EvernoteLink::ax;
+    using DocumentLink = EvernoteLink::DocumentLink;
     using HWND__ = EvernoteLink::HWND__;
     using Link = EvernoteLink::EvernoteLink;
     using MimeTypes = EvernoteLink::MimeTypes;
@@ -56,19 +56,19 @@ namespace Tests.EvernoteLink
         {
             Module1.ResourceOffset = 3000;
             uint id = 0;
-            Assert.That(Module1.adg((ax*)link, ResourceType.RESOURCE_PDFHIGHLIGHTOFF, &id), Is.EqualTo(0));
+            Assert.That(Module1.adg((DocumentLink*)link, ResourceType.RESOURCE_PDFHIGHLIGHTOFF, &id), Is.EqualTo(0));
             Assert.That(id, Is.EqualTo(5u));
-            Assert.That(Module1.adg((ax*)link, ResourceType.RESOURCE_PDFSTRIKEOUTOFF, &id), Is.EqualTo(0));
+            Assert.That(Module1.adg((DocumentLink*)link, ResourceType.RESOURCE_PDFSTRIKEOUTOFF, &id), Is.EqualTo(0));
             Assert.That(id, Is.EqualTo(3109u));
-            Assert.That(Module1.adg((ax*)link, ResourceType.RESOURCE_PDFFOCUSRECTON), Is.EqualTo(3110u));
-            Assert.That(Module1.adg((ax*)link, ResourceType.RESOURCE_PDFSQUIGGLYON), Is.EqualTo(4u));
+            Assert.That(Module1.adg((DocumentLink*)link, ResourceType.RESOURCE_PDFFOCUSRECTON), Is.EqualTo(3110u));
+            Assert.That(Module1.adg((DocumentLink*)link, ResourceType.RESOURCE_PDFSQUIGGLYON), Is.EqualTo(4u));
         }
 
         [Test]
         public void CapabilitiesAreAddedToWhatTheHostAlreadySet()
         {
             ZENNEZO.CLinkCaps caps = new ZENNEZO.CLinkCaps { Flags = 1 };
-            Assert.That(Module1.adx((ax*)link, &caps), Is.EqualTo(0));
+            Assert.That(Module1.adx((DocumentLink*)link, &caps), Is.EqualTo(0));
             Assert.That(caps.Flags, Is.EqualTo(0x2D1));
         }
 
@@ -109,13 +109,13 @@ namespace Tests.EvernoteLink
         [Test]
         public void UnimplementedCallsGiveENotImplAndSettingsAreKept()
         {
-            Assert.That(Module1.ado((ax*)link, null, null), Is.EqualTo(unchecked((int)0x80004001)));
-            Assert.That(Module1.adw((ax*)link, null), Is.EqualTo(unchecked((int)0x80004001)));
-            Assert.That(Module1.aen((ax*)link), Is.EqualTo(unchecked((int)0x80004001)));
-            Assert.That(Module1.adk((ax*)link, (HWND__*)0x42), Is.EqualTo(0));
+            Assert.That(Module1.ado((DocumentLink*)link, null, null), Is.EqualTo(unchecked((int)0x80004001)));
+            Assert.That(Module1.adw((DocumentLink*)link, null), Is.EqualTo(unchecked((int)0x80004001)));
+            Assert.That(Module1.aen((DocumentLink*)link), Is.EqualTo(unchecked((int)0x80004001)));
+            Assert.That(Module1.adk((DocumentLink*)link, (HWND__*)0x42), Is.EqualTo(0));
             Assert.That(*(int*)((byte*)link + 12), Is.EqualTo(0x42));
-            Module1.aeb((ax*)link);
-            Module1.aeb((ax*)link);
+            Module1.aeb((DocumentLink*)link);
+            Module1.aeb((DocumentLink*)link);
             Assert.That(*(int*)((byte*)link + 8), Is.EqualTo(2));
         }
     }
