@@ -1860,17 +1860,17 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe int aih(CHtmlControlSite.XDocHostUIHandler* i, IDispatch** n)
+    internal static unsafe int aih(CHtmlControlSite.XDocHostUIHandler* i, IDispatch** ppDispatch)
     {
         return 1;
     }
 
-    internal static unsafe int aii(CHtmlControlSite.XDocHostUIHandler* i, uint n, tagPOINT* p, IUnknown* t, IDispatch* x)
+    internal static unsafe int aii(CHtmlControlSite.XDocHostUIHandler* i, uint dwID, tagPOINT* ppt, IUnknown* pcmdtReserved, IDispatch* pdispReserved)
     {
         return 1;
     }
 
-    internal static unsafe int aik(CHtmlControlSite.XDocHostUIHandler* i, uint n, IOleInPlaceActiveObject* p, IOleCommandTarget* t, IOleInPlaceFrame* x, IOleInPlaceUIWindow* ar)
+    internal static unsafe int aik(CHtmlControlSite.XDocHostUIHandler* i, uint dwID, IOleInPlaceActiveObject* pActiveObject, IOleCommandTarget* pCommandTarget, IOleInPlaceFrame* pFrame, IOleInPlaceUIWindow* pDoc)
     {
         return 1;
     }
@@ -1885,47 +1885,47 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe int ain(CHtmlControlSite.XDocHostUIHandler* i, int n)
+    internal static unsafe int ain(CHtmlControlSite.XDocHostUIHandler* i, int fEnable)
     {
         return 0;
     }
 
-    internal static unsafe int aio(CHtmlControlSite.XDocHostUIHandler* i, int n)
+    internal static unsafe int aio(CHtmlControlSite.XDocHostUIHandler* i, int fActivate)
     {
         return 0;
     }
 
-    internal static unsafe int aip(CHtmlControlSite.XDocHostUIHandler* i, int n)
+    internal static unsafe int aip(CHtmlControlSite.XDocHostUIHandler* i, int fActivate)
     {
         return 0;
     }
 
-    internal static unsafe int aiq(CHtmlControlSite.XDocHostUIHandler* i, tagRECT* n, IOleInPlaceUIWindow* p, int t)
+    internal static unsafe int aiq(CHtmlControlSite.XDocHostUIHandler* i, tagRECT* prcBorder, IOleInPlaceUIWindow* pUIWindow, int fFrameWindow)
     {
         return 0;
     }
 
-    internal static unsafe int air(CHtmlControlSite.XDocHostUIHandler* i, tagMSG* n, _GUID* p, uint t)
+    internal static unsafe int air(CHtmlControlSite.XDocHostUIHandler* i, tagMSG* lpMsg, _GUID* pguidCmdGroup, uint nCmdID)
     {
         return 1;
     }
 
-    internal static unsafe int ais(CHtmlControlSite.XDocHostUIHandler* i, char** n, uint p)
+    internal static unsafe int ais(CHtmlControlSite.XDocHostUIHandler* i, char** pchKey, uint dwReserved)
     {
         return 1;
     }
 
-    internal static unsafe int ait(CHtmlControlSite.XDocHostUIHandler* i, IDropTarget* n, IDropTarget** p)
+    internal static unsafe int ait(CHtmlControlSite.XDocHostUIHandler* i, IDropTarget* pDropTarget, IDropTarget** ppDropTarget)
     {
         return 1;
     }
 
-    internal static unsafe int aiu(CHtmlControlSite.XDocHostUIHandler* i, uint n, char* p, char** t)
+    internal static unsafe int aiu(CHtmlControlSite.XDocHostUIHandler* i, uint dwTranslate, char* pchURLIn, char** ppchURLOut)
     {
         return 1;
     }
 
-    internal static unsafe int aiv(CHtmlControlSite.XDocHostUIHandler* i, IDataObject* n, IDataObject** p)
+    internal static unsafe int aiv(CHtmlControlSite.XDocHostUIHandler* i, IDataObject* pDO, IDataObject** ppDORet)
     {
         return unchecked((int)0x80004001);
     }
