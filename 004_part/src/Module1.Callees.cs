@@ -1,6 +1,6 @@
-// The members Module1 calls and does not hold: the link's own managed ones and the C++/CLI
-// start-up state, written from their callers, and native code of MFC, the C++ standard library
-// and the link's native half, which is declared and cannot run here.
+// The members the rest of Module1 calls: the link's own managed ones and the C++/CLI start-up
+// state, written from their callers, and native code of MFC, the C++ standard library and the
+// link's native half, which is declared and cannot run here.
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
