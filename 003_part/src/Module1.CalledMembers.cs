@@ -1,5 +1,5 @@
-// The members Module1 calls and does not hold: the connector's own managed ones, written from
-// their callers, and the native functions of Windows, the C runtime and the plug-in's native half
+// The members the rest of Module1 calls: the connector's own managed ones, written from their
+// callers, and the native functions of Windows, the C runtime and the plug-in's native half
 // (MFC, ATL and C++ standard library code), which are declared and cannot run here.
 using System;
 using System.Collections.Generic;
