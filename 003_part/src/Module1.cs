@@ -18,48 +18,48 @@ internal partial class Module1
     {
         // The document map sits at offset 68 of the connector. An unknown docId returns
         // E_INVALIDARG and leaves the out parameter unchanged.
-        Document* p_DocumentPointer = FindDocument((DocumentMap*)((byte*)i + 68), docId);
-        if (p_DocumentPointer == null)
+        Document* document = FindDocument((DocumentMap*)((byte*)i + 68), docId);
+        if (document == null)
         {
             return -2147024809;
         }
-        *(int*)title = CopyBstr((ATL.CComBSTR*)((byte*)p_DocumentPointer + 12));
+        *(int*)title = CopyBstr((ATL.CComBSTR*)((byte*)document + 12));
         return 0;
     }
 
 
     internal static unsafe int get_DocumentPath(CConnector* i, char* docId, char** localFile)
     {
-        Document* p_DocumentPointer = FindDocument((DocumentMap*)((byte*)i + 68), docId);
-        if (p_DocumentPointer == null)
+        Document* document = FindDocument((DocumentMap*)((byte*)i + 68), docId);
+        if (document == null)
         {
             return -2147024809;
         }
-        *(int*)localFile = CopyBstr((ATL.CComBSTR*)((byte*)p_DocumentPointer + 4));
+        *(int*)localFile = CopyBstr((ATL.CComBSTR*)((byte*)document + 4));
         return 0;
     }
 
 
     internal static unsafe int get_DocumentOpenMode(CConnector* i, char* docId, DMSConnector.OpenMode* mode)
     {
-        Document* p_DocumentPointer = FindDocument((DocumentMap*)((byte*)i + 68), docId);
-        if (p_DocumentPointer == null)
+        Document* document = FindDocument((DocumentMap*)((byte*)i + 68), docId);
+        if (document == null)
         {
             return -2147024809;
         }
-        *(int*)mode = *(int*)p_DocumentPointer;
+        *(int*)mode = *(int*)document;
         return 0;
     }
 
 
     internal static unsafe int set_DocumentOpenFromSendTo(CConnector* i, char* docId)
     {
-        Document* p_DocumentPointer = FindDocument((DocumentMap*)((byte*)i + 68), docId);
-        if (p_DocumentPointer == null)
+        Document* document = FindDocument((DocumentMap*)((byte*)i + 68), docId);
+        if (document == null)
         {
             return -2147024809;
         }
-        *((byte*)p_DocumentPointer + 28) = 1;
+        *((byte*)document + 28) = 1;
         return 0;
     }
 
@@ -267,9 +267,9 @@ internal partial class Module1
 
     internal static unsafe void SwapBytes(sbyte* _Left, sbyte* _Right)
     {
-        sbyte tempByteField = *_Left;
+        sbyte temp = *_Left;
         *_Left = *_Right;
-        *_Right = tempByteField;
+        *_Right = temp;
     }
 
 
@@ -406,13 +406,12 @@ internal partial class Module1
 
     internal static unsafe string mime_by_extension(MimeTypes* i, string ext)
     {
-        string str1 = null;
-        str1 = string.Empty;
+        string mimeType;
         // An extension not found in the map gets the generic binary type. Whether the lookup
         // ignores case depends on how the map compares keys.
-        if (GetMimeTypeMap((MimeTypeStore*)i).TryGetValue(ext, out str1))
+        if (GetMimeTypeMap((MimeTypeStore*)i).TryGetValue(ext, out mimeType))
         {
-            return str1;
+            return mimeType;
         }
         return "application/octet-stream";
     }
@@ -483,19 +482,19 @@ internal partial class Module1
         {
             foreach (Resource resource in note.Resources)
             {
-                string left;
+                string name;
                 ResourceAttributes attributes = resource.Attributes;
                 if (string.IsNullOrEmpty(attributes.FileName))
                 {
-                    left = resource.Guid;
+                    name = resource.Guid;
                 }
                 else
                 {
-                    left = attributes.FileName;
+                    name = attributes.FileName;
                 }
                 // The match ignores case, and the first resource that matches wins. A note with no
                 // resources returns null.
-                if (string.Compare(resName, left, true) == 0)
+                if (string.Compare(resName, name, true) == 0)
                 {
                     return resource;
                 }
