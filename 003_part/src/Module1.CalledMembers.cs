@@ -60,8 +60,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe Dictionary<string, string> GetMimeTypeMap(MimeTypeStore* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         return (Dictionary<string, string>)handle.Target;
     }
 

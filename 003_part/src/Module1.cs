@@ -111,8 +111,7 @@ internal partial class Module1
     {
         // The handle starts with a null target and is filled in later by NoteStoreRootSet. The
         // value is cut to 32 bits, so this layout assumes a 32-bit process.
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc((object)null);
-        *(int*)i = intPtr.ToInt32();
+        *(int*)i = ((IntPtr)GCHandle.Alloc(null)).ToInt32();
         return i;
     }
 
@@ -123,8 +122,7 @@ internal partial class Module1
     {
         // The slot is set to 0 after Free, which marks the handle as released; calling Free on a
         // zero slot is not valid.
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         handle.Free();
         *(int*)i = 0;
     }
@@ -133,8 +131,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe NoteStoreWrapper NoteStoreRootGet(NoteStoreRoot* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         return (NoteStoreWrapper)handle.Target;
     }
 
@@ -205,13 +202,13 @@ internal partial class Module1
 
     internal static unsafe void DeallocateMenuItem(std.MenuItemAllocator* i, MenuItem* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
 
     internal static unsafe void DeallocateTreeNode(std.TreeNodeAllocator* i, std.TreeNodes._Node* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
 
@@ -508,8 +505,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe NoteStoreRoot* NoteStoreRootSet(NoteStoreRoot* i, NoteStoreWrapper t)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         handle.Target = t;
         return i;
     }
@@ -519,8 +515,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe StoreFactoryRoot* StoreFactoryRootInit(StoreFactoryRoot* i)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc((object)null);
-        *(int*)i = intPtr.ToInt32();
+        *(int*)i = ((IntPtr)GCHandle.Alloc(null)).ToInt32();
         return i;
     }
 
@@ -529,8 +524,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void StoreFactoryRootFree(StoreFactoryRoot* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         handle.Free();
         *(int*)i = 0;
     }
@@ -540,8 +534,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe StoreFactoryRoot* StoreFactoryRootSet(StoreFactoryRoot* i, StoreFactory t)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         handle.Target = t;
         return i;
     }
@@ -550,8 +543,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe StoreFactory StoreFactoryRootGet(StoreFactoryRoot* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         return (StoreFactory)handle.Target;
     }
 
@@ -559,16 +551,14 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe StoreFactory StoreFactoryRootTarget(StoreFactoryRoot* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         return (StoreFactory)handle.Target;
     }
 
 
     internal static unsafe msclr.Md5Holder* Md5HolderInit(msclr.Md5Holder* i, MD5CryptoServiceProvider _ptr)
     {
-        IntPtr value = (IntPtr)GCHandle.Alloc((object)_ptr);
-        *(int*)i = value.ToInt32();
+        *(int*)i = ((IntPtr)GCHandle.Alloc(_ptr)).ToInt32();
         return i;
     }
 
@@ -581,8 +571,7 @@ internal partial class Module1
 
     internal static unsafe msclr.XmlWriterHolder* XmlWriterHolderInit(msclr.XmlWriterHolder* i, XmlWriter _ptr)
     {
-        IntPtr value = (IntPtr)GCHandle.Alloc((object)_ptr);
-        *(int*)i = value.ToInt32();
+        *(int*)i = ((IntPtr)GCHandle.Alloc(_ptr)).ToInt32();
         return i;
     }
 
@@ -597,8 +586,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void Md5RootFree(Md5Root* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         handle.Free();
         *(int*)i = 0;
     }
@@ -607,8 +595,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe MD5CryptoServiceProvider Md5RootGet(Md5Root* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         return (MD5CryptoServiceProvider)handle.Target;
     }
 
@@ -617,8 +604,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void XmlWriterRootFree(XmlWriterRoot* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         handle.Free();
         *(int*)i = 0;
     }
@@ -627,8 +613,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe XmlWriter XmlWriterRootGet(XmlWriterRoot* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         return (XmlWriter)handle.Target;
     }
 
@@ -737,8 +722,7 @@ internal partial class Module1
 
     internal static unsafe MenuItem* UninitializedCopyMenuItems(std.MenuItemVector* i, MenuItem* _First, MenuItem* _Last, MenuItem* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return UninitializedCopy(_First, _Last, _Ptr, (std.MenuItemAllocator*)((byte*)i + 12), 0, tag);
+        return UninitializedCopy(_First, _Last, _Ptr, (std.MenuItemAllocator*)((byte*)i + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
 
@@ -812,8 +796,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void NotebookRootFree(NotebookRoot* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         handle.Free();
         *(int*)i = 0;
     }
@@ -822,8 +805,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe Notebook NotebookRootGet(NotebookRoot* i)
     {
-        IntPtr value = new IntPtr(*(int*)i);
-        GCHandle handle = (GCHandle)value;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)i);
         return (Notebook)handle.Target;
     }
 
@@ -1076,7 +1058,7 @@ internal partial class Module1
 
     internal static unsafe int DocHostUIHandlerQueryInterface(CHtmlControlSite.XDocHostUIHandler* i, _GUID* iid, void** ppvObj)
     {
-        return (int)InternalQueryInterface((CCmdTarget*)((byte*)i - 236), (void*)iid, ppvObj);
+        return (int)InternalQueryInterface((CCmdTarget*)((byte*)i - 236), iid, ppvObj);
     }
 
 
@@ -1095,7 +1077,7 @@ internal partial class Module1
 
     internal static unsafe int DocHostShowUIQueryInterface(CHtmlControlSite.XDocHostShowUI* i, _GUID* iid, void** ppvObj)
     {
-        return (int)InternalQueryInterface((CCmdTarget*)((byte*)i - 240), (void*)iid, ppvObj);
+        return (int)InternalQueryInterface((CCmdTarget*)((byte*)i - 240), iid, ppvObj);
     }
 
 
