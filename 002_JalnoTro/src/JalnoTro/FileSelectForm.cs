@@ -454,10 +454,10 @@ namespace JalnoTro
 
             // The same warning text is set on three controls. OpenFolder activates the tooltip
             // only when the current folder is not writable.
-            string strTooltipNoStoper = JalnoTro.Resources.StringResources.strToolTipNoPermissionForFolder;
-            ttFolder.SetToolTip(btnOpen, strTooltipNoStoper);
-            ttFolder.SetToolTip(cbLock, strTooltipNoStoper);
-            ttFolder.SetToolTip(txtBoxCurrentFolder, strTooltipNoStoper);
+            string strTooltipNoPermission = JalnoTro.Resources.StringResources.strToolTipNoPermissionForFolder;
+            ttFolder.SetToolTip(btnOpen, strTooltipNoPermission);
+            ttFolder.SetToolTip(cbLock, strTooltipNoPermission);
+            ttFolder.SetToolTip(txtBoxCurrentFolder, strTooltipNoPermission);
 
             // An empty argument keeps the static path remembered from an earlier dialog.
             if (!string.IsNullOrEmpty(startPath))
