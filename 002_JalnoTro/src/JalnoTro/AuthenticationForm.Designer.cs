@@ -58,8 +58,8 @@ namespace JalnoTro
             base.OnLoad(e);
 
             cboxRepository.Items.Clear();
-            var strBds = m_API.GetDocbaseNames();
-            foreach (var str in strBds)
+            var docbaseNames = m_API.GetDocbaseNames();
+            foreach (var str in docbaseNames)
                 cboxRepository.Items.Add(str);
 
             if (cboxRepository.Items.Count > 0)
