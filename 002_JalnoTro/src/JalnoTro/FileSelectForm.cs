@@ -381,7 +381,7 @@ namespace JalnoTro
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.label2);
             this.Name = "FileSelectForm";
-            this.Shown += new System.EventHandler(this.OpenForm_Shown);
+            this.Shown += new System.EventHandler(this.FileSelectForm_Shown);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -860,7 +860,7 @@ namespace JalnoTro
         /// remembered start path, the display path is the repository path itself, which
         /// btnMoveUp_Click then trims.
         /// </summary>
-        private void OpenForm_Shown(object sender, EventArgs e)
+        private void FileSelectForm_Shown(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(ms_startPath))
             {
