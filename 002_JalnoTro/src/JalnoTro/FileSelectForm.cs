@@ -519,8 +519,7 @@ namespace JalnoTro
         {
             // OpenFolder does the listing. The display path is reset to the Home label afterwards
             // so that Move Up can recognise the root.
-            string tempPath = m_API.GetHomeDir();
-            if (!OpenFolder(tempPath))
+            if (!OpenFolder(m_API.GetHomeDir()))
                 return;
             m_curFolder = JalnoTro.Resources.StringResources.strHome;
             txtBoxCurrentFolder.Text = m_curFolder;
