@@ -35,7 +35,7 @@ internal partial class Module1
     /// the store factory, held at 24, and keeps the account's note store, held at 28. The service
     /// rejects an unknown user or a wrong password with EDAMUserException. The parent window is
     /// the one the native half's dialogs take.</summary>
-    internal static unsafe void acg(EvernoteLink* i, int parentWindow)
+    internal static unsafe void EvernoteLinkConnect(EvernoteLink* i, int parentWindow)
     {
         string user = new string(adi((DocumentLink*)i));
         string password = new string(adj((DocumentLink*)i));
@@ -46,7 +46,7 @@ internal partial class Module1
 
     // The lock of the exit lists: a GC handle of its object kept in LockHandle.
     [SecurityCritical]
-    internal static unsafe void anj(object value)
+    internal static unsafe void SetLockHandleTarget(object value)
     {
         if (LockHandle == null)
         {
@@ -60,13 +60,13 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe object ank()
+    internal static unsafe object GetLockObject()
     {
         return LockHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(LockHandle)).Target;
     }
 
     [SecurityCritical]
-    internal static unsafe void anl()
+    internal static unsafe void FreeLockHandle()
     {
         if (LockHandle != null)
         {
@@ -110,49 +110,49 @@ internal partial class Module1
     }
 
     // The link's native half, compiled into its own mixed-mode image: message maps, the dialogs'
-    // and the standard library's members it compiled, and its global objects' destructor (ahz).
+    // and the standard library's members it compiled, and its global objects' destructor (DestroyGlobalObjects).
     const string NativeHalf = "EvernoteLink.dll";
 
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe AFX_MSGMAP* xl();
+    internal static extern unsafe AFX_MSGMAP* ListCtrlExGetThisMessageMap();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe AFX_MSGMAP* xu();
+    internal static extern unsafe AFX_MSGMAP* FileNameEditGetThisMessageMap();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe AFX_MSGMAP* ye();
+    internal static extern unsafe AFX_MSGMAP* BrowseDialogGetThisMessageMap();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe AFX_MSGMAP* ajh();
+    internal static extern unsafe AFX_MSGMAP* WebLoginDialogGetThisMessageMap();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool xp(FileNameEdit* self);
+    internal static extern unsafe bool FileNameEditOnEnter(FileNameEdit* self);
     /// <summary>The note selected in the dialog's tree, or null.</summary>
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* yo(BrowseDialog* self);
+    internal static extern unsafe void* BrowseDialogGetSelectedNote(BrowseDialog* self);
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern void ahz();
+    internal static extern void DestroyGlobalObjects();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ajw(std._Tree* self);
+    internal static extern unsafe void MapTreeDestruct(std._Tree* self);
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ajr(std.SourcePairBase* self);
+    internal static extern unsafe void PairBaseDestruct(std.SourcePairBase* self);
     /// <summary>std::wstring::compare(pos, n, ptr, count).</summary>
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int ale(std.wstring* self, uint pos, uint n, char* ptr, uint count);
+    internal static extern unsafe int WStringCompare(std.wstring* self, uint pos, uint n, char* ptr, uint count);
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ali(std.MapValuePairBase* self);
+    internal static extern unsafe void MapPairDestruct(std.MapValuePairBase* self);
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void alm(std.MapValuePair* self, std.SourcePair* source);
+    internal static extern unsafe void MapPairConstruct(std.MapValuePair* self, std.SourcePair* source);
 
     // The C++/CLI start-up: whether the image has per-process and native initializers, the
     // default domain's set-up and tear-down, and the language support's initialization.
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool ame();
+    internal static extern bool HasPerProcessInitializers();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool amf();
+    internal static extern bool HasNativeInitializers();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern void ami();
+    internal static extern void DefaultDomainInitialize();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern void amz();
+    internal static extern void DefaultDomainUninitialize();
     [DllImport(NativeHalf, CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void amw(CrtImplementationDetails.LanguageSupport* self);
+    internal static extern unsafe void LanguageSupportInitializeCore(CrtImplementationDetails.LanguageSupport* self);
 }

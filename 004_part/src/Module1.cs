@@ -816,12 +816,12 @@ internal partial class Module1 {
 
     internal static unsafe AFX_MSGMAP* xk(ListCtrlEx* i)
     {
-        return xl();
+        return ListCtrlExGetThisMessageMap();
     }
 
     internal static unsafe int xo(FileNameEdit* i, tagMSG* pMsg)
     {
-        if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13 && (apn((CWnd*)i) & 0x800) == 0 && xp(i))
+        if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13 && (apn((CWnd*)i) & 0x800) == 0 && FileNameEditOnEnter(i))
             return 1;
         return apm((CWnd*)i, pMsg);
     }
@@ -885,7 +885,7 @@ internal partial class Module1 {
 
     internal static unsafe AFX_MSGMAP* xt(FileNameEdit* i)
     {
-        return xu();
+        return FileNameEditGetThisMessageMap();
     }
 
     internal static unsafe void xx(ListCtrlEx* i)
@@ -908,12 +908,12 @@ internal partial class Module1 {
 
     internal static unsafe AFX_MSGMAP* yd(BrowseDialog* i)
     {
-        return ye();
+        return BrowseDialogGetThisMessageMap();
     }
 
     internal static unsafe void yh(BrowseDialog* i, tagNMHDR* pNMHDR, int* pResult)
     {
-        var selectedNote = yo((BrowseDialog*)i);
+        var selectedNote = BrowseDialogGetSelectedNote((BrowseDialog*)i);
 
         aoy((CWnd*)aow((CWnd*)i, 10006), (selectedNote == null) ? 1 : 0);
 
@@ -1223,7 +1223,7 @@ internal partial class Module1 {
         int result;
         try
         {
-            acg((EvernoteLink*)i, *(int*)((nint)i + 12));
+            EvernoteLinkConnect((EvernoteLink*)i, *(int*)((nint)i + 12));
             result = 0;
         }
         catch (Evernote.EDAM.Error.EDAMUserException)
@@ -1827,7 +1827,7 @@ internal partial class Module1 {
 
     internal static unsafe void ahy()
     {
-        _atexit_m((delegate*<void>)(&ahz));
+        _atexit_m((delegate*<void>)(&DestroyGlobalObjects));
     }
 
     internal static unsafe int aic(char* _First1, char* _First2, uint _Count)
@@ -1977,7 +1977,7 @@ internal partial class Module1 {
 
     internal static unsafe AFX_MSGMAP* ajg(WebLoginDialog* i)
     {
-        return ajh();
+        return WebLoginDialogGetThisMessageMap();
     }
 
     internal static unsafe void ajm(WebLoginDialog* i, CDataExchange* pDX)
@@ -1986,19 +1986,19 @@ internal partial class Module1 {
 
     internal static unsafe void ajp(std.map* i)
     {
-        ajw((std._Tree*)i);
+        MapTreeDestruct((std._Tree*)i);
     }
 
     internal static unsafe void ajq(std.SourcePair* i)
     {
-        ajr((std.SourcePairBase*)i);
+        PairBaseDestruct((std.SourcePairBase*)i);
     }
 
     internal static unsafe void ajt(WebLoginDialog* i, IDispatch* pDisp, tagVARIANT* URL)
     {
     }
 
-    internal static unsafe void ajv(std.wstring* i)
+    internal static unsafe void WStringTidy(std.wstring* i)
     {
         if (unchecked((uint)(*(int*)((nint)i + 20))) >= 8)
             delete((void*)*(int*)i);
@@ -2007,7 +2007,7 @@ internal partial class Module1 {
         *(short*)i = 0;
     }
 
-    internal static unsafe std.wstring* ajy(std.wstring* i, std.wstring* _Right)
+    internal static unsafe std.wstring* WStringMoveAssign(std.wstring* i, std.wstring* _Right)
     {
         if (i != _Right)
         {
@@ -2034,13 +2034,13 @@ internal partial class Module1 {
         return (std.wstring*)i;
     }
 
-    internal static unsafe void aka(std.TreeStorage* i)
+    internal static unsafe void MapFreeHead(std.TreeStorage* i)
     {
         delete((void*)*(int*)((nint)i + 4));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool akb(std.less* i, std.wstring* _Left, std.wstring* _Right)
+    internal static unsafe bool WStringLess(std.less* i, std.wstring* _Left, std.wstring* _Right)
     {
         char* _Ptr1;
 
@@ -2049,11 +2049,11 @@ internal partial class Module1 {
             _Ptr1 = (char*)*(int*)_Right;
         else
             _Ptr1 = (char*)_Right;
-        return ale(_Left, 0, unchecked((uint)(*(int*)((nint)_Left + 16))), _Ptr1, rightLength) < 0;
+        return WStringCompare(_Left, 0, unchecked((uint)(*(int*)((nint)_Left + 16))), _Ptr1, rightLength) < 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool akd(std.wstring* i, char* _Ptr)
+    internal static unsafe bool WStringInside(std.wstring* i, char* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -2081,58 +2081,58 @@ internal partial class Module1 {
         return false;
     }
 
-    internal static unsafe std.MapValuePair* aki(std._Tree_nod._Node* _Pnode)
+    internal static unsafe std.MapValuePair* MapNodeValue(std._Tree_nod._Node* _Pnode)
     {
         return (std.MapValuePair*)((nint)_Pnode + 12);
     }
 
-    internal static unsafe void akj(std.TreeNodeAllocator* i, std._Tree_nod._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void MapNodeDeallocate(std.TreeNodeAllocator* i, std._Tree_nod._Node* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std._Tree_nod._Node** akl(std._Tree* i)
+    internal static unsafe std._Tree_nod._Node** MapRootPointer(std._Tree* i)
     {
         return (std._Tree_nod._Node**)(*(int*)((nint)i + 4) + 4);
     }
 
-    internal static unsafe sbyte* akm(std._Tree_nod._Node* _Pnode)
+    internal static unsafe sbyte* MapNodeColor(std._Tree_nod._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 68);
     }
 
-    internal static unsafe sbyte* akn(std._Tree_nod._Node* _Pnode)
+    internal static unsafe sbyte* MapNodeIsNil(std._Tree_nod._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 69);
     }
 
-    internal static unsafe std._Tree_nod._Node** ako(std._Tree_nod._Node* _Pnode)
+    internal static unsafe std._Tree_nod._Node** MapNodeLeft(std._Tree_nod._Node* _Pnode)
     {
         return (std._Tree_nod._Node**)_Pnode;
     }
 
-    internal static unsafe std._Tree_nod._Node** akp(std._Tree_nod._Node* _Pnode)
+    internal static unsafe std._Tree_nod._Node** MapNodeParent(std._Tree_nod._Node* _Pnode)
     {
         return (std._Tree_nod._Node**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe std._Tree_nod._Node** akq(std._Tree_nod._Node* _Pnode)
+    internal static unsafe std._Tree_nod._Node** MapNodeRight(std._Tree_nod._Node* _Pnode)
     {
         return (std._Tree_nod._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe void akr(std._Tree* i, std._Tree_nod._Node* _Rootnode)
+    internal static unsafe void MapEraseSubtree(std._Tree* i, std._Tree_nod._Node* _Rootnode)
     {
         std._Tree_nod._Node* _Left = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 69) == 0)
         {
             do
             {
-                akr((std._Tree*)i, (std._Tree_nod._Node*)*(int*)((nint)_Left + 8));
+                MapEraseSubtree((std._Tree*)i, (std._Tree_nod._Node*)*(int*)((nint)_Left + 8));
                 _Left = (std._Tree_nod._Node*)*(int*)_Left;
                 std.MapValuePair* p = (std.MapValuePair*)((nint)_Rootnode + 12);
 
-                ali((std.MapValuePairBase*)p);
+                MapPairDestruct((std.MapValuePairBase*)p);
                 delete((void*)_Rootnode);
                 _Rootnode = _Left;
             }
@@ -2140,7 +2140,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void aky(sbyte* _Left, sbyte* _Right)
+    internal static unsafe void SwapBytes(sbyte* _Left, sbyte* _Right)
     {
         sbyte _Val = *_Left;
 
@@ -2148,17 +2148,17 @@ internal partial class Module1 {
         *_Right = _Val;
     }
 
-    internal static unsafe std.MapValuePair* akz(std.MapValuePair* _Val)
+    internal static unsafe std.MapValuePair* MapValueIdentity(std.MapValuePair* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void ala(std.MapValueAllocator* _Alval, std.MapValuePair* _Pdest)
+    internal static unsafe void MapValueDestroy(std.MapValueAllocator* _Alval, std.MapValuePair* _Pdest)
     {
-        ali((std.MapValuePairBase*)_Pdest);
+        MapPairDestruct((std.MapValuePairBase*)_Pdest);
     }
 
-    internal static unsafe void all(std.MapValueAllocator* _Alval, std.MapValuePair* _Pdest, std.SourcePair* _Src)
+    internal static unsafe void MapValueConstructAt(std.MapValueAllocator* _Alval, std.MapValuePair* _Pdest, std.SourcePair* _Src)
     {
         std.MapValuePair* dest = _Pdest;
         bool constructed = false;
@@ -2167,7 +2167,7 @@ internal partial class Module1 {
         {
             if (_Pdest != null)
             {
-                alm((std.MapValuePair*)_Pdest, (std.SourcePair*)_Src);
+                MapPairConstruct((std.MapValuePair*)_Pdest, (std.SourcePair*)_Src);
             }
             constructed = true;
         }
@@ -2180,17 +2180,17 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void aln(ATL.CComVariant* i)
+    internal static unsafe void ClearVariant(ATL.CComVariant* i)
     {
         VariantClear((tagVARIANT*)i);
     }
 
-    internal static unsafe int alo(CWnd* i, tagCREATESTRUCTW* lpCreateStruct)
+    internal static unsafe int OnCreateWindow(CWnd* i, tagCREATESTRUCTW* lpCreateStruct)
     {
         return apq((CWnd*)i);
     }
 
-    internal static unsafe PostDllMain* alp(PostDllMain* i)
+    internal static unsafe PostDllMain* PostDllMainConstruct(PostDllMain* i)
     {
         *(int*)i = 0;
         *(int*)i = AfxIsModuleDll();
@@ -2202,32 +2202,32 @@ internal partial class Module1 {
         return i;
     }
 
-    internal static unsafe void alq(PostDllMain* i)
+    internal static unsafe void PostDllMainDestruct(PostDllMain* i)
     {
         if (*(int*)i != 0)
             InternalDllMain((HINSTANCE__*)*(int*)((nint)i + 4), 0U, null);
     }
 
-    internal static unsafe PostRawDllMain* alt(PostRawDllMain* i)
+    internal static unsafe PostRawDllMain* PostRawDllMainConstruct(PostRawDllMain* i)
     {
         RawDllMain(null, 1U, null);
         return i;
     }
 
-    internal static unsafe void alu()
+    internal static unsafe void PostRawDllMainInit()
     {
         RawDllMain(null, 1U, null);
 
-        _atexit_m((delegate* <void>)(&alv));
+        _atexit_m((delegate* <void>)(&PostRawDllMainExit));
     }
 
-    internal static unsafe void alv()
+    internal static unsafe void PostRawDllMainExit()
     {
         RawDllMain(null, 0U, null);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool alw()
+    internal static bool IsNativeDllMainSafe()
     {
         if (__native_dllmain_reason == unchecked((uint)(-1)))
         {
@@ -2242,34 +2242,34 @@ internal partial class Module1 {
         return (__native_dllmain_reason != 1 && __native_dllmain_reason != 0);
     }
 
-    internal static void alx(System.Exception innerException, System.Exception nestedException)
+    internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException)
     {
         throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
-    internal static void aly(string errorMessage)
+    internal static void ThrowModuleLoadException(string errorMessage)
     {
         throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
-    internal static void aly(string errorMessage, System.Exception innerException)
+    internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException)
     {
         throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
-    internal static void alz(System.EventHandler handler)
+    internal static void RegisterModuleUninitializer(System.EventHandler handler)
     {
         CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Guid ama(_GUID* guid)
+    internal static unsafe System.Guid FromGUID(_GUID* guid)
     {
         return new System.Guid(*((uint*)guid), *((ushort*)((nint)guid + 4)), *((ushort*)((nint)guid + 6)), *((byte*)((nint)guid + 8)), *((byte*)((nint)guid + 9)), *((byte*)((nint)guid + 10)), *((byte*)((nint)guid + 11)), *((byte*)((nint)guid + 12)), *((byte*)((nint)guid + 13)), *((byte*)((nint)guid + 14)), *((byte*)((nint)guid + 15)));
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe int amd(void* cookie)
+    internal static unsafe int DefaultDomainCallback(void* cookie)
     {
         System.GC.KeepAlive(2147483647);
         return 0;
@@ -2277,75 +2277,75 @@ internal partial class Module1 {
 
     [System.Security.SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool amg()
+    internal static bool ShouldInitializeNative()
     {
-        return ame() && !DefaultDomainInitializedPerProcess || amf() && !DefaultDomainInitializedNative && __native_startup_state == 0;
+        return HasPerProcessInitializers() && !DefaultDomainInitializedPerProcess || HasNativeInitializers() && !DefaultDomainInitializedNative && __native_startup_state == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool amh()
+    internal static bool GetNativeInitFlag()
     {
         return DefaultDomainEntered;
     }
 
-    internal static void amj()
+    internal static void ResetInitialized()
     {
         Initialized = 0;
     }
 
-    internal static void amk()
+    internal static void ResetUninitialized()
     {
         Uninitialized = 0;
     }
 
-    internal static void aml()
+    internal static void ResetIsDefaultDomain()
     {
         IsDefaultDomain = false;
     }
 
-    internal static void amm()
+    internal static void ResetInitializedPerAppDomain()
     {
         InitializedPerAppDomain = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
-    internal static void amn()
+    internal static void ResetInitializedPerProcess()
     {
         InitializedPerProcess = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
-    internal static void amo()
+    internal static void ResetInitializedVtables()
     {
         InitializedVtables = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
-    internal static void amp()
+    internal static void ResetInitializedNative()
     {
         InitializedNative = CrtImplementationDetails.Progress.State.Unavailable;
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void amr(CrtImplementationDetails.LanguageSupport* i)
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* i)
     {
         yy((StringRoot*)i, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        ami();
+        DefaultDomainInitialize();
     }
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void amv(CrtImplementationDetails.LanguageSupport* i)
+    internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* i)
     {
         yy((StringRoot*)i, "The C++ module failed to load during registration for the unload events.\n");
-        alz(new System.EventHandler(ana));
+        RegisterModuleUninitializer(new System.EventHandler(DomainUnload));
     }
 
     [System.Security.SecurityCritical]
-    internal static void amx()
+    internal static void AppExitCallback()
     {
         _app_exit_callback();
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe int amy(void* cookie)
+    internal static unsafe int NativeExitCallback(void* cookie)
     {
         _exit_callback();
         DefaultDomainInitializedPerProcess = false;
@@ -2362,17 +2362,17 @@ internal partial class Module1 {
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Runtime.ConstrainedExecution.PrePrepareMethod]
     [System.Security.SecurityCritical]
-    internal static void ana(object source, System.EventArgs arguments)
+    internal static void DomainUnload(object source, System.EventArgs arguments)
     {
         if (Initialized != 0 && System.Threading.Interlocked.Exchange(ref Uninitialized, 1) == 0)
         {
             bool shouldWait = System.Threading.Interlocked.Decrement(ref AllDomainsCount) == 0;
 
-            amx();
+            AppExitCallback();
 
             if (shouldWait)
             {
-                amz();
+                DefaultDomainUninitialize();
             }
         }
     }
@@ -2380,38 +2380,38 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void anb(CrtImplementationDetails.LanguageSupport* i, System.Exception innerException)
+    internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* i, System.Exception innerException)
     {
         try
         {
             bool shouldWait = System.Threading.Interlocked.Decrement(ref AllDomainsCount) == 0;
 
-            amx();
+            AppExitCallback();
 
             if (shouldWait)
             {
-                amz();
+                DefaultDomainUninitialize();
             }
         }
         catch (System.Exception ex)
         {
-            alx((System.Exception)innerException, (System.Exception)ex);
+            ThrowNestedModuleLoadException((System.Exception)innerException, (System.Exception)ex);
         }
         catch
         {
-            alx((System.Exception)innerException, null);
+            ThrowNestedModuleLoadException((System.Exception)innerException, null);
         }
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe CrtImplementationDetails.LanguageSupport* anc(CrtImplementationDetails.LanguageSupport* i)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* i)
     {
         yw((StringRoot*)i);
         return i;
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void ane(CrtImplementationDetails.LanguageSupport* i)
+    internal static unsafe void LanguageSupportDestruct(CrtImplementationDetails.LanguageSupport* i)
     {
         yx((StringRoot*)i);
     }
@@ -2419,7 +2419,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void anf(CrtImplementationDetails.LanguageSupport* i)
+    internal static unsafe void LanguageSupportInitialize(CrtImplementationDetails.LanguageSupport* i)
     {
         bool isRefCounted = false;
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
@@ -2432,29 +2432,29 @@ internal partial class Module1 {
                 System.Threading.Interlocked.Increment(ref AllDomainsCount);
                 isRefCounted = true;
             }
-            amw((CrtImplementationDetails.LanguageSupport*)i);
+            LanguageSupportInitializeCore((CrtImplementationDetails.LanguageSupport*)i);
         }
         catch (System.Exception ex)
         {
             if (isRefCounted)
             {
-                anb((CrtImplementationDetails.LanguageSupport*)i, (System.Exception)ex);
+                Cleanup((CrtImplementationDetails.LanguageSupport*)i, (System.Exception)ex);
             }
-            aly(yz((StringRoot*)i), (System.Exception)ex);
+            ThrowModuleLoadException(yz((StringRoot*)i), (System.Exception)ex);
         }
         catch
         {
             if (isRefCounted)
             {
-                anb((CrtImplementationDetails.LanguageSupport*)i, null);
+                Cleanup((CrtImplementationDetails.LanguageSupport*)i, null);
             }
-            aly(yz((StringRoot*)i), (System.Exception)null);
+            ThrowModuleLoadException(yz((StringRoot*)i), (System.Exception)null);
         }
     }
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe System.ValueType anh()
+    internal static unsafe System.ValueType GetLockHandle()
     {
         if (LockHandle != null)
         {
@@ -2468,27 +2468,27 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void ani(object value)
+    internal static unsafe void SetLockObject(object value)
     {
         LockHandle = null;
-        anj(value);
+        SetLockHandleTarget(value);
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool anm()
+    internal static bool IsLockInitialized()
     {
-        return ank() != null;
+        return GetLockObject() != null;
     }
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static void ann()
+    internal static void AddLockReference()
     {
-        if (!anm())
+        if (!IsLockInitialized())
         {
-            ani(new object());
+            SetLockObject(new object());
             LockCount = 0;
         }
         LockCount++;
@@ -2496,38 +2496,38 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static void ano()
+    internal static void RemoveLockReference()
     {
         LockCount--;
         if (LockCount == 0)
         {
-            anl();
+            FreeLockHandle();
         }
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static void anp()
+    internal static void EnterLock()
     {
-        System.Threading.Monitor.Enter(ank());
+        System.Threading.Monitor.Enter(GetLockObject());
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static void anq()
+    internal static void ExitLock()
     {
-        System.Threading.Monitor.Exit(ank());
+        System.Threading.Monitor.Exit(GetLockObject());
     }
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool anr()
+    internal static bool TryEnterLock()
     {
         bool enteredStartupLock = false;
-        if (anm())
+        if (IsLockInitialized())
         {
-            anp();
+            EnterLock();
             enteredStartupLock = true;
         }
         return enteredStartupLock;
@@ -2536,12 +2536,12 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ans()
+    internal static bool TryExitLock()
     {
         bool exitedStartupLock = false;
-        if (anm())
+        if (IsLockInitialized())
         {
-            anq();
+            ExitLock();
             exitedStartupLock = true;
         }
         return exitedStartupLock;
@@ -2550,17 +2550,17 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ant()
+    internal static bool InitializeLock()
     {
-        ann();
-        return anm();
+        AddLockReference();
+        return IsLockInitialized();
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static void anu()
+    internal static void ReleaseLock()
     {
-        ano();
+        RemoveLockReference();
     }
 
     [System.Security.SecurityCritical]
@@ -2571,7 +2571,7 @@ internal partial class Module1 {
         if (func == null)
             return -1;
 
-        if (anr() == true)
+        if (TryEnterLock() == true)
         {
             try
             {
@@ -2627,7 +2627,7 @@ internal partial class Module1 {
             }
             finally
             {
-                ans();
+                TryExitLock();
             }
 
             if (registered != null)
@@ -2644,7 +2644,7 @@ internal partial class Module1 {
         System.IntPtr list;
         int result = 0;
 
-        if (ant() == true)
+        if (InitializeLock() == true)
         {
             list = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             __onexitbegin_m = (delegate*<void>*)EncodePointer((void*)list);
@@ -2662,7 +2662,7 @@ internal partial class Module1 {
     {
         System.IntPtr list;
 
-        if (ant() == true)
+        if (InitializeLock() == true)
         {
             list = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)EncodePointer((void*)list);
@@ -2674,16 +2674,16 @@ internal partial class Module1 {
     }
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal static System.ModuleHandle anv()
+    internal static System.ModuleHandle GetThisModuleHandle()
     {
         return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe delegate*<void*> anw(delegate*<void*> methodToken)
+    internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
     {
-        var module = anv();
+        var module = GetThisModuleHandle();
         var method = module.ResolveMethodHandle(unchecked((int)(methodToken)));
         System.IntPtr functionPointer = method.GetFunctionPointer();
         return (delegate*<void*>)(functionPointer).ToPointer();

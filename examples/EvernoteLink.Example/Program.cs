@@ -28,7 +28,7 @@ unsafe partial class Program
 
         // 1. Log in with the stored user and password.
         Console.WriteLine("adk(parent 0x1234) = " + Module1.adk((DocumentLink*)link, (HWND__*)0x1234) + ", parent window stored: 0x" + (*(int*)((byte*)link + 12)).ToString("X"));
-        Console.WriteLine("acf = 0x" + Module1.acf(link, null, null, null).ToString("X") + " (the stored user and password are read through MFC's CString: " + Stops(() => Module1.acg(link, 0)) + ")");
+        Console.WriteLine("acf = 0x" + Module1.acf(link, null, null, null).ToString("X") + " (the stored user and password are read through MFC's CString: " + Stops(() => Module1.EvernoteLinkConnect(link, 0)) + ")");
         Console.WriteLine("adh(user, password): " + Stops(() => Module1.adh((DocumentLink*)link, null, null)) + "; adl(software): " + Stops(() => Module1.adl((DocumentLink*)link, null)));
 
         // 2. Resource ids of the PDF annotation buttons from the host's base, and the link's caps.
