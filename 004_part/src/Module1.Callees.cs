@@ -8,7 +8,7 @@ using System.Security;
 
 internal partial class Module1
 {
-    /// <summary>The resource ID offset the host gives the link (adg adds it for the link's own buttons).</summary>
+    /// <summary>The resource ID offset the host gives the link (LinkGetResourceId adds it for the link's own buttons).</summary>
     internal static uint ResourceOffset;
 
     /// <summary>The window message a ListCtrlEx sends its parent with the chosen item's index.</summary>
@@ -37,11 +37,11 @@ internal partial class Module1
     /// the one the native half's dialogs take.</summary>
     internal static unsafe void EvernoteLinkConnect(EvernoteLink* i, int parentWindow)
     {
-        string user = new string(adi((DocumentLink*)i));
-        string password = new string(adj((DocumentLink*)i));
+        string user = new string(LinkGetUser((DocumentLink*)i));
+        string password = new string(LinkGetPassword((DocumentLink*)i));
         EvernoteSharp.StoreFactory factory = new EvernoteSharp.StoreFactory(new Uri("https://www.evernote.com/"), "CONSUMER_KEY", "CONSUMER_SECRET");
-        aes((StoreFactoryRoot*)((nint)i + 24), factory);
-        acu((NoteStoreRoot*)((nint)i + 28), factory.CreateNoteStore(user, password));
+        StoreFactoryRootSet((StoreFactoryRoot*)((nint)i + 24), factory);
+        NoteStoreRootSet((NoteStoreRoot*)((nint)i + 28), factory.CreateNoteStore(user, password));
     }
 
     // The lock of the exit lists: a GC handle of its object kept in LockHandle.

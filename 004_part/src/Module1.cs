@@ -93,7 +93,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int zc(CDialog* p0, char* p1, CWnd* p2);
+    internal extern unsafe static int DialogCreate(CDialog* p0, char* p1, CWnd* p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -101,7 +101,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int ze(CListCtrl* p0, uint p1, int p2, char* p3, uint p4, uint p5, int p6, int p7);
+    internal extern unsafe static int ListInsertItem(CListCtrl* p0, uint p1, int p2, char* p3, uint p4, uint p5, int p6, int p7);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -153,7 +153,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static _TREEITEM* zn(CTreeCtrl* p0, uint p1, char* p2, int p3, int p4, uint p5, uint p6, int p7, _TREEITEM* p8, _TREEITEM* p9);
+    internal extern unsafe static _TREEITEM* TreeInsertItem(CTreeCtrl* p0, uint p1, char* p2, int p3, int p4, uint p5, uint p6, int p7, _TREEITEM* p8, _TREEITEM* p9);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -1017,42 +1017,42 @@ internal partial class Module1 {
         return null;
     }
 
-    internal static unsafe int zc(CDialog* i, uint nIDTemplate, CWnd* pParentWnd)
+    internal static unsafe int DialogCreate(CDialog* i, uint nIDTemplate, CWnd* pParentWnd)
     {
-        return zc((CDialog*)i, (char*)unchecked((ushort)(nIDTemplate)), (CWnd*)pParentWnd);
+        return DialogCreate((CDialog*)i, (char*)unchecked((ushort)(nIDTemplate)), (CWnd*)pParentWnd);
     }
 
-    internal static unsafe int zd(CListCtrl* i)
+    internal static unsafe int ListGetItemCount(CListCtrl* i)
     {
         return SendMessageW((HWND__*)*(int*)((nint)i + 32), 4100, 0, 0);
     }
 
-    internal static unsafe int ze(CListCtrl* i, int nItem, char* lpszItem, int nImage)
+    internal static unsafe int ListInsertItem(CListCtrl* i, int nItem, char* lpszItem, int nImage)
     {
-        return ze((CListCtrl*)i, 3, nItem, lpszItem, 0, 0, nImage, 0);
+        return ListInsertItem((CListCtrl*)i, 3, nItem, lpszItem, 0, 0, nImage, 0);
     }
 
-    internal static unsafe int zf(CListCtrl* i, int nItem, uint dwData)
+    internal static unsafe int ListSetItemData(CListCtrl* i, int nItem, uint dwData)
     {
         return aoj((CListCtrl*)i, nItem, 0, 4, null, 0, 0, 0, (int)dwData);
     }
 
-    internal static unsafe HWND__* zg(CWnd* i)
+    internal static unsafe HWND__* WndGetSafeHwnd(CWnd* i)
     {
         return (i != null) ? (HWND__*)*(int*)((nint)i + 32) : null;
     }
 
-    internal static unsafe int zh(CComboBox* i)
+    internal static unsafe int ComboGetCurSel(CComboBox* i)
     {
         return SendMessageW((HWND__*)*(int*)((nint)i + 32), 327, 0, 0);
     }
 
-    internal static unsafe int zi(CWnd* i, char* lpszText, char* lpszCaption, uint nType)
+    internal static unsafe int WndMessageBoxW(CWnd* i, char* lpszText, char* lpszCaption, uint nType)
     {
         return aou(i, lpszText, lpszCaption, nType);
     }
 
-    internal static unsafe ATL.CStringT* zj(CStringList* i, __POSITION** rPosition)
+    internal static unsafe ATL.CStringT* StringListGetNext(CStringList* i, __POSITION** rPosition)
     {
         var node = (CStringList.CNode*)*(int*)rPosition;
 
@@ -1063,61 +1063,61 @@ internal partial class Module1 {
         return (ATL.CStringT*)((nint)node + 8);
     }
 
-    internal static unsafe int zk(CTreeCtrl* i, _TREEITEM* hItem)
+    internal static unsafe int TreeSelectItem(CTreeCtrl* i, _TREEITEM* hItem)
     {
         return SendMessageW((HWND__*)*(int*)((nint)i + 32), 4363, 9, (int)hItem);
     }
 
-    internal static unsafe __POSITION* zl(CStringList* i)
+    internal static unsafe __POSITION* StringListGetTailPosition(CStringList* i)
     {
         return (__POSITION*)*(int*)((nint)i + 8);
     }
 
-    internal static unsafe int zm(CTreeCtrl* i, _TREEITEM* hItem, uint dwData)
+    internal static unsafe int TreeSetItemData(CTreeCtrl* i, _TREEITEM* hItem, uint dwData)
     {
         return aov((CTreeCtrl*)i, (_TREEITEM*)hItem, 4, null, 0, 0, 0, 0, (int)dwData);
     }
 
-    internal static unsafe _TREEITEM* zn(CTreeCtrl* i, char* lpszItem, int nImage, int nSelectedImage, _TREEITEM* hParent, _TREEITEM* hInsertAfter)
+    internal static unsafe _TREEITEM* TreeInsertItem(CTreeCtrl* i, char* lpszItem, int nImage, int nSelectedImage, _TREEITEM* hParent, _TREEITEM* hInsertAfter)
     {
-        return zn((CTreeCtrl*)i, 35, lpszItem, nImage, nSelectedImage, 0, 0, 0, hParent, hInsertAfter);
+        return TreeInsertItem((CTreeCtrl*)i, 35, lpszItem, nImage, nSelectedImage, 0, 0, 0, hParent, hInsertAfter);
     }
 
-    internal static unsafe CImageList* zo(CListCtrl* i, CImageList* pImageList, int nImageList)
+    internal static unsafe CImageList* ListSetImageList(CListCtrl* i, CImageList* pImageList, int nImageList)
     {
         return apt((_IMAGELIST*)SendMessageW((HWND__*)*(int*)((nint)i + 32), 4099, unchecked((uint)(nImageList)), (pImageList != null) ? *(int*)((nint)pImageList + 4) : 0));
     }
 
-    internal static unsafe CImageList* zp(CTreeCtrl* i, CImageList* pImageList, int nImageList)
+    internal static unsafe CImageList* TreeSetImageList(CTreeCtrl* i, CImageList* pImageList, int nImageList)
     {
         return apt((_IMAGELIST*)SendMessageW((HWND__*)*(int*)((nint)i + 32), 4361, unchecked((uint)(nImageList)), (pImageList != null) ? *(int*)((nint)pImageList + 4) : 0));
     }
 
-    internal static unsafe int zq(CComboBox* i, char* lpszString)
+    internal static unsafe int ComboAddString(CComboBox* i, char* lpszString)
     {
         return SendMessageW((HWND__*)*(int*)((nint)i + 32), 323, 0, (int)lpszString);
     }
 
-    internal static unsafe void zv(CWnd* i, CDataExchange* pDX)
+    internal static unsafe void WndDoDataExchange(CWnd* i, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe void zw(CWnd* i)
+    internal static unsafe void WndDisable(CWnd* i)
     {
         EnableWindow((HWND__*)*(int*)((nint)i + 32), 0);
     }
 
-    internal static unsafe void zx(CWnd* i)
+    internal static unsafe void WndEnable(CWnd* i)
     {
         EnableWindow((HWND__*)*(int*)((nint)i + 32), 1);
     }
 
-    internal static unsafe __POSITION* zy(CListCtrl* i)
+    internal static unsafe __POSITION* ListGetFirstSelectedPosition(CListCtrl* i)
     {
         return (__POSITION*)(SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, 4294967295, 2) + 1);
     }
 
-    internal static unsafe HINSTANCE__* aab(CDllIsolationWrapperBase* i)
+    internal static unsafe HINSTANCE__* DllIsolationGetModuleHandle(CDllIsolationWrapperBase* i)
     {
         if (*(int*)((nint)i + 4) == 0)
         {
@@ -1144,25 +1144,25 @@ internal partial class Module1 {
         return (HINSTANCE__*)*(int*)((nint)i + 4);
     }
 
-    internal static unsafe int aae(CBitmap* i, uint nIDResource)
+    internal static unsafe int BitmapLoadBitmap(CBitmap* i, uint nIDResource)
     {
         ushort resourceId = unchecked((ushort)(nIDResource));
         return aqb((CGdiObject*)i, LoadBitmapW(AfxFindResourceHandle((char*)resourceId, (char*)2), (char*)resourceId));
     }
 
-    internal static unsafe void aaj(CObject* i, CArchive* ar)
+    internal static unsafe void ObjectSerialize(CObject* i, CArchive* ar)
     {
     }
 
-    internal static unsafe void aak(CObject* i)
+    internal static unsafe void ObjectAssertValid(CObject* i)
     {
     }
 
-    internal static unsafe void aal(CObject* i, CDumpContext* dc)
+    internal static unsafe void ObjectDump(CObject* i, CDumpContext* dc)
     {
     }
 
-    internal static unsafe ATL.CStringT* aan(CStringList* i, __POSITION* position)
+    internal static unsafe ATL.CStringT* StringListGetAt(CStringList* i, __POSITION* position)
     {
 
         if (position == null)
@@ -1170,55 +1170,55 @@ internal partial class Module1 {
         return (ATL.CStringT*)((nint)position + 8);
     }
 
-    internal static unsafe void aar(CWebBrowser2* i)
+    internal static unsafe void WebBrowserDestruct(CWebBrowser2* i)
     {
         apf((CWnd*)i);
     }
 
-    internal static unsafe CRuntimeClass* aas()
+    internal static unsafe CRuntimeClass* WebBrowserGetBaseClass()
     {
         return aqq();
     }
 
-    internal static unsafe void aau(void* p)
+    internal static unsafe void FreeObject(void* p)
     {
         delete(p);
     }
 
-    internal static unsafe uint abb(LinkEnumeratorBase* i)
+    internal static unsafe uint LinkEnumeratorBaseGetCount(LinkEnumeratorBase* i)
     {
         return 0;
     }
 
-    internal static unsafe uint abf(SimpleEnumerator* i)
+    internal static unsafe uint SimpleEnumeratorGetCount(SimpleEnumerator* i)
     {
         return unchecked((uint)(*(int*)((nint)i + 20)));
     }
 
-    internal static unsafe uint abn(EvernoteEnumerator* i)
+    internal static unsafe uint EvernoteEnumeratorGetCount(EvernoteEnumerator* i)
     {
         return any((ATL.CSimpleStringT*)((nint)i + 16)) ? 0u : unchecked((uint)(*(int*)((nint)i + 32)));
     }
 
-    internal static unsafe string abr(MimeTypes* i, string ext)
+    internal static unsafe string mime_by_extension(MimeTypes* i, string ext)
     {
         string result = null;
 
         result = string.Empty;
-        return acz((MimeTypeStore*)i).TryGetValue(ext, out result) ? result : "application/octet-stream";
+        return GetMimeTypeMap((MimeTypeStore*)i).TryGetValue(ext, out result) ? result : "application/octet-stream";
     }
 
-    internal static unsafe void acb(LinkDocumentInfoList* i)
+    internal static unsafe void DocumentInfoListDestruct(LinkDocumentInfoList* i)
     {
         ari((CPtrList*)i);
     }
 
-    internal static unsafe void acc(bb* i)
+    internal static unsafe void TypedPtrListDestruct(bb* i)
     {
         ari((CPtrList*)i);
     }
 
-    internal static unsafe int acf(EvernoteLink* i, ATL.CStringT* __unnamed000, ATL.CStringT* sUser, ATL.CStringT* sPassword)
+    internal static unsafe int EvernoteLinkLogin(EvernoteLink* i, ATL.CStringT* __unnamed000, ATL.CStringT* sUser, ATL.CStringT* sPassword)
     {
         int result;
         try
@@ -1242,13 +1242,13 @@ internal partial class Module1 {
         return result;
     }
 
-    internal static unsafe string acp(EvernoteLink* i, Evernote.EDAM.Type.Resource res)
+    internal static unsafe string getDispositionName(EvernoteLink* i, Evernote.EDAM.Type.Resource res)
     {
         ResourceAttributes resAttributes = res.Attributes;
         return (string.IsNullOrEmpty(resAttributes.FileName) ? res.Guid : resAttributes.FileName);
     }
 
-    internal static unsafe Evernote.EDAM.Type.Resource acq(EvernoteLink* i, Evernote.EDAM.Type.Note note, string resName)
+    internal static unsafe Evernote.EDAM.Type.Resource findResourceByFilename(EvernoteLink* i, Evernote.EDAM.Type.Note note, string resName)
     {
         if (note.Resources != null)
         {
@@ -1263,14 +1263,14 @@ internal partial class Module1 {
         return default(Evernote.EDAM.Type.Resource);
     }
 
-    internal static unsafe __POSITION* acr(LinkDocumentInfoList* i, ZENNEZO.LinkDocumentInfo* newElement)
+    internal static unsafe __POSITION* DocumentInfoListAdd(LinkDocumentInfoList* i, ZENNEZO.LinkDocumentInfo* newElement)
     {
         return arh((CPtrList*)i, newElement);
     }
 
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe NoteStoreRoot* acs(NoteStoreRoot* i)
+    internal static unsafe NoteStoreRoot* NoteStoreRootInit(NoteStoreRoot* i)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         return i;
@@ -1278,7 +1278,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void act(NoteStoreRoot* i)
+    internal static unsafe void NoteStoreRootFree(NoteStoreRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1287,7 +1287,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe NoteStoreRoot* acu(NoteStoreRoot* i, EvernoteSharp.NoteStoreWrapper t)
+    internal static unsafe NoteStoreRoot* NoteStoreRootSet(NoteStoreRoot* i, EvernoteSharp.NoteStoreWrapper t)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Target = t;
@@ -1295,7 +1295,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe EvernoteSharp.NoteStoreWrapper acv(NoteStoreRoot* i)
+    internal static unsafe EvernoteSharp.NoteStoreWrapper NoteStoreRootTarget(NoteStoreRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (EvernoteSharp.NoteStoreWrapper)handle.Target;
@@ -1303,7 +1303,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe MimeTypeStore* acw(MimeTypeStore* i)
+    internal static unsafe MimeTypeStore* MimeTypeMapRootInit(MimeTypeStore* i)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         return i;
@@ -1311,7 +1311,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void acx(MimeTypeStore* i)
+    internal static unsafe void MimeTypeMapRootFree(MimeTypeStore* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1320,7 +1320,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe MimeTypeStore* acy(MimeTypeStore* i, System.Collections.Generic.Dictionary<string, string> t)
+    internal static unsafe MimeTypeStore* MimeTypeMapRootSet(MimeTypeStore* i, System.Collections.Generic.Dictionary<string, string> t)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Target = t;
@@ -1328,7 +1328,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Collections.Generic.Dictionary<string, string> acz(MimeTypeStore* i)
+    internal static unsafe System.Collections.Generic.Dictionary<string, string> GetMimeTypeMap(MimeTypeStore* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (System.Collections.Generic.Dictionary<string, string>)handle.Target;
@@ -1344,7 +1344,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe int adg(DocumentLink* i, ZENNEZO.RESOURCETYPE_E res_type, uint* pID)
+    internal static unsafe int LinkGetResourceId(DocumentLink* i, ZENNEZO.RESOURCETYPE_E res_type, uint* pID)
     {
         uint temp = 0;
 
@@ -1407,30 +1407,30 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe int adh(DocumentLink* i, char* pszUser, char* pszPassword)
+    internal static unsafe int LinkSetUserPassword(DocumentLink* i, char* pszUser, char* pszPassword)
     {
         aom((ATL.CStringT*)((nint)i + 16), pszUser);
         aom((ATL.CStringT*)((nint)i + 20), pszPassword);
         return 0;
     }
 
-    internal static unsafe char* adi(DocumentLink* i)
+    internal static unsafe char* LinkGetUser(DocumentLink* i)
     {
         return aql((ATL.CSimpleStringT*)((nint)i + 16));
     }
 
-    internal static unsafe char* adj(DocumentLink* i)
+    internal static unsafe char* LinkGetPassword(DocumentLink* i)
     {
         return aql((ATL.CSimpleStringT*)((nint)i + 20));
     }
 
-    internal static unsafe int adk(DocumentLink* i, HWND__* hwndParent)
+    internal static unsafe int LinkSetParentWindow(DocumentLink* i, HWND__* hwndParent)
     {
         *(int*)((nint)i + 12) = (int)hwndParent;
         return 0;
     }
 
-    internal static unsafe int adl(DocumentLink* i, char* pszSoftware)
+    internal static unsafe int LinkSetSoftware(DocumentLink* i, char* pszSoftware)
     {
         aom((ATL.CStringT*)((nint)i + 4), pszSoftware);
         return 0;
@@ -1441,17 +1441,17 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe int ado(DocumentLink* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum)
+    internal static unsafe int LinkEnumeratePath(DocumentLink* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adp(DocumentLink* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum, ZENNEZO.CLinkDocFilter* pDocFilter, char* pszExt)
+    internal static unsafe int LinkEnumeratePathFiltered(DocumentLink* i, char* pszPath, ZENNEZO.LinkEnumerator** ppLinkEnum, ZENNEZO.CLinkDocFilter* pDocFilter, char* pszExt)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adr(DocumentLink* i, char* pszFileSpecifier, ZENNEZO.LinkDocumentInfo** ppDocInfo)
+    internal static unsafe int LinkGetDocumentInfo(DocumentLink* i, char* pszFileSpecifier, ZENNEZO.LinkDocumentInfo** ppDocInfo)
     {
         *(int*)ppDocInfo = (int)are((CPtrList*)((nint)i + 32));
         return 0;
@@ -1462,13 +1462,13 @@ internal partial class Module1 {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adx(DocumentLink* i, ZENNEZO.CLinkCaps* Caps)
+    internal static unsafe int LinkGetCaps(DocumentLink* i, ZENNEZO.CLinkCaps* Caps)
     {
         *(int*)Caps = *(int*)Caps | 720;
         return 0;
     }
 
-    internal static unsafe void aeb(DocumentLink* i)
+    internal static unsafe void LinkAddRef(DocumentLink* i)
     {
         *(int*)((nint)i + 8) = *(int*)((nint)i + 8) + 1;
     }
@@ -1498,12 +1498,12 @@ internal partial class Module1 {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int ael(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, char* pszValue)
+    internal static unsafe int LinkSetDocumentInfoValue(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, char* pszValue)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int ael(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E eState)
+    internal static unsafe int LinkSetDocumentInfoValue(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E eState)
     {
         return unchecked((int)0x80004001);
     }
@@ -1513,12 +1513,12 @@ internal partial class Module1 {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adt(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.LinkEnumerator** ppLinkEnum)
+    internal static unsafe int LinkGetDocumentInfoValue(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.LinkEnumerator** ppLinkEnum)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int adt(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E* peState)
+    internal static unsafe int LinkGetDocumentInfoValue(DocumentLink* i, ZENNEZO.LinkDocumentInfo* pDocInfo, ZENNEZO.DOC_INFO_E eInfo, ZENNEZO.DOC_STATE_E* peState)
     {
         return unchecked((int)0x80004001);
     }
@@ -1528,19 +1528,19 @@ internal partial class Module1 {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int aeo(DocumentLink* i, uint* pdwErrorCode, char* lpszErrorMessage, uint dwSize)
+    internal static unsafe int LinkGetLastError(DocumentLink* i, uint* pdwErrorCode, char* lpszErrorMessage, uint dwSize)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe int aep(DocumentLink* i, int* pbPDFOpenAsImage, int* pbPDFIgnoreTags, char* pszPassword, uint nBuffSize)
+    internal static unsafe int LinkGetPdfOptions(DocumentLink* i, int* pbPDFOpenAsImage, int* pbPDFIgnoreTags, char* pszPassword, uint nBuffSize)
     {
         return unchecked((int)0x80004001);
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical()]
-    internal static unsafe void aer(StoreFactoryRoot* i)
+    internal static unsafe void StoreFactoryRootFree(StoreFactoryRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1549,7 +1549,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical()]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe StoreFactoryRoot* aes(StoreFactoryRoot* i, EvernoteSharp.StoreFactory t)
+    internal static unsafe StoreFactoryRoot* StoreFactoryRootSet(StoreFactoryRoot* i, EvernoteSharp.StoreFactory t)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Target = t;
@@ -1557,42 +1557,42 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe EvernoteSharp.StoreFactory aet(StoreFactoryRoot* i)
+    internal static unsafe EvernoteSharp.StoreFactory StoreFactoryRootGet(StoreFactoryRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (EvernoteSharp.StoreFactory)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe EvernoteSharp.StoreFactory aeu(StoreFactoryRoot* i)
+    internal static unsafe EvernoteSharp.StoreFactory StoreFactoryRootTarget(StoreFactoryRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (EvernoteSharp.StoreFactory)handle.Target;
     }
 
-    internal static unsafe msclr.Md5Holder* aev(msclr.Md5Holder* i, System.Security.Cryptography.MD5CryptoServiceProvider _ptr)
+    internal static unsafe msclr.Md5Holder* Md5HolderInit(msclr.Md5Holder* i, System.Security.Cryptography.MD5CryptoServiceProvider _ptr)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(_ptr);
         return i;
     }
 
-    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider aew(msclr.Md5Holder* i)
+    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider Md5HolderGet(msclr.Md5Holder* i)
     {
-        return aff((Md5Root*)i);
+        return Md5RootGet((Md5Root*)i);
     }
 
-    internal static unsafe msclr.XmlWriterHolder* aey(msclr.XmlWriterHolder* i, System.Xml.XmlWriter _ptr)
+    internal static unsafe msclr.XmlWriterHolder* XmlWriterHolderInit(msclr.XmlWriterHolder* i, System.Xml.XmlWriter _ptr)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(_ptr);
         return i;
     }
 
-    internal static unsafe System.Xml.XmlWriter aez(msclr.XmlWriterHolder* i)
+    internal static unsafe System.Xml.XmlWriter XmlWriterHolderGet(msclr.XmlWriterHolder* i)
     {
-        return afh((XmlWriterRoot*)i);
+        return XmlWriterRootGet((XmlWriterRoot*)i);
     }
 
-    internal static unsafe int afc(DocumentLink* i, ATL.CStringT* str, void* buffer, uint* buffersize)
+    internal static unsafe int LinkCopyStringToBuffer(DocumentLink* i, ATL.CStringT* str, void* buffer, uint* buffersize)
     {
         if ((uint)aqh((ATL.CSimpleStringT*)str) >= *buffersize)
         {
@@ -1603,7 +1603,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe uint adg(DocumentLink* i, ZENNEZO.RESOURCETYPE_E res_type)
+    internal static unsafe uint LinkGetResourceId(DocumentLink* i, ZENNEZO.RESOURCETYPE_E res_type)
     {
         switch (res_type)
         {
@@ -1649,7 +1649,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void afe(Md5Root* i)
+    internal static unsafe void Md5RootFree(Md5Root* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1657,7 +1657,7 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider aff(Md5Root* i)
+    internal static unsafe System.Security.Cryptography.MD5CryptoServiceProvider Md5RootGet(Md5Root* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (System.Security.Cryptography.MD5CryptoServiceProvider)handle.Target;
@@ -1665,7 +1665,7 @@ internal partial class Module1 {
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void afg(XmlWriterRoot* i)
+    internal static unsafe void XmlWriterRootFree(XmlWriterRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1673,13 +1673,13 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Xml.XmlWriter afh(XmlWriterRoot* i)
+    internal static unsafe System.Xml.XmlWriter XmlWriterRootGet(XmlWriterRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (System.Xml.XmlWriter)handle.Target;
     }
 
-    internal static unsafe void afr(CArchive* ar, Filter* pElements, int nCount)
+    internal static unsafe void SerializeFilters(CArchive* ar, Filter* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
             AfxThrowInvalidArgException();
@@ -1748,70 +1748,70 @@ internal partial class Module1 {
         return GetTempFileNameW(lpPathName, lpPrefixString, uUnique, lpTempFileName);
     }
 
-    internal static unsafe void afu(CEvernoteLinkApp* i)
+    internal static unsafe void EvernoteLinkAppDestruct(CEvernoteLinkApp* i)
     {
         arl((CWinApp*)i);
     }
 
-    internal static unsafe int afx(CEvernoteLinkApp* i)
+    internal static unsafe int EvernoteLinkAppInitInstance(CEvernoteLinkApp* i)
     {
         ark((CWinApp*)i);
         return 1;
     }
 
-    internal static unsafe uint afy(CWinApp* i)
+    internal static unsafe uint WinAppGetApplicationRecoveryPingInterval(CWinApp* i)
     {
         return 5000;
     }
 
-    internal static unsafe void* afz(CWinApp* i)
+    internal static unsafe void* WinAppGetApplicationRecoveryParameter(CWinApp* i)
     {
         return null;
     }
 
-    internal static unsafe uint aga(CWinApp* i)
+    internal static unsafe uint WinAppGetApplicationRestartFlags(CWinApp* i)
     {
         return 0;
     }
 
-    internal static unsafe int agb(CWinApp* i)
+    internal static unsafe int WinAppRestoreAutosavedFilesAtRestart(CWinApp* i)
     {
         return *(int*)((nint)i + 172) & 0x20;
     }
 
-    internal static unsafe int agc(CWinApp* i)
+    internal static unsafe int WinAppReopenPreviousFilesAtRestart(CWinApp* i)
     {
         return *(int*)((nint)i + 172) & 0x10;
     }
 
-    internal static unsafe int agd(CWinApp* i)
+    internal static unsafe int WinAppSupportsAutosaveAtInterval(CWinApp* i)
     {
         return *(int*)((nint)i + 172) & 8;
     }
 
-    internal static unsafe int age(CWinApp* i)
+    internal static unsafe int WinAppSupportsAutosaveAtRestart(CWinApp* i)
     {
         return *(int*)((nint)i + 172) & 4;
     }
 
-    internal static unsafe int agf(CWinApp* i)
+    internal static unsafe int WinAppSupportsApplicationRecovery(CWinApp* i)
     {
         return *(int*)((nint)i + 172) & 2;
     }
 
-    internal static unsafe int agg(CWinApp* i)
+    internal static unsafe int WinAppSupportsRestartManager(CWinApp* i)
     {
         return *(int*)((nint)i + 172) & 1;
     }
 
-    internal static unsafe void agl(NewNoteDialog* i, CDataExchange* pDX)
+    internal static unsafe void NewNoteDialogDoDataExchange(NewNoteDialog* i, CDataExchange* pDX)
     {
         DDX_Control((CDataExchange*)pDX, 10007, (CWnd*)((nint)i + 160));
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical()]
-    internal static unsafe void agp(NotebookRoot* i)
+    internal static unsafe void NotebookRootFree(NotebookRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -1819,18 +1819,18 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Evernote.EDAM.Type.Notebook agq(NotebookRoot* i)
+    internal static unsafe Evernote.EDAM.Type.Notebook NotebookRootGet(NotebookRoot* i)
     {
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (Evernote.EDAM.Type.Notebook)handle.Target;
     }
 
-    internal static unsafe void ahy()
+    internal static unsafe void RegisterExitHandler()
     {
         _atexit_m((delegate*<void>)(&DestroyGlobalObjects));
     }
 
-    internal static unsafe int aic(char* _First1, char* _First2, uint _Count)
+    internal static unsafe int CharTraitsCompare(char* _First1, char* _First2, uint _Count)
     {
         char* right = _First2;
         char* left = _First1;
@@ -1852,7 +1852,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe void aie(CHtmlControlSite* i, int dwDispID, ushort wFlags, ushort vtRet, void* pvRet, byte* pbParamInfo, sbyte* argList)
+    internal static unsafe void HtmlSiteInvokeHelper(CHtmlControlSite* i, int dwDispID, ushort wFlags, ushort vtRet, void* pvRet, byte* pbParamInfo, sbyte* argList)
     {
         if (dwDispID != -516 && dwDispID != -518)
         {
@@ -1860,141 +1860,141 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe int aih(CHtmlControlSite.XDocHostUIHandler* i, IDispatch** ppDispatch)
+    internal static unsafe int DocHostGetExternal(CHtmlControlSite.XDocHostUIHandler* i, IDispatch** ppDispatch)
     {
         return 1;
     }
 
-    internal static unsafe int aii(CHtmlControlSite.XDocHostUIHandler* i, uint dwID, tagPOINT* ppt, IUnknown* pcmdtReserved, IDispatch* pdispReserved)
+    internal static unsafe int DocHostShowContextMenu(CHtmlControlSite.XDocHostUIHandler* i, uint dwID, tagPOINT* ppt, IUnknown* pcmdtReserved, IDispatch* pdispReserved)
     {
         return 1;
     }
 
-    internal static unsafe int aik(CHtmlControlSite.XDocHostUIHandler* i, uint dwID, IOleInPlaceActiveObject* pActiveObject, IOleCommandTarget* pCommandTarget, IOleInPlaceFrame* pFrame, IOleInPlaceUIWindow* pDoc)
+    internal static unsafe int DocHostShowUI(CHtmlControlSite.XDocHostUIHandler* i, uint dwID, IOleInPlaceActiveObject* pActiveObject, IOleCommandTarget* pCommandTarget, IOleInPlaceFrame* pFrame, IOleInPlaceUIWindow* pDoc)
     {
         return 1;
     }
 
-    internal static unsafe int ail(CHtmlControlSite.XDocHostUIHandler* i)
+    internal static unsafe int DocHostHideUI(CHtmlControlSite.XDocHostUIHandler* i)
     {
         return 0;
     }
 
-    internal static unsafe int aim(CHtmlControlSite.XDocHostUIHandler* i)
+    internal static unsafe int DocHostUpdateUI(CHtmlControlSite.XDocHostUIHandler* i)
     {
         return 0;
     }
 
-    internal static unsafe int ain(CHtmlControlSite.XDocHostUIHandler* i, int fEnable)
+    internal static unsafe int DocHostEnableModeless(CHtmlControlSite.XDocHostUIHandler* i, int fEnable)
     {
         return 0;
     }
 
-    internal static unsafe int aio(CHtmlControlSite.XDocHostUIHandler* i, int fActivate)
+    internal static unsafe int DocHostOnDocWindowActivate(CHtmlControlSite.XDocHostUIHandler* i, int fActivate)
     {
         return 0;
     }
 
-    internal static unsafe int aip(CHtmlControlSite.XDocHostUIHandler* i, int fActivate)
+    internal static unsafe int DocHostOnFrameWindowActivate(CHtmlControlSite.XDocHostUIHandler* i, int fActivate)
     {
         return 0;
     }
 
-    internal static unsafe int aiq(CHtmlControlSite.XDocHostUIHandler* i, tagRECT* prcBorder, IOleInPlaceUIWindow* pUIWindow, int fFrameWindow)
+    internal static unsafe int DocHostResizeBorder(CHtmlControlSite.XDocHostUIHandler* i, tagRECT* prcBorder, IOleInPlaceUIWindow* pUIWindow, int fFrameWindow)
     {
         return 0;
     }
 
-    internal static unsafe int air(CHtmlControlSite.XDocHostUIHandler* i, tagMSG* lpMsg, _GUID* pguidCmdGroup, uint nCmdID)
+    internal static unsafe int DocHostTranslateAccelerator(CHtmlControlSite.XDocHostUIHandler* i, tagMSG* lpMsg, _GUID* pguidCmdGroup, uint nCmdID)
     {
         return 1;
     }
 
-    internal static unsafe int ais(CHtmlControlSite.XDocHostUIHandler* i, char** pchKey, uint dwReserved)
+    internal static unsafe int DocHostGetOptionKeyPath(CHtmlControlSite.XDocHostUIHandler* i, char** pchKey, uint dwReserved)
     {
         return 1;
     }
 
-    internal static unsafe int ait(CHtmlControlSite.XDocHostUIHandler* i, IDropTarget* pDropTarget, IDropTarget** ppDropTarget)
+    internal static unsafe int DocHostGetDropTarget(CHtmlControlSite.XDocHostUIHandler* i, IDropTarget* pDropTarget, IDropTarget** ppDropTarget)
     {
         return 1;
     }
 
-    internal static unsafe int aiu(CHtmlControlSite.XDocHostUIHandler* i, uint dwTranslate, char* pchURLIn, char** ppchURLOut)
+    internal static unsafe int DocHostTranslateUrl(CHtmlControlSite.XDocHostUIHandler* i, uint dwTranslate, char* pchURLIn, char** ppchURLOut)
     {
         return 1;
     }
 
-    internal static unsafe int aiv(CHtmlControlSite.XDocHostUIHandler* i, IDataObject* pDO, IDataObject** ppDORet)
+    internal static unsafe int DocHostFilterDataObject(CHtmlControlSite.XDocHostUIHandler* i, IDataObject* pDO, IDataObject** ppDORet)
     {
         return unchecked((int)0x80004001);
     }
 
-    internal static unsafe uint aiw(CHtmlControlSite.XDocHostUIHandler* i)
+    internal static unsafe uint DocHostUIHandlerRelease(CHtmlControlSite.XDocHostUIHandler* i)
     {
         return aru((CCmdTarget*)((nint)i - 236));
     }
 
-    internal static unsafe uint aix(CHtmlControlSite.XDocHostUIHandler* i)
+    internal static unsafe uint DocHostUIHandlerAddRef(CHtmlControlSite.XDocHostUIHandler* i)
     {
         return art((CCmdTarget*)((nint)i - 236));
     }
 
-    internal static unsafe int aiy(CHtmlControlSite.XDocHostUIHandler* i, _GUID* iid, void** ppvObj)
+    internal static unsafe int DocHostUIHandlerQueryInterface(CHtmlControlSite.XDocHostUIHandler* i, _GUID* iid, void** ppvObj)
     {
         return unchecked((int)ars((CCmdTarget*)((nint)i - 236), iid, ppvObj));
     }
 
-    internal static unsafe uint aiz(CHtmlControlSite.XDocHostShowUI* i)
+    internal static unsafe uint DocHostShowUIRelease(CHtmlControlSite.XDocHostShowUI* i)
     {
         return aru((CCmdTarget*)((nint)i - 240));
     }
 
-    internal static unsafe uint aja(CHtmlControlSite.XDocHostShowUI* i)
+    internal static unsafe uint DocHostShowUIAddRef(CHtmlControlSite.XDocHostShowUI* i)
     {
         return art((CCmdTarget*)((nint)i - 240));
     }
 
-    internal static unsafe int ajb(CHtmlControlSite.XDocHostShowUI* i, _GUID* iid, void** ppvObj)
+    internal static unsafe int DocHostShowUIQueryInterface(CHtmlControlSite.XDocHostShowUI* i, _GUID* iid, void** ppvObj)
     {
         return unchecked((int)ars((CCmdTarget*)((nint)i - 240), iid, ppvObj));
     }
 
-    internal static unsafe int ajc(CHtmlControlSite.XDocHostShowUI* i, HWND__* hwnd, char* lpstrText, char* lpstrCaption, uint dwType, char* lpstrHelpFile, uint dwHelpContext, int* plResult)
+    internal static unsafe int DocHostShowMessage(CHtmlControlSite.XDocHostShowUI* i, HWND__* hwnd, char* lpstrText, char* lpstrCaption, uint dwType, char* lpstrHelpFile, uint dwHelpContext, int* plResult)
     {
         return 0;
     }
 
-    internal static unsafe int ajd(CHtmlControlSite.XDocHostShowUI* i, HWND__* hwnd, char* pszHelpFile, uint uCommand, uint dwData, tagPOINT ptMouse, IDispatch* pDispatchObjectHit)
+    internal static unsafe int DocHostShowHelp(CHtmlControlSite.XDocHostShowUI* i, HWND__* hwnd, char* pszHelpFile, uint uCommand, uint dwData, tagPOINT ptMouse, IDispatch* pDispatchObjectHit)
     {
         return 0;
     }
 
-    internal static unsafe CRuntimeClass* aje()
+    internal static unsafe CRuntimeClass* DialogGetBaseClass()
     {
         return arr();
     }
 
-    internal static unsafe AFX_MSGMAP* ajg(WebLoginDialog* i)
+    internal static unsafe AFX_MSGMAP* WebLoginDialogGetMessageMap(WebLoginDialog* i)
     {
         return WebLoginDialogGetThisMessageMap();
     }
 
-    internal static unsafe void ajm(WebLoginDialog* i, CDataExchange* pDX)
+    internal static unsafe void WebLoginDialogDoDataExchange(WebLoginDialog* i, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe void ajp(std.map* i)
+    internal static unsafe void MapDestruct(std.map* i)
     {
         MapTreeDestruct((std._Tree*)i);
     }
 
-    internal static unsafe void ajq(std.SourcePair* i)
+    internal static unsafe void PairDestruct(std.SourcePair* i)
     {
         PairBaseDestruct((std.SourcePairBase*)i);
     }
 
-    internal static unsafe void ajt(WebLoginDialog* i, IDispatch* pDisp, tagVARIANT* URL)
+    internal static unsafe void WebLoginDialogOnNavigateComplete(WebLoginDialog* i, IDispatch* pDisp, tagVARIANT* URL)
     {
     }
 

@@ -24,38 +24,38 @@ unsafe partial class Program
         // factory's handle at 24 and the note store's at 28.
         EvernoteLink* link = (EvernoteLink*)Alloc(60);
         *(int*)((byte*)link + 24) = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt32();
-        Module1.acs((NoteStoreRoot*)((byte*)link + 28));
+        Module1.NoteStoreRootInit((NoteStoreRoot*)((byte*)link + 28));
 
         // 1. Log in with the stored user and password.
-        Console.WriteLine("adk(parent 0x1234) = " + Module1.adk((DocumentLink*)link, (HWND__*)0x1234) + ", parent window stored: 0x" + (*(int*)((byte*)link + 12)).ToString("X"));
-        Console.WriteLine("acf = 0x" + Module1.acf(link, null, null, null).ToString("X") + " (the stored user and password are read through MFC's CString: " + Stops(() => Module1.EvernoteLinkConnect(link, 0)) + ")");
-        Console.WriteLine("adh(user, password): " + Stops(() => Module1.adh((DocumentLink*)link, null, null)) + "; adl(software): " + Stops(() => Module1.adl((DocumentLink*)link, null)));
+        Console.WriteLine("LinkSetParentWindow(parent 0x1234) = " + Module1.LinkSetParentWindow((DocumentLink*)link, (HWND__*)0x1234) + ", parent window stored: 0x" + (*(int*)((byte*)link + 12)).ToString("X"));
+        Console.WriteLine("EvernoteLinkLogin = 0x" + Module1.EvernoteLinkLogin(link, null, null, null).ToString("X") + " (the stored user and password are read through MFC's CString: " + Stops(() => Module1.EvernoteLinkConnect(link, 0)) + ")");
+        Console.WriteLine("LinkSetUserPassword(user, password): " + Stops(() => Module1.LinkSetUserPassword((DocumentLink*)link, null, null)) + "; LinkSetSoftware(software): " + Stops(() => Module1.LinkSetSoftware((DocumentLink*)link, null)));
 
         // 2. Resource ids of the PDF annotation buttons from the host's base, and the link's caps.
         Module1.ResourceOffset = 2000;
         foreach (ZENNEZO.RESOURCETYPE_E type in new[] { ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFHIGHLIGHTON, ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFSTRIKEOUTON, ZENNEZO.RESOURCETYPE_E.RESOURCE_PDFFOCUSRECTOFF })
         {
             uint id = 0;
-            int hr = Module1.adg((DocumentLink*)link, type, &id);
-            Console.WriteLine("adg(" + type + ") = " + hr + ", id " + id + "; adg(" + type + ") = " + Module1.adg((DocumentLink*)link, type));
+            int hr = Module1.LinkGetResourceId((DocumentLink*)link, type, &id);
+            Console.WriteLine("LinkGetResourceId(" + type + ") = " + hr + ", id " + id + "; LinkGetResourceId(" + type + ") = " + Module1.LinkGetResourceId((DocumentLink*)link, type));
         }
         ZENNEZO.CLinkCaps caps = new ZENNEZO.CLinkCaps();
-        Console.WriteLine("adx = " + Module1.adx((DocumentLink*)link, &caps) + ", caps 0x" + caps.Flags.ToString("X"));
+        Console.WriteLine("LinkGetCaps = " + Module1.LinkGetCaps((DocumentLink*)link, &caps) + ", caps 0x" + caps.Flags.ToString("X"));
 
-        // 3. Resources of a note and MIME types; the map is behind a GC handle made by acw/acy.
+        // 3. Resources of a note and MIME types; the map is behind a GC handle made by MimeTypeMapRootInit/MimeTypeMapRootSet.
         Note note = new Note { Resources = new List<Resource> {
             new Resource { Guid = "res-1", Attributes = new ResourceAttributes { FileName = "Scan.pdf" } },
             new Resource { Guid = "res-2", Attributes = new ResourceAttributes() } } };
         foreach (string name in new[] { "SCAN.PDF", "res-2", "missing.txt" })
         {
-            Resource found = Module1.acq(link, note, name);
-            Console.WriteLine("acq(" + name + ") = " + (found == null ? "null" : found.Guid + ", acp = " + Module1.acp(link, found)));
+            Resource found = Module1.findResourceByFilename(link, note, name);
+            Console.WriteLine("findResourceByFilename(" + name + ") = " + (found == null ? "null" : found.Guid + ", getDispositionName = " + Module1.getDispositionName(link, found)));
         }
         MimeTypes* mimeTypes = (MimeTypes*)Alloc(4);
-        Module1.acy(Module1.acw((MimeTypeStore*)mimeTypes), new Dictionary<string, string> { { ".pdf", "application/pdf" }, { ".tif", "image/tiff" } });
+        Module1.MimeTypeMapRootSet(Module1.MimeTypeMapRootInit((MimeTypeStore*)mimeTypes), new Dictionary<string, string> { { ".pdf", "application/pdf" }, { ".tif", "image/tiff" } });
         foreach (string ext in new[] { ".pdf", ".xyz" })
         {
-            Console.WriteLine("abr(" + ext + ") = " + Module1.abr(mimeTypes, ext));
+            Console.WriteLine("mime_by_extension(" + ext + ") = " + Module1.mime_by_extension(mimeTypes, ext));
         }
 
         // 4. File-name filters.
@@ -65,17 +65,17 @@ unsafe partial class Program
         }
 
         // 5. The calls the link leaves unimplemented, and the reference count.
-        Console.WriteLine("ado = 0x" + Module1.ado((DocumentLink*)link, null, null).ToString("X8") + ", adw = 0x" + Module1.adw((DocumentLink*)link, null).ToString("X8")
-            + ", aek = 0x" + Module1.aek((DocumentLink*)link, null).ToString("X8") + ", aep = 0x" + Module1.aep((DocumentLink*)link, null, null, null, 0).ToString("X8"));
-        Module1.aeb((DocumentLink*)link);
-        Console.WriteLine("aeb: reference count " + *(int*)((byte*)link + 8));
+        Console.WriteLine("LinkEnumeratePath = 0x" + Module1.LinkEnumeratePath((DocumentLink*)link, null, null).ToString("X8") + ", adw = 0x" + Module1.adw((DocumentLink*)link, null).ToString("X8")
+            + ", aek = 0x" + Module1.aek((DocumentLink*)link, null).ToString("X8") + ", LinkGetPdfOptions = 0x" + Module1.LinkGetPdfOptions((DocumentLink*)link, null, null, null, 0).ToString("X8"));
+        Module1.LinkAddRef((DocumentLink*)link);
+        Console.WriteLine("LinkAddRef: reference count " + *(int*)((byte*)link + 8));
 
         // 6. The dialogs, controls and the app: each reaches MFC or the native half.
-        Console.WriteLine("CEvernoteLinkApp afx (InitInstance): " + Stops(() => Module1.afx((CEvernoteLinkApp*)Alloc(176))));
+        Console.WriteLine("EvernoteLinkAppInitInstance: " + Stops(() => Module1.EvernoteLinkAppInitInstance((CEvernoteLinkApp*)Alloc(176))));
         Console.WriteLine("ListCtrlEx xh: " + Stops(() => Module1.xh((ListCtrlEx*)Alloc(36))));
         Console.WriteLine("FileNameEdit xt: " + Stops(() => Module1.xt((FileNameEdit*)Alloc(36))));
         Console.WriteLine("BrowseDialog yh: " + Stops(() => Module1.yh((BrowseDialog*)Alloc(732), null, (int*)Alloc(4))));
-        Console.WriteLine("NewNoteDialog agl: " + Stops(() => Module1.agl((NewNoteDialog*)Alloc(196), null)));
-        Console.WriteLine("WebLoginDialog ajg: " + Stops(() => Module1.ajg((WebLoginDialog*)Alloc(36))));
+        Console.WriteLine("NewNoteDialogDoDataExchange: " + Stops(() => Module1.NewNoteDialogDoDataExchange((NewNoteDialog*)Alloc(196), null)));
+        Console.WriteLine("WebLoginDialogGetMessageMap: " + Stops(() => Module1.WebLoginDialogGetMessageMap((WebLoginDialog*)Alloc(36))));
     }
 }
