@@ -40,56 +40,56 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U2)]
-    internal extern unsafe static char anx(ATL.CSimpleStringT* p0, int p1);
+    internal extern unsafe static char CStringGetAt(ATL.CSimpleStringT* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal extern unsafe static bool any(ATL.CSimpleStringT* p0);
+    internal extern unsafe static bool CStringIsEmpty(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* anz(ATL.CStringT* p0, ATL.CSimpleStringT* p1);
+    internal extern unsafe static ATL.CStringT* CStringAppend(ATL.CStringT* p0, ATL.CSimpleStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* anz(ATL.CStringT* p0, sbyte p1);
+    internal extern unsafe static ATL.CStringT* CStringAppend(ATL.CStringT* p0, sbyte p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aoa(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
+    internal extern unsafe static int CStringFind(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aob(ATL.CStringT* p0, char* p1);
+    internal extern unsafe static int CStringCompareNoCase(ATL.CStringT* p0, char* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aoc(ATL.CStringT* p0);
+    internal extern unsafe static ATL.CStringT* CStringTrim(ATL.CStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aod(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
+    internal extern unsafe static ATL.CStringT* CStringMid(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aoe(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
+    internal extern unsafe static ATL.CStringT* CStringLeft(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aof(ATL.CSimpleStringT* p0, char* p1, int p2, char* p3, int p4);
+    internal extern unsafe static void SimpleStringConcatenate(ATL.CSimpleStringT* p0, char* p1, int p2, char* p3, int p4);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0, ATL.IAtlStringMgr* p1);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0, ATL.IAtlStringMgr* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0, sbyte* p1, ATL.IAtlStringMgr* p2);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0, sbyte* p1, ATL.IAtlStringMgr* p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.IAtlStringMgr* aoh(ATL.CStringT* p0);
+    internal extern unsafe static ATL.IAtlStringMgr* CStringGetManager(ATL.CStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -97,7 +97,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aoi(ATL.CSimpleStringT* p0, int p1);
+    internal extern unsafe static void CStringReleaseBuffer(ATL.CSimpleStringT* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -105,7 +105,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aoj(CListCtrl* p0, int p1, int p2, uint p3, char* p4, int p5, uint p6, uint p7, int p8);
+    internal extern unsafe static int ListSetItem(CListCtrl* p0, int p1, int p2, uint p3, char* p4, int p5, uint p6, uint p7, int p8);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -113,11 +113,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint aol(CTreeCtrl* p0, _TREEITEM* p1);
+    internal extern unsafe static uint TreeGetItemData(CTreeCtrl* p0, _TREEITEM* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aom(ATL.CStringT* p0, sbyte* p1);
+    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* p0, sbyte* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -125,15 +125,15 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint aop(CListCtrl* p0, int p1);
+    internal extern unsafe static uint ListGetItemData(CListCtrl* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static __POSITION* aoq(CStringList* p0, char* p1);
+    internal extern unsafe static __POSITION* StringListAddTail(CStringList* p0, char* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aor(CStringList* p0);
+    internal extern unsafe static void StringListRemoveAll(CStringList* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -141,15 +141,15 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aot(CDialog* p0, int p1);
+    internal extern unsafe static void DialogEndDialog(CDialog* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aou(CWnd* p0, char* p1, char* p2, uint p3);
+    internal extern unsafe static int WndMessageBox(CWnd* p0, char* p1, char* p2, uint p3);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aov(CTreeCtrl* p0, _TREEITEM* p1, uint p2, char* p3, int p4, int p5, uint p6, uint p7, int p8);
+    internal extern unsafe static int TreeSetItem(CTreeCtrl* p0, _TREEITEM* p1, uint p2, char* p3, int p4, int p5, uint p6, uint p7, int p8);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -157,11 +157,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static __POSITION* aoq(CStringList* p0, ATL.CStringT* p1);
+    internal extern unsafe static __POSITION* StringListAddTail(CStringList* p0, ATL.CStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWnd* aow(CWnd* p0, int p1);
+    internal extern unsafe static CWnd* WndGetDlgItem(CWnd* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -169,11 +169,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aoy(CWnd* p0, int p1);
+    internal extern unsafe static int WndEnableWindow(CWnd* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aoz(CWnd* p0, uint p1, uint p2, uint p3);
+    internal extern unsafe static int WndModifyStyle(CWnd* p0, uint p1, uint p2, uint p3);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -185,27 +185,27 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apb(CEdit* p0);
+    internal extern unsafe static void EditDestruct(CEdit* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apc(CListCtrl* p0);
+    internal extern unsafe static void ListDestruct(CListCtrl* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apd(CComboBox* p0);
+    internal extern unsafe static void ComboDestruct(CComboBox* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWnd* ape(CWnd* p0);
+    internal extern unsafe static CWnd* WndGetParent(CWnd* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apf(CWnd* p0);
+    internal extern unsafe static void WndDestruct(CWnd* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apg(CTreeCtrl* p0);
+    internal extern unsafe static void TreeDestruct(CTreeCtrl* p0);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -213,23 +213,23 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aph(CImageList* p0);
+    internal extern unsafe static void ImageListDestruct(CImageList* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CImageList* api(CImageList* p0);
+    internal extern unsafe static CImageList* ImageListConstruct(CImageList* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apj(CDialog* p0);
+    internal extern unsafe static void DialogDestruct(CDialog* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CDialog* apk(CDialog* p0, uint p1, CWnd* p2);
+    internal extern unsafe static CDialog* DialogConstruct(CDialog* p0, uint p1, CWnd* p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWnd* apl(CWnd* p0);
+    internal extern unsafe static CWnd* WndSetFocus(CWnd* p0);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -241,15 +241,15 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int apm(CWnd* p0, tagMSG* p1);
+    internal extern unsafe static int WndPreTranslateMessage(CWnd* p0, tagMSG* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint apn(CWnd* p0);
+    internal extern unsafe static uint WndGetStyle(CWnd* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apo(CWnd* p0, char* p1);
+    internal extern unsafe static void WndSetWindowText(CWnd* p0, char* p1);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -257,23 +257,23 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static tagMSG* app();
+    internal extern unsafe static tagMSG* AfxGetCurrentMessage();
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int apq(CWnd* p0);
+    internal extern unsafe static int WndDefault(CWnd* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* apr(CListCtrl* p0, ATL.CStringT* p1, int p2, int p3);
+    internal extern unsafe static ATL.CStringT* ListGetItemText(CListCtrl* p0, ATL.CStringT* p1, int p2, int p3);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aps(ATL.CStringT* p0, char* p1);
+    internal extern unsafe static int CStringCompare(ATL.CStringT* p0, char* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CImageList* apt(_IMAGELIST* p0);
+    internal extern unsafe static CImageList* ImageListFromHandle(_IMAGELIST* p0);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -285,11 +285,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apu(CComboBox* p0, int p1, ATL.CStringT* p2);
+    internal extern unsafe static void ComboGetLbText(CComboBox* p0, int p1, ATL.CStringT* p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CGdiObject* apv(void* p0);
+    internal extern unsafe static CGdiObject* GdiObjectFromHandle(void* p0);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -297,19 +297,19 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CFont* apw(CDC* p0, CFont* p1);
+    internal extern unsafe static CFont* DcSelectFont(CDC* p0, CFont* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void apx(CWindowDC* p0);
+    internal extern unsafe static void WindowDcDestruct(CWindowDC* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWindowDC* apy(CWindowDC* p0, CWnd* p1);
+    internal extern unsafe static CWindowDC* WindowDcConstruct(CWindowDC* p0, CWnd* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWnd* apz(HWND__* p0);
+    internal extern unsafe static CWnd* WndFromHandle(HWND__* p0);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -349,7 +349,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqa(CImageList* p0, int p1, int p2, uint p3, int p4, int p5);
+    internal extern unsafe static int ImageListCreate(CImageList* p0, int p1, int p2, uint p3, int p4, int p5);
     [DllImport("GDI32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -357,7 +357,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqb(CGdiObject* p0, void* p1);
+    internal extern unsafe static int GdiObjectAttach(CGdiObject* p0, void* p1);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -369,7 +369,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqc(CGdiObject* p0);
+    internal extern unsafe static int GdiObjectDeleteObject(CGdiObject* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -377,23 +377,23 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqd(CWnd* p0, ATL.CStringT* p1);
+    internal extern unsafe static void WndGetWindowText(CWnd* p0, ATL.CStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqe(ATL.CStringT* p0, uint p1);
+    internal extern unsafe static int CStringLoadString(ATL.CStringT* p0, uint p1);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqf(char* p0);
+    internal extern unsafe static int wcslen(char* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aom(ATL.CStringT* p0, char* p1);
+    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* p0, char* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0, char* p1);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0, char* p1);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -417,19 +417,19 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* aqg(ATL.CSimpleStringT* p0, int p1);
+    internal extern unsafe static char* CStringGetBuffer(ATL.CSimpleStringT* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqh(ATL.CSimpleStringT* p0);
+    internal extern unsafe static int CStringGetLength(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* aqi(ATL.CSimpleStringT* p0);
+    internal extern unsafe static char* CStringToPointer(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aom(ATL.CStringT* p0, ATL.CStringT* p1);
+    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* p0, ATL.CStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -437,27 +437,27 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqj(CStringList* p0);
+    internal extern unsafe static void StringListDestruct(CStringList* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CStringList* aqk(CStringList* p0, int p1);
+    internal extern unsafe static CStringList* StringListConstruct(CStringList* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* aql(ATL.CSimpleStringT* p0);
+    internal extern unsafe static char* CStringGetString(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0, ATL.CStringT* p1);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0, ATL.CStringT* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqm(ATL.CStringT* p0);
+    internal extern unsafe static void CStringDestruct(ATL.CStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CSimpleStringT* aqn(ATL.CSimpleStringT* p0, ATL.IAtlStringMgr* p1);
+    internal extern unsafe static ATL.CSimpleStringT* SimpleStringConstruct(ATL.CSimpleStringT* p0, ATL.IAtlStringMgr* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -465,11 +465,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqo(ATL.CSimpleStringT* p0);
+    internal extern unsafe static void SimpleStringDestruct(ATL.CSimpleStringT* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aog(ATL.CStringT* p0);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0);
     [DllImport("SHLWAPI.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -485,7 +485,7 @@ internal partial class Module1 {
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqp(void* p0);
+    internal extern unsafe static void DeleteArray(void* p0);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -493,7 +493,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CRuntimeClass* aqq();
+    internal extern unsafe static CRuntimeClass* WndGetRuntimeClass();
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -501,19 +501,19 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqr(CWnd* p0, _GUID* p1, char* p2, uint p3, tagRECT* p4, CWnd* p5, uint p6, CFile* p7, int p8, char* p9);
+    internal extern unsafe static int WndCreateControl(CWnd* p0, _GUID* p1, char* p2, uint p3, tagRECT* p4, CWnd* p5, uint p6, CFile* p7, int p8, char* p9);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aoa(ATL.CStringT* p0, char* p1, int p2);
+    internal extern unsafe static int CStringFind(ATL.CStringT* p0, char* p1, int p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aqs(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal extern unsafe static int CStringRemoveChar(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aqt(ATL.CStringT* p0, ATL.CStringT* p1, char* p2, int* p3);
+    internal extern unsafe static ATL.CStringT* CStringTokenize(ATL.CStringT* p0, ATL.CStringT* p1, char* p2, int* p3);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -525,7 +525,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint aqw(CArchive* p0, void* p1, uint p2);
+    internal extern unsafe static uint ArchiveRead(CArchive* p0, void* p1, uint p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -533,31 +533,31 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqx(CArchive* p0, void* p1, uint p2);
+    internal extern unsafe static void ArchiveWrite(CArchive* p0, void* p1, uint p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CPlex* aqy(CPlex** p0, uint p1, uint p2);
+    internal extern unsafe static CPlex* PlexCreate(CPlex** p0, uint p1, uint p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aqz(CPlex* p0);
+    internal extern unsafe static void PlexFreeDataChain(CPlex* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint ara(CArchive* p0);
+    internal extern unsafe static uint ArchiveReadCount(CArchive* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void arb(CArchive* p0, uint p1);
+    internal extern unsafe static void ArchiveWriteCount(CArchive* p0, uint p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CPtrList* arc(CPtrList* p0, int p1);
+    internal extern unsafe static CPtrList* PtrListConstruct(CPtrList* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void* ard(CGdiObject* p0);
+    internal extern unsafe static void* GdiObjectDetach(CGdiObject* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -569,11 +569,11 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void arf(AFX_MAINTAIN_STATE2* p0);
+    internal extern unsafe static void MaintainStateDestruct(AFX_MAINTAIN_STATE2* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static AFX_MAINTAIN_STATE2* arg(AFX_MAINTAIN_STATE2* p0, AFX_MODULE_STATE* p1);
+    internal extern unsafe static AFX_MAINTAIN_STATE2* MaintainStateConstruct(AFX_MAINTAIN_STATE2* p0, AFX_MODULE_STATE* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -593,27 +593,27 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aoq(CStringList* p0, CStringList* p1);
+    internal extern unsafe static void StringListAddTail(CStringList* p0, CStringList* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ari(CPtrList* p0);
+    internal extern unsafe static void PtrListDestruct(CPtrList* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static __POSITION* arj(CStringList* p0, int p1);
+    internal extern unsafe static __POSITION* StringListFindIndex(CStringList* p0, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int ark(CWinApp* p0);
+    internal extern unsafe static int WinAppInitInstance(CWinApp* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void arl(CWinApp* p0);
+    internal extern unsafe static void WinAppDestruct(CWinApp* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWinApp* arm(CWinApp* p0, char* p1);
+    internal extern unsafe static CWinApp* WinAppConstruct(CWinApp* p0, char* p1);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -621,11 +621,11 @@ internal partial class Module1 {
     [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void arn(std._Container_base0* p0, std._Container_base0* p1);
+    internal extern unsafe static void ContainerSwapAll(std._Container_base0* p0, std._Container_base0* p1);
     [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aro(sbyte* p0);
+    internal extern unsafe static void ThrowLengthError(sbyte* p0);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -645,7 +645,7 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void arp(CWnd* p0, int p1, int p2, int p3, int p4, int p5);
+    internal extern unsafe static void WndMoveWindow(CWnd* p0, int p1, int p2, int p3, int p4, int p5);
     [DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -665,47 +665,47 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static AFX_EVENTSINKMAP* arq();
+    internal extern unsafe static AFX_EVENTSINKMAP* GetEventSinkMap();
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CRuntimeClass* arr();
+    internal extern unsafe static CRuntimeClass* DialogGetRuntimeClass();
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint ars(CCmdTarget* p0, void* p1, void** p2);
+    internal extern unsafe static uint CmdTargetQueryInterface(CCmdTarget* p0, void* p1, void** p2);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint art(CCmdTarget* p0);
+    internal extern unsafe static uint CmdTargetAddRef(CCmdTarget* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint aru(CCmdTarget* p0);
+    internal extern unsafe static uint CmdTargetRelease(CCmdTarget* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void arv(COleControlSite* p0);
+    internal extern unsafe static void ControlSiteDestruct(COleControlSite* p0);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static COleControlSite* arw(COleControlSite* p0, COleControlContainer* p1);
+    internal extern unsafe static COleControlSite* ControlSiteConstruct(COleControlSite* p0, COleControlContainer* p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void arx(COleControlSite* p0, int p1, ushort p2, ushort p3, void* p4, byte* p5, sbyte* p6);
+    internal extern unsafe static void ControlSiteInvokeHelper(COleControlSite* p0, int p1, ushort p2, ushort p3, void* p4, byte* p5, sbyte* p6);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static AFX_INTERFACEMAP* ary();
+    internal extern unsafe static AFX_INTERFACEMAP* ControlSiteGetInterfaceMap();
     [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void arz(sbyte* p0);
+    internal extern unsafe static void ThrowOutOfRange(sbyte* p0);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static std.exception* asa(std.exception* p0, std.exception* p1);
+    internal extern unsafe static std.exception* ExceptionConstruct(std.exception* p0, std.exception* p1);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -717,11 +717,11 @@ internal partial class Module1 {
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void asb(std.exception* p0);
+    internal extern unsafe static void ExceptionDestruct(std.exception* p0);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static std.exception* asa(std.exception* p0, sbyte** p1);
+    internal extern unsafe static std.exception* ExceptionConstruct(std.exception* p0, sbyte** p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static int InternalDllMain(HINSTANCE__* p0, uint p1, void* p2);
@@ -766,12 +766,12 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     internal extern static void __security_init_cookie();
 
-    internal static unsafe void wz(ATL.CPathT* i)
+    internal static unsafe void StringDestruct(ATL.CPathT* i)
     {
-		aqm((ATL.CStringT*)i);
+		CStringDestruct((ATL.CStringT*)i);
 	}
 
-    internal static unsafe void xg(ListCtrlEx* i, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void ListCtrlExOnDoubleClick(ListCtrlEx* i, tagNMHDR* pNMHDR, int* pResult)
     {
         var item = SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, 4294967295, 2) + 1;
 
@@ -780,22 +780,22 @@ internal partial class Module1 {
             var index = (int)(item - 1);
             SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, unchecked((uint)(index)), 2);
             if (unchecked((uint)(index)) != 4294967295)
-                SendMessageW((HWND__*)*(int*)((nint)apz(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ListItemChosenMessage, unchecked((uint)(index)), 0);
+                SendMessageW((HWND__*)*(int*)((nint)WndFromHandle(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ListItemChosenMessage, unchecked((uint)(index)), 0);
         }
 
         *(int*)pResult = 0;
 
     }
 
-    internal static unsafe uint xh(ListCtrlEx* i)
+    internal static unsafe uint ListCtrlExOnGetDlgCode(ListCtrlEx* i)
     {
-        uint code = (uint)apq((CWnd*)i);
-        if (*(int*)((nint)app() + 8) == 13)
+        uint code = (uint)WndDefault((CWnd*)i);
+        if (*(int*)((nint)AfxGetCurrentMessage() + 8) == 13)
             return code | 4;
         return code;
     }
 
-    internal static unsafe void xi(ListCtrlEx* i, uint nChar, uint nRepCnt, uint nFlags)
+    internal static unsafe void ListCtrlExOnKeyDown(ListCtrlEx* i, uint nChar, uint nRepCnt, uint nFlags)
     {
         if (nChar == 13)
         {
@@ -805,40 +805,40 @@ internal partial class Module1 {
                 int index = (int)(item - 1);
                 SendMessageW((HWND__*)*(int*)((nint)i + 32), 4108, unchecked((uint)(index)), 2);
                 if (unchecked((uint)(index)) != 4294967295)
-                    SendMessageW((HWND__*)*(int*)((nint)apz(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ListItemChosenMessage, unchecked((uint)(index)), 0);
+                    SendMessageW((HWND__*)*(int*)((nint)WndFromHandle(GetParent((HWND__*)*(int*)((nint)i + 32))) + 32), ListItemChosenMessage, unchecked((uint)(index)), 0);
             }
         }
         else
         {
-            apq((CWnd*)i);
+            WndDefault((CWnd*)i);
         }
     }
 
-    internal static unsafe AFX_MSGMAP* xk(ListCtrlEx* i)
+    internal static unsafe AFX_MSGMAP* ListCtrlExGetMessageMap(ListCtrlEx* i)
     {
         return ListCtrlExGetThisMessageMap();
     }
 
-    internal static unsafe int xo(FileNameEdit* i, tagMSG* pMsg)
+    internal static unsafe int FileNameEditPreTranslateMessage(FileNameEdit* i, tagMSG* pMsg)
     {
-        if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13 && (apn((CWnd*)i) & 0x800) == 0 && FileNameEditOnEnter(i))
+        if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13 && (WndGetStyle((CWnd*)i) & 0x800) == 0 && FileNameEditOnEnter(i))
             return 1;
-        return apm((CWnd*)i, pMsg);
+        return WndPreTranslateMessage((CWnd*)i, pMsg);
     }
 
-    internal static unsafe void xq(FileNameEdit* i, uint nFlags, CPoint point)
+    internal static unsafe void FileNameEditOnLButtonDown(FileNameEdit* i, uint nFlags, CPoint point)
     {
-        if ((nint)apz(GetFocus()) != (nint)i)
+        if ((nint)WndFromHandle(GetFocus()) != (nint)i)
         {
-            apl((CWnd*)i);
+            WndSetFocus((CWnd*)i);
             SendMessageW((HWND__*)*(int*)((nint)i + 32), 177, 0, -1);
             SendMessageW((HWND__*)*(int*)((nint)i + 32), 183, 0, 0);
         }
         else
-            apq((CWnd*)i);
+            WndDefault((CWnd*)i);
     }
 
-    internal static string xr(string pattern)
+    internal static string WildcardToRegex(string pattern)
     {
         var list = new System.Collections.Generic.List<string>();
         var wildcards = new[]
@@ -883,22 +883,22 @@ internal partial class Module1 {
         return stringBuilder.ToString();
     }
 
-    internal static unsafe AFX_MSGMAP* xt(FileNameEdit* i)
+    internal static unsafe AFX_MSGMAP* FileNameEditGetMessageMap(FileNameEdit* i)
     {
         return FileNameEditGetThisMessageMap();
     }
 
-    internal static unsafe void xx(ListCtrlEx* i)
+    internal static unsafe void ListCtrlExDestruct(ListCtrlEx* i)
     {
-        apc((CListCtrl*)i);
+        ListDestruct((CListCtrl*)i);
     }
 
-    internal static unsafe void xy(FileNameEdit* i)
+    internal static unsafe void FileNameEditDestruct(FileNameEdit* i)
     {
-        apb((CEdit*)i);
+        EditDestruct((CEdit*)i);
     }
 
-    internal static unsafe void yc(BrowseDialog* i, CDataExchange* pDX)
+    internal static unsafe void BrowseDialogDoDataExchange(BrowseDialog* i, CDataExchange* pDX)
     {
         DDX_Control((CDataExchange*)pDX, 10002, (CWnd*)((nint)i + 268));
         DDX_Control((CDataExchange*)pDX, 10003, (CWnd*)((nint)i + 384));
@@ -906,25 +906,25 @@ internal partial class Module1 {
         DDX_Control((CDataExchange*)pDX, 10005, (CWnd*)((nint)i + 616));
     }
 
-    internal static unsafe AFX_MSGMAP* yd(BrowseDialog* i)
+    internal static unsafe AFX_MSGMAP* BrowseDialogGetMessageMap(BrowseDialog* i)
     {
         return BrowseDialogGetThisMessageMap();
     }
 
-    internal static unsafe void yh(BrowseDialog* i, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void BrowseDialogOnSelChanged(BrowseDialog* i, tagNMHDR* pNMHDR, int* pResult)
     {
         var selectedNote = BrowseDialogGetSelectedNote((BrowseDialog*)i);
 
-        aoy((CWnd*)aow((CWnd*)i, 10006), (selectedNote == null) ? 1 : 0);
+        WndEnableWindow((CWnd*)WndGetDlgItem((CWnd*)i, 10006), (selectedNote == null) ? 1 : 0);
 
-        aoy((CWnd*)aow((CWnd*)i, 1), (selectedNote != null) ? 1 : 0);
+        WndEnableWindow((CWnd*)WndGetDlgItem((CWnd*)i, 1), (selectedNote != null) ? 1 : 0);
 
         *(int*)pResult = 0;
     }
 
-    internal static unsafe int yi(BrowseDialog* i, uint wParam, int lParam)
+    internal static unsafe int BrowseDialogClickOk(BrowseDialog* i, uint wParam, int lParam)
     {
-        CWnd* okButton = aow((CWnd*)i, 1);
+        CWnd* okButton = WndGetDlgItem((CWnd*)i, 1);
         HWND__* hwnd;
 
         if (okButton == null)
@@ -936,28 +936,28 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe int yq(ATL.CPathT* i, char* pszExtension)
+    internal static unsafe int StringAddExtension(ATL.CPathT* i, char* pszExtension)
     {
-        int result = PathAddExtensionW(aqg((ATL.CSimpleStringT*)i, aqh((ATL.CSimpleStringT*)i) + ((pszExtension == null) ? 4 : aqf(pszExtension))), pszExtension);
-        aoi((ATL.CSimpleStringT*)i, -1);
+        int result = PathAddExtensionW(CStringGetBuffer((ATL.CSimpleStringT*)i, CStringGetLength((ATL.CSimpleStringT*)i) + ((pszExtension == null) ? 4 : wcslen(pszExtension))), pszExtension);
+        CStringReleaseBuffer((ATL.CSimpleStringT*)i, -1);
         return result;
     }
 
-    internal static unsafe void ys(ATL.CPathT* i)
+    internal static unsafe void StringRemoveExtension(ATL.CPathT* i)
     {
-        PathRemoveExtensionW(aqg((ATL.CSimpleStringT*)i, aqh((ATL.CSimpleStringT*)i)));
-        aoi((ATL.CSimpleStringT*)i, -1);
+        PathRemoveExtensionW(CStringGetBuffer((ATL.CSimpleStringT*)i, CStringGetLength((ATL.CSimpleStringT*)i)));
+        CStringReleaseBuffer((ATL.CSimpleStringT*)i, -1);
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe EvernoteSharp.NoteStoreWrapper yt(NoteStoreRoot* i)
+    internal static unsafe EvernoteSharp.NoteStoreWrapper NoteStoreRootGet(NoteStoreRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (EvernoteSharp.NoteStoreWrapper)handle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Collections.Generic.Dictionary<string, string> yu(MimeTypeStore* i)
+    internal static unsafe System.Collections.Generic.Dictionary<string, string> MimeTypeMapRootGet(MimeTypeStore* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (System.Collections.Generic.Dictionary<string, string>)handle.Target;
@@ -965,7 +965,7 @@ internal partial class Module1 {
 
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe StringRoot* yw(StringRoot* i)
+    internal static unsafe StringRoot* StringRootConstruct(StringRoot* i)
     {
         *(int*)i = (int)(System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         return i;
@@ -973,7 +973,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void yx(StringRoot* i)
+    internal static unsafe void StringRootDestruct(StringRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Free();
@@ -982,7 +982,7 @@ internal partial class Module1 {
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe StringRoot* yy(StringRoot* i, string t)
+    internal static unsafe StringRoot* StringRootAssign(StringRoot* i, string t)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         handle.Target = t;
@@ -990,13 +990,13 @@ internal partial class Module1 {
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe string yz(StringRoot* i)
+    internal static unsafe string StringRootGet(StringRoot* i)
     {
         var handle = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(int*)i);
         return (string)handle.Target;
     }
 
-    internal static unsafe __POSITION* zb(CList* i, int nIndex)
+    internal static unsafe __POSITION* CListFindIndex(CList* i, int nIndex)
     {
         if (nIndex < *(int*)((nint)i + 12) && nIndex >= 0)
         {
@@ -1034,7 +1034,7 @@ internal partial class Module1 {
 
     internal static unsafe int ListSetItemData(CListCtrl* i, int nItem, uint dwData)
     {
-        return aoj((CListCtrl*)i, nItem, 0, 4, null, 0, 0, 0, (int)dwData);
+        return ListSetItem((CListCtrl*)i, nItem, 0, 4, null, 0, 0, 0, (int)dwData);
     }
 
     internal static unsafe HWND__* WndGetSafeHwnd(CWnd* i)
@@ -1049,7 +1049,7 @@ internal partial class Module1 {
 
     internal static unsafe int WndMessageBoxW(CWnd* i, char* lpszText, char* lpszCaption, uint nType)
     {
-        return aou(i, lpszText, lpszCaption, nType);
+        return WndMessageBox(i, lpszText, lpszCaption, nType);
     }
 
     internal static unsafe ATL.CStringT* StringListGetNext(CStringList* i, __POSITION** rPosition)
@@ -1075,7 +1075,7 @@ internal partial class Module1 {
 
     internal static unsafe int TreeSetItemData(CTreeCtrl* i, _TREEITEM* hItem, uint dwData)
     {
-        return aov((CTreeCtrl*)i, (_TREEITEM*)hItem, 4, null, 0, 0, 0, 0, (int)dwData);
+        return TreeSetItem((CTreeCtrl*)i, (_TREEITEM*)hItem, 4, null, 0, 0, 0, 0, (int)dwData);
     }
 
     internal static unsafe _TREEITEM* TreeInsertItem(CTreeCtrl* i, char* lpszItem, int nImage, int nSelectedImage, _TREEITEM* hParent, _TREEITEM* hInsertAfter)
@@ -1085,12 +1085,12 @@ internal partial class Module1 {
 
     internal static unsafe CImageList* ListSetImageList(CListCtrl* i, CImageList* pImageList, int nImageList)
     {
-        return apt((_IMAGELIST*)SendMessageW((HWND__*)*(int*)((nint)i + 32), 4099, unchecked((uint)(nImageList)), (pImageList != null) ? *(int*)((nint)pImageList + 4) : 0));
+        return ImageListFromHandle((_IMAGELIST*)SendMessageW((HWND__*)*(int*)((nint)i + 32), 4099, unchecked((uint)(nImageList)), (pImageList != null) ? *(int*)((nint)pImageList + 4) : 0));
     }
 
     internal static unsafe CImageList* TreeSetImageList(CTreeCtrl* i, CImageList* pImageList, int nImageList)
     {
-        return apt((_IMAGELIST*)SendMessageW((HWND__*)*(int*)((nint)i + 32), 4361, unchecked((uint)(nImageList)), (pImageList != null) ? *(int*)((nint)pImageList + 4) : 0));
+        return ImageListFromHandle((_IMAGELIST*)SendMessageW((HWND__*)*(int*)((nint)i + 32), 4361, unchecked((uint)(nImageList)), (pImageList != null) ? *(int*)((nint)pImageList + 4) : 0));
     }
 
     internal static unsafe int ComboAddString(CComboBox* i, char* lpszString)
@@ -1123,12 +1123,12 @@ internal partial class Module1 {
         {
             HINSTANCE__* module;
             CDllIsolationWrapperBase* moduleName = (CDllIsolationWrapperBase*)((nint)i + 12);
-            module = GetModuleHandleW(aqi((ATL.CSimpleStringT*)moduleName));
+            module = GetModuleHandleW(CStringToPointer((ATL.CSimpleStringT*)moduleName));
             *(int*)((nint)i + 4) = (int)module;
 
             if (module == null)
             {
-                HINSTANCE__* result = LoadLibraryW(aqi((ATL.CSimpleStringT*)moduleName));
+                HINSTANCE__* result = LoadLibraryW(CStringToPointer((ATL.CSimpleStringT*)moduleName));
 
                 *(int*)((nint)i + 4) = (int)result;
                 int loaded;
@@ -1147,7 +1147,7 @@ internal partial class Module1 {
     internal static unsafe int BitmapLoadBitmap(CBitmap* i, uint nIDResource)
     {
         ushort resourceId = unchecked((ushort)(nIDResource));
-        return aqb((CGdiObject*)i, LoadBitmapW(AfxFindResourceHandle((char*)resourceId, (char*)2), (char*)resourceId));
+        return GdiObjectAttach((CGdiObject*)i, LoadBitmapW(AfxFindResourceHandle((char*)resourceId, (char*)2), (char*)resourceId));
     }
 
     internal static unsafe void ObjectSerialize(CObject* i, CArchive* ar)
@@ -1172,12 +1172,12 @@ internal partial class Module1 {
 
     internal static unsafe void WebBrowserDestruct(CWebBrowser2* i)
     {
-        apf((CWnd*)i);
+        WndDestruct((CWnd*)i);
     }
 
     internal static unsafe CRuntimeClass* WebBrowserGetBaseClass()
     {
-        return aqq();
+        return WndGetRuntimeClass();
     }
 
     internal static unsafe void FreeObject(void* p)
@@ -1197,7 +1197,7 @@ internal partial class Module1 {
 
     internal static unsafe uint EvernoteEnumeratorGetCount(EvernoteEnumerator* i)
     {
-        return any((ATL.CSimpleStringT*)((nint)i + 16)) ? 0u : unchecked((uint)(*(int*)((nint)i + 32)));
+        return CStringIsEmpty((ATL.CSimpleStringT*)((nint)i + 16)) ? 0u : unchecked((uint)(*(int*)((nint)i + 32)));
     }
 
     internal static unsafe string mime_by_extension(MimeTypes* i, string ext)
@@ -1210,12 +1210,12 @@ internal partial class Module1 {
 
     internal static unsafe void DocumentInfoListDestruct(LinkDocumentInfoList* i)
     {
-        ari((CPtrList*)i);
+        PtrListDestruct((CPtrList*)i);
     }
 
     internal static unsafe void TypedPtrListDestruct(bb* i)
     {
-        ari((CPtrList*)i);
+        PtrListDestruct((CPtrList*)i);
     }
 
     internal static unsafe int EvernoteLinkLogin(EvernoteLink* i, ATL.CStringT* __unnamed000, ATL.CStringT* sUser, ATL.CStringT* sPassword)
@@ -1409,19 +1409,19 @@ internal partial class Module1 {
 
     internal static unsafe int LinkSetUserPassword(DocumentLink* i, char* pszUser, char* pszPassword)
     {
-        aom((ATL.CStringT*)((nint)i + 16), pszUser);
-        aom((ATL.CStringT*)((nint)i + 20), pszPassword);
+        CStringAssign((ATL.CStringT*)((nint)i + 16), pszUser);
+        CStringAssign((ATL.CStringT*)((nint)i + 20), pszPassword);
         return 0;
     }
 
     internal static unsafe char* LinkGetUser(DocumentLink* i)
     {
-        return aql((ATL.CSimpleStringT*)((nint)i + 16));
+        return CStringGetString((ATL.CSimpleStringT*)((nint)i + 16));
     }
 
     internal static unsafe char* LinkGetPassword(DocumentLink* i)
     {
-        return aql((ATL.CSimpleStringT*)((nint)i + 20));
+        return CStringGetString((ATL.CSimpleStringT*)((nint)i + 20));
     }
 
     internal static unsafe int LinkSetParentWindow(DocumentLink* i, HWND__* hwndParent)
@@ -1432,7 +1432,7 @@ internal partial class Module1 {
 
     internal static unsafe int LinkSetSoftware(DocumentLink* i, char* pszSoftware)
     {
-        aom((ATL.CStringT*)((nint)i + 4), pszSoftware);
+        CStringAssign((ATL.CStringT*)((nint)i + 4), pszSoftware);
         return 0;
     }
 
@@ -1594,12 +1594,12 @@ internal partial class Module1 {
 
     internal static unsafe int LinkCopyStringToBuffer(DocumentLink* i, ATL.CStringT* str, void* buffer, uint* buffersize)
     {
-        if ((uint)aqh((ATL.CSimpleStringT*)str) >= *buffersize)
+        if ((uint)CStringGetLength((ATL.CSimpleStringT*)str) >= *buffersize)
         {
-            *(int*)buffersize = aqh((ATL.CSimpleStringT*)str) + 1;
+            *(int*)buffersize = CStringGetLength((ATL.CSimpleStringT*)str) + 1;
             return unchecked((int)0x8004DE01);
         }
-        wcscpy_s((char*)buffer, *buffersize, aql((ATL.CSimpleStringT*)str));
+        wcscpy_s((char*)buffer, *buffersize, CStringGetString((ATL.CSimpleStringT*)str));
         return 0;
     }
 
@@ -1697,7 +1697,7 @@ internal partial class Module1 {
                         chunk = remaining;
                     else
                         chunk = 268435455;
-                    aqx((CArchive*)ar, current, chunk * 8);
+                    ArchiveWrite((CArchive*)ar, current, chunk * 8);
                     remaining -= chunk;
                     current = (Filter*)((int)(chunk * 8) + (nint)current);
                 }
@@ -1721,7 +1721,7 @@ internal partial class Module1 {
                 else
                     chunk = 268435455;
                 uint bytes = unchecked(chunk * 8);
-                if (aqw((CArchive*)ar, current, bytes) != bytes)
+                if (ArchiveRead((CArchive*)ar, current, bytes) != bytes)
                 {
                     AfxThrowArchiveException(3, null);
                     return;
@@ -1750,12 +1750,12 @@ internal partial class Module1 {
 
     internal static unsafe void EvernoteLinkAppDestruct(CEvernoteLinkApp* i)
     {
-        arl((CWinApp*)i);
+        WinAppDestruct((CWinApp*)i);
     }
 
     internal static unsafe int EvernoteLinkAppInitInstance(CEvernoteLinkApp* i)
     {
-        ark((CWinApp*)i);
+        WinAppInitInstance((CWinApp*)i);
         return 1;
     }
 
@@ -1856,7 +1856,7 @@ internal partial class Module1 {
     {
         if (dwDispID != -516 && dwDispID != -518)
         {
-            arx((COleControlSite*)i, dwDispID, wFlags, vtRet, pvRet, pbParamInfo, argList);
+            ControlSiteInvokeHelper((COleControlSite*)i, dwDispID, wFlags, vtRet, pvRet, pbParamInfo, argList);
         }
     }
 
@@ -1932,32 +1932,32 @@ internal partial class Module1 {
 
     internal static unsafe uint DocHostUIHandlerRelease(CHtmlControlSite.XDocHostUIHandler* i)
     {
-        return aru((CCmdTarget*)((nint)i - 236));
+        return CmdTargetRelease((CCmdTarget*)((nint)i - 236));
     }
 
     internal static unsafe uint DocHostUIHandlerAddRef(CHtmlControlSite.XDocHostUIHandler* i)
     {
-        return art((CCmdTarget*)((nint)i - 236));
+        return CmdTargetAddRef((CCmdTarget*)((nint)i - 236));
     }
 
     internal static unsafe int DocHostUIHandlerQueryInterface(CHtmlControlSite.XDocHostUIHandler* i, _GUID* iid, void** ppvObj)
     {
-        return unchecked((int)ars((CCmdTarget*)((nint)i - 236), iid, ppvObj));
+        return unchecked((int)CmdTargetQueryInterface((CCmdTarget*)((nint)i - 236), iid, ppvObj));
     }
 
     internal static unsafe uint DocHostShowUIRelease(CHtmlControlSite.XDocHostShowUI* i)
     {
-        return aru((CCmdTarget*)((nint)i - 240));
+        return CmdTargetRelease((CCmdTarget*)((nint)i - 240));
     }
 
     internal static unsafe uint DocHostShowUIAddRef(CHtmlControlSite.XDocHostShowUI* i)
     {
-        return art((CCmdTarget*)((nint)i - 240));
+        return CmdTargetAddRef((CCmdTarget*)((nint)i - 240));
     }
 
     internal static unsafe int DocHostShowUIQueryInterface(CHtmlControlSite.XDocHostShowUI* i, _GUID* iid, void** ppvObj)
     {
-        return unchecked((int)ars((CCmdTarget*)((nint)i - 240), iid, ppvObj));
+        return unchecked((int)CmdTargetQueryInterface((CCmdTarget*)((nint)i - 240), iid, ppvObj));
     }
 
     internal static unsafe int DocHostShowMessage(CHtmlControlSite.XDocHostShowUI* i, HWND__* hwnd, char* lpstrText, char* lpstrCaption, uint dwType, char* lpstrHelpFile, uint dwHelpContext, int* plResult)
@@ -1972,7 +1972,7 @@ internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* DialogGetBaseClass()
     {
-        return arr();
+        return DialogGetRuntimeClass();
     }
 
     internal static unsafe AFX_MSGMAP* WebLoginDialogGetMessageMap(WebLoginDialog* i)
@@ -2187,7 +2187,7 @@ internal partial class Module1 {
 
     internal static unsafe int OnCreateWindow(CWnd* i, tagCREATESTRUCTW* lpCreateStruct)
     {
-        return apq((CWnd*)i);
+        return WndDefault((CWnd*)i);
     }
 
     internal static unsafe PostDllMain* PostDllMainConstruct(PostDllMain* i)
@@ -2326,7 +2326,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* i)
     {
-        yy((StringRoot*)i, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        StringRootAssign((StringRoot*)i, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         DefaultDomainInitialize();
     }
 
@@ -2334,7 +2334,7 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* i)
     {
-        yy((StringRoot*)i, "The C++ module failed to load during registration for the unload events.\n");
+        StringRootAssign((StringRoot*)i, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(new System.EventHandler(DomainUnload));
     }
 
@@ -2406,14 +2406,14 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* i)
     {
-        yw((StringRoot*)i);
+        StringRootConstruct((StringRoot*)i);
         return i;
     }
 
     [System.Security.SecurityCritical]
     internal static unsafe void LanguageSupportDestruct(CrtImplementationDetails.LanguageSupport* i)
     {
-        yx((StringRoot*)i);
+        StringRootDestruct((StringRoot*)i);
     }
 
     [System.Security.SecurityCritical]
@@ -2425,7 +2425,7 @@ internal partial class Module1 {
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            yy((StringRoot*)i, "The C++ module failed to load.\n");
+            StringRootAssign((StringRoot*)i, "The C++ module failed to load.\n");
             System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions(); try { }
             finally
             {
@@ -2440,7 +2440,7 @@ internal partial class Module1 {
             {
                 Cleanup((CrtImplementationDetails.LanguageSupport*)i, (System.Exception)ex);
             }
-            ThrowModuleLoadException(yz((StringRoot*)i), (System.Exception)ex);
+            ThrowModuleLoadException(StringRootGet((StringRoot*)i), (System.Exception)ex);
         }
         catch
         {
@@ -2448,7 +2448,7 @@ internal partial class Module1 {
             {
                 Cleanup((CrtImplementationDetails.LanguageSupport*)i, null);
             }
-            ThrowModuleLoadException(yz((StringRoot*)i), (System.Exception)null);
+            ThrowModuleLoadException(StringRootGet((StringRoot*)i), (System.Exception)null);
         }
     }
 

@@ -61,7 +61,7 @@ unsafe partial class Program
         // 4. File-name filters.
         foreach (string pattern in args.Length > 0 ? args : new[] { "*.pdf", "Scan??.tif", "a+b (1).[x]" })
         {
-            Console.WriteLine("xr(" + pattern + ") = " + Module1.xr(pattern));
+            Console.WriteLine("WildcardToRegex(" + pattern + ") = " + Module1.WildcardToRegex(pattern));
         }
 
         // 5. The calls the link leaves unimplemented, and the reference count.
@@ -72,9 +72,9 @@ unsafe partial class Program
 
         // 6. The dialogs, controls and the app: each reaches MFC or the native half.
         Console.WriteLine("EvernoteLinkAppInitInstance: " + Stops(() => Module1.EvernoteLinkAppInitInstance((CEvernoteLinkApp*)Alloc(176))));
-        Console.WriteLine("ListCtrlEx xh: " + Stops(() => Module1.xh((ListCtrlEx*)Alloc(36))));
-        Console.WriteLine("FileNameEdit xt: " + Stops(() => Module1.xt((FileNameEdit*)Alloc(36))));
-        Console.WriteLine("BrowseDialog yh: " + Stops(() => Module1.yh((BrowseDialog*)Alloc(732), null, (int*)Alloc(4))));
+        Console.WriteLine("ListCtrlExOnGetDlgCode: " + Stops(() => Module1.ListCtrlExOnGetDlgCode((ListCtrlEx*)Alloc(36))));
+        Console.WriteLine("FileNameEditGetMessageMap: " + Stops(() => Module1.FileNameEditGetMessageMap((FileNameEdit*)Alloc(36))));
+        Console.WriteLine("BrowseDialogOnSelChanged: " + Stops(() => Module1.BrowseDialogOnSelChanged((BrowseDialog*)Alloc(732), null, (int*)Alloc(4))));
         Console.WriteLine("NewNoteDialogDoDataExchange: " + Stops(() => Module1.NewNoteDialogDoDataExchange((NewNoteDialog*)Alloc(196), null)));
         Console.WriteLine("WebLoginDialogGetMessageMap: " + Stops(() => Module1.WebLoginDialogGetMessageMap((WebLoginDialog*)Alloc(36))));
     }

@@ -98,12 +98,12 @@ namespace Tests.EvernoteLink
         [Test]
         public void FiltersMatchWildcardsAndEscapeEverythingElse()
         {
-            Regex filter = new Regex(Module1.xr("Scan?.*"));
+            Regex filter = new Regex(Module1.WildcardToRegex("Scan?.*"));
             Assert.That(filter.IsMatch("Scan1.pdf"), Is.True);
             Assert.That(filter.IsMatch("Scan12.pdf"), Is.False);
             Assert.That(filter.IsMatch("xScan1.pdf"), Is.False);
-            Assert.That(new Regex(Module1.xr("a+b (1).[x]")).IsMatch("a+b (1).[x]"), Is.True);
-            Assert.That(new Regex(Module1.xr("a+b (1).[x]")).IsMatch("DllIsolationGetModuleHandle (1)x[x]"), Is.False);
+            Assert.That(new Regex(Module1.WildcardToRegex("a+b (1).[x]")).IsMatch("a+b (1).[x]"), Is.True);
+            Assert.That(new Regex(Module1.WildcardToRegex("a+b (1).[x]")).IsMatch("aab (1)x[x]"), Is.False);
         }
 
         [Test]
