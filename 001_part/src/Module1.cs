@@ -533,7 +533,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ListInsertItem(CListCtrl* self, int mask, int item, uint text, char* state, int stateMask, uint image, uint param, int indent);
+	internal static extern unsafe int ListSetItem(CListCtrl* self, int item, int subItem, uint mask, char* text, int image, uint state, uint stateMask, int param);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -553,7 +553,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ListSetItem(CListCtrl* self, uint mask, int item, char* text, uint state, uint stateMask, int image, int param);
+	internal static extern unsafe int ListInsertItem(CListCtrl* self, uint mask, int item, char* text, uint state, uint stateMask, int image, int param);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
