@@ -1213,7 +1213,7 @@ internal partial class Module1 {
         PtrListDestruct((CPtrList*)i);
     }
 
-    internal static unsafe void TypedPtrListDestruct(bb* i)
+    internal static unsafe void TypedPtrListDestruct(TypedPtrList* i)
     {
         PtrListDestruct((CPtrList*)i);
     }

@@ -75,8 +75,8 @@ internal struct XmlWriterRoot { }
 internal struct NotebookRoot { }
 
 // Typed pointer lists over CPtrList (CTypedPtrList): of the host's LinkDocumentInfo, and one whose
-// element type the managed half does not show (bb).
+// element type the managed half does not show (TypedPtrList).
 [StructLayout(LayoutKind.Sequential, Size = 28)]
 internal struct LinkDocumentInfoList { }
 [StructLayout(LayoutKind.Sequential, Size = 28)]
-internal struct bb { }
+internal struct TypedPtrList { }
