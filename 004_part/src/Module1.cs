@@ -40,196 +40,196 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U2)]
-    internal extern unsafe static char CStringGetAt(ATL.CSimpleStringT* p0, int p1);
+    internal extern unsafe static char CStringGetAt(ATL.CSimpleStringT* self, int index);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal extern unsafe static bool CStringIsEmpty(ATL.CSimpleStringT* p0);
+    internal extern unsafe static bool CStringIsEmpty(ATL.CSimpleStringT* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringAppend(ATL.CStringT* p0, ATL.CSimpleStringT* p1);
+    internal extern unsafe static ATL.CStringT* CStringAppend(ATL.CStringT* self, ATL.CSimpleStringT* source);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringAppend(ATL.CStringT* p0, sbyte p1);
+    internal extern unsafe static ATL.CStringT* CStringAppend(ATL.CStringT* self, sbyte character);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int CStringFind(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
+    internal extern unsafe static int CStringFind(ATL.CStringT* self, [MarshalAs(UnmanagedType.U2)] char character, int start);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int CStringCompareNoCase(ATL.CStringT* p0, char* p1);
+    internal extern unsafe static int CStringCompareNoCase(ATL.CStringT* self, char* text);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringTrim(ATL.CStringT* p0);
+    internal extern unsafe static ATL.CStringT* CStringTrim(ATL.CStringT* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringMid(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
+    internal extern unsafe static ATL.CStringT* CStringMid(ATL.CStringT* self, ATL.CStringT* result, int first);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringLeft(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
+    internal extern unsafe static ATL.CStringT* CStringLeft(ATL.CStringT* self, ATL.CStringT* result, int count);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void SimpleStringConcatenate(ATL.CSimpleStringT* p0, char* p1, int p2, char* p3, int p4);
+    internal extern unsafe static void SimpleStringConcatenate(ATL.CSimpleStringT* destination, char* first, int firstLength, char* second, int secondLength);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0, ATL.IAtlStringMgr* p1);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* self, ATL.IAtlStringMgr* manager);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0, sbyte* p1, ATL.IAtlStringMgr* p2);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* self, sbyte* source, ATL.IAtlStringMgr* manager);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.IAtlStringMgr* CStringGetManager(ATL.CStringT* p0);
+    internal extern unsafe static ATL.IAtlStringMgr* CStringGetManager(ATL.CStringT* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int DialogCreate(CDialog* p0, char* p1, CWnd* p2);
+    internal extern unsafe static int DialogCreate(CDialog* self, char* templateName, CWnd* parent);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void CStringReleaseBuffer(ATL.CSimpleStringT* p0, int p1);
+    internal extern unsafe static void CStringReleaseBuffer(ATL.CSimpleStringT* self, int newLength);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int ListInsertItem(CListCtrl* p0, uint p1, int p2, char* p3, uint p4, uint p5, int p6, int p7);
+    internal extern unsafe static int ListInsertItem(CListCtrl* self, uint mask, int item, char* text, uint state, uint stateMask, int image, int param);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int ListSetItem(CListCtrl* p0, int p1, int p2, uint p3, char* p4, int p5, uint p6, uint p7, int p8);
+    internal extern unsafe static int ListSetItem(CListCtrl* self, int item, int subItem, uint mask, char* text, int image, uint state, uint stateMask, int param);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aok(CDialog* p0);
+    internal extern unsafe static int aok(CDialog* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint TreeGetItemData(CTreeCtrl* p0, _TREEITEM* p1);
+    internal extern unsafe static uint TreeGetItemData(CTreeCtrl* self, _TREEITEM* item);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* p0, sbyte* p1);
+    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* self, sbyte* source);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void aon(CDialog* p0);
+    internal extern unsafe static void aon(CDialog* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint ListGetItemData(CListCtrl* p0, int p1);
+    internal extern unsafe static uint ListGetItemData(CListCtrl* self, int item);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static __POSITION* StringListAddTail(CStringList* p0, char* p1);
+    internal extern unsafe static __POSITION* StringListAddTail(CStringList* self, char* text);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void StringListRemoveAll(CStringList* p0);
+    internal extern unsafe static void StringListRemoveAll(CStringList* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aos(CWnd* p0, int p1);
+    internal extern unsafe static int aos(CWnd* self, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void DialogEndDialog(CDialog* p0, int p1);
+    internal extern unsafe static void DialogEndDialog(CDialog* self, int result);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int WndMessageBox(CWnd* p0, char* p1, char* p2, uint p3);
+    internal extern unsafe static int WndMessageBox(CWnd* self, char* text, char* caption, uint type);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int TreeSetItem(CTreeCtrl* p0, _TREEITEM* p1, uint p2, char* p3, int p4, int p5, uint p6, uint p7, int p8);
+    internal extern unsafe static int TreeSetItem(CTreeCtrl* self, _TREEITEM* item, uint mask, char* text, int image, int selectedImage, uint state, uint stateMask, int param);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static _TREEITEM* TreeInsertItem(CTreeCtrl* p0, uint p1, char* p2, int p3, int p4, uint p5, uint p6, int p7, _TREEITEM* p8, _TREEITEM* p9);
+    internal extern unsafe static _TREEITEM* TreeInsertItem(CTreeCtrl* self, uint mask, char* text, int image, int selectedImage, uint state, uint stateMask, int param, _TREEITEM* parent, _TREEITEM* insertAfter);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static __POSITION* StringListAddTail(CStringList* p0, ATL.CStringT* p1);
+    internal extern unsafe static __POSITION* StringListAddTail(CStringList* self, ATL.CStringT* text);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWnd* WndGetDlgItem(CWnd* p0, int p1);
+    internal extern unsafe static CWnd* WndGetDlgItem(CWnd* self, int id);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int aox(CWnd* p0, int p1);
+    internal extern unsafe static int aox(CWnd* self, int p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int WndEnableWindow(CWnd* p0, int p1);
+    internal extern unsafe static int WndEnableWindow(CWnd* self, int enable);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int WndModifyStyle(CWnd* p0, uint p1, uint p2, uint p3);
+    internal extern unsafe static int WndModifyStyle(CWnd* self, uint remove, uint add, uint flags);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int apa(CDialog* p0);
+    internal extern unsafe static int apa(CDialog* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
+    internal extern unsafe static void DDX_Control(CDataExchange* dataExchange, int controlId, CWnd* control);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void EditDestruct(CEdit* p0);
+    internal extern unsafe static void EditDestruct(CEdit* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ListDestruct(CListCtrl* p0);
+    internal extern unsafe static void ListDestruct(CListCtrl* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ComboDestruct(CComboBox* p0);
+    internal extern unsafe static void ComboDestruct(CComboBox* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWnd* WndGetParent(CWnd* p0);
+    internal extern unsafe static CWnd* WndGetParent(CWnd* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void WndDestruct(CWnd* p0);
+    internal extern unsafe static void WndDestruct(CWnd* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void TreeDestruct(CTreeCtrl* p0);
+    internal extern unsafe static void TreeDestruct(CTreeCtrl* self);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int EnableWindow(HWND__* p0, int p1);
+    internal extern unsafe static int EnableWindow(HWND__* hWnd, int bEnable);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ImageListDestruct(CImageList* p0);
+    internal extern unsafe static void ImageListDestruct(CImageList* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CImageList* ImageListConstruct(CImageList* p0);
+    internal extern unsafe static CImageList* ImageListConstruct(CImageList* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void DialogDestruct(CDialog* p0);
+    internal extern unsafe static void DialogDestruct(CDialog* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CDialog* DialogConstruct(CDialog* p0, uint p1, CWnd* p2);
+    internal extern unsafe static CDialog* DialogConstruct(CDialog* self, uint templateId, CWnd* parent);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWnd* WndSetFocus(CWnd* p0);
+    internal extern unsafe static CWnd* WndSetFocus(CWnd* self);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -237,23 +237,23 @@ internal partial class Module1 {
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int PostMessageW(HWND__* p0, uint p1, uint p2, int p3);
+    internal extern unsafe static int PostMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int WndPreTranslateMessage(CWnd* p0, tagMSG* p1);
+    internal extern unsafe static int WndPreTranslateMessage(CWnd* self, tagMSG* message);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint WndGetStyle(CWnd* p0);
+    internal extern unsafe static uint WndGetStyle(CWnd* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void WndSetWindowText(CWnd* p0, char* p1);
+    internal extern unsafe static void WndSetWindowText(CWnd* self, char* text);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint RegisterWindowMessageW(char* p0);
+    internal extern unsafe static uint RegisterWindowMessageW(char* lpString);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -261,75 +261,75 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int WndDefault(CWnd* p0);
+    internal extern unsafe static int WndDefault(CWnd* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* ListGetItemText(CListCtrl* p0, ATL.CStringT* p1, int p2, int p3);
+    internal extern unsafe static ATL.CStringT* ListGetItemText(CListCtrl* self, ATL.CStringT* result, int item, int subItem);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int CStringCompare(ATL.CStringT* p0, char* p1);
+    internal extern unsafe static int CStringCompare(ATL.CStringT* self, char* text);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CImageList* ImageListFromHandle(_IMAGELIST* p0);
+    internal extern unsafe static CImageList* ImageListFromHandle(_IMAGELIST* handle);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
+    internal extern unsafe static void* __RTDynamicCast(void* inptr, int vfDelta, void* srcType, void* targetType, int isReference);
     [DllImport("GDI32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int GetTextExtentPoint32W(HDC__* p0, char* p1, int p2, tagSIZE* p3);
+    internal extern unsafe static int GetTextExtentPoint32W(HDC__* hdc, char* lpString, int c, tagSIZE* psizl);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ComboGetLbText(CComboBox* p0, int p1, ATL.CStringT* p2);
+    internal extern unsafe static void ComboGetLbText(CComboBox* self, int index, ATL.CStringT* text);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CGdiObject* GdiObjectFromHandle(void* p0);
+    internal extern unsafe static CGdiObject* GdiObjectFromHandle(void* handle);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
+    internal extern unsafe static int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CFont* DcSelectFont(CDC* p0, CFont* p1);
+    internal extern unsafe static CFont* DcSelectFont(CDC* self, CFont* font);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void WindowDcDestruct(CWindowDC* p0);
+    internal extern unsafe static void WindowDcDestruct(CWindowDC* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWindowDC* WindowDcConstruct(CWindowDC* p0, CWnd* p1);
+    internal extern unsafe static CWindowDC* WindowDcConstruct(CWindowDC* self, CWnd* window);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWnd* WndFromHandle(HWND__* p0);
+    internal extern unsafe static CWnd* WndFromHandle(HWND__* hWnd);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static HWND__* GetParent(HWND__* p0);
+    internal extern unsafe static HWND__* GetParent(HWND__* hWnd);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern static int GetSystemMetrics(int p0);
+    internal extern static int GetSystemMetrics(int nIndex);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int ActivateActCtx(void* p0, uint* p1);
+    internal extern unsafe static int ActivateActCtx(void* hActCtx, uint* lpCookie);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static HINSTANCE__* GetModuleHandleW(char* p0);
+    internal extern unsafe static HINSTANCE__* GetModuleHandleW(char* lpModuleName);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static HINSTANCE__* LoadLibraryW(char* p0);
+    internal extern unsafe static HINSTANCE__* LoadLibraryW(char* lpLibFileName);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -337,11 +337,11 @@ internal partial class Module1 {
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern static int DeactivateActCtx(uint p0, uint p1);
+    internal extern static int DeactivateActCtx(uint dwFlags, uint ulCookie);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern static void SetLastError(uint p0);
+    internal extern static void SetLastError(uint dwErrCode);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -349,55 +349,55 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int ImageListCreate(CImageList* p0, int p1, int p2, uint p3, int p4, int p5);
+    internal extern unsafe static int ImageListCreate(CImageList* self, int width, int height, uint flags, int initial, int grow);
     [DllImport("GDI32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int GetObjectW(void* p0, int p1, void* p2);
+    internal extern unsafe static int GetObjectW(void* h, int c, void* pv);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int GdiObjectAttach(CGdiObject* p0, void* p1);
+    internal extern unsafe static int GdiObjectAttach(CGdiObject* self, void* handle);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static HBITMAP__* LoadBitmapW(HINSTANCE__* p0, char* p1);
+    internal extern unsafe static HBITMAP__* LoadBitmapW(HINSTANCE__* hInstance, char* lpBitmapName);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static HINSTANCE__* AfxFindResourceHandle(char* p0, char* p1);
+    internal extern unsafe static HINSTANCE__* AfxFindResourceHandle(char* name, char* type);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int GdiObjectDeleteObject(CGdiObject* p0);
+    internal extern unsafe static int GdiObjectDeleteObject(CGdiObject* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int AfxMessageBox(char* p0, uint p1, uint p2);
+    internal extern unsafe static int AfxMessageBox(char* text, uint type, uint helpId);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void WndGetWindowText(CWnd* p0, ATL.CStringT* p1);
+    internal extern unsafe static void WndGetWindowText(CWnd* self, ATL.CStringT* text);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int CStringLoadString(ATL.CStringT* p0, uint p1);
+    internal extern unsafe static int CStringLoadString(ATL.CStringT* self, uint id);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int wcslen(char* p0);
+    internal extern unsafe static int wcslen(char* str);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* p0, char* p1);
+    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* self, char* source);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0, char* p1);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* self, char* source);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void __CxxUnregisterExceptionObject(void* p0, int p1);
+    internal extern unsafe static void __CxxUnregisterExceptionObject(void* storage, int rethrow);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -405,31 +405,31 @@ internal partial class Module1 {
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int __CxxDetectRethrow(void* p0);
+    internal extern unsafe static int __CxxDetectRethrow(void* exceptionPointers);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int __CxxRegisterExceptionObject(void* p0, void* p1);
+    internal extern unsafe static int __CxxRegisterExceptionObject(void* exceptionPointers, void* storage);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+    internal extern unsafe static int __CxxExceptionFilter(void* exceptionPointers, void* type, int flags, void* handler);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* CStringGetBuffer(ATL.CSimpleStringT* p0, int p1);
+    internal extern unsafe static char* CStringGetBuffer(ATL.CSimpleStringT* self, int minBufferLength);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int CStringGetLength(ATL.CSimpleStringT* p0);
+    internal extern unsafe static int CStringGetLength(ATL.CSimpleStringT* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* CStringToPointer(ATL.CSimpleStringT* p0);
+    internal extern unsafe static char* CStringToPointer(ATL.CSimpleStringT* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* p0, ATL.CStringT* p1);
+    internal extern unsafe static ATL.CStringT* CStringAssign(ATL.CStringT* self, ATL.CStringT* source);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -437,27 +437,27 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void StringListDestruct(CStringList* p0);
+    internal extern unsafe static void StringListDestruct(CStringList* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CStringList* StringListConstruct(CStringList* p0, int p1);
+    internal extern unsafe static CStringList* StringListConstruct(CStringList* self, int blockSize);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* CStringGetString(ATL.CSimpleStringT* p0);
+    internal extern unsafe static char* CStringGetString(ATL.CSimpleStringT* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0, ATL.CStringT* p1);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* self, ATL.CStringT* source);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void CStringDestruct(ATL.CStringT* p0);
+    internal extern unsafe static void CStringDestruct(ATL.CStringT* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CSimpleStringT* SimpleStringConstruct(ATL.CSimpleStringT* p0, ATL.IAtlStringMgr* p1);
+    internal extern unsafe static ATL.CSimpleStringT* SimpleStringConstruct(ATL.CSimpleStringT* self, ATL.IAtlStringMgr* manager);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -465,31 +465,31 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void SimpleStringDestruct(ATL.CSimpleStringT* p0);
+    internal extern unsafe static void SimpleStringDestruct(ATL.CSimpleStringT* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* p0);
+    internal extern unsafe static ATL.CStringT* CStringConstruct(ATL.CStringT* self);
     [DllImport("SHLWAPI.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void PathRemoveExtensionW(char* p0);
+    internal extern unsafe static void PathRemoveExtensionW(char* pszPath);
     [DllImport("SHLWAPI.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* PathFindExtensionW(char* p0);
+    internal extern unsafe static char* PathFindExtensionW(char* pszPath);
     [DllImport("SHLWAPI.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int PathAddExtensionW(char* p0, char* p1);
+    internal extern unsafe static int PathAddExtensionW(char* pszPath, char* pszExt);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void DeleteArray(void* p0);
+    internal extern unsafe static void DeleteArray(void* pointer);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void delete(void* p0);
+    internal extern unsafe static void delete(void* pointer);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -497,171 +497,171 @@ internal partial class Module1 {
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void* @new(uint p0);
+    internal extern unsafe static void* @new(uint size);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int WndCreateControl(CWnd* p0, _GUID* p1, char* p2, uint p3, tagRECT* p4, CWnd* p5, uint p6, CFile* p7, int p8, char* p9);
+    internal extern unsafe static int WndCreateControl(CWnd* self, _GUID* clsid, char* windowName, uint style, tagRECT* rect, CWnd* parent, uint id, CFile* persist, int storage, char* licenseKey);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int CStringFind(ATL.CStringT* p0, char* p1, int p2);
+    internal extern unsafe static int CStringFind(ATL.CStringT* self, char* text, int start);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int CStringRemoveChar(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal extern unsafe static int CStringRemoveChar(ATL.CStringT* self, [MarshalAs(UnmanagedType.U2)] char character);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* CStringTokenize(ATL.CStringT* p0, ATL.CStringT* p1, char* p2, int* p3);
+    internal extern unsafe static ATL.CStringT* CStringTokenize(ATL.CStringT* self, ATL.CStringT* result, char* tokens, int* start);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aqu(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal extern unsafe static ATL.CStringT* aqu(ATL.CStringT* self, [MarshalAs(UnmanagedType.U2)] char p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static ATL.CStringT* aqv(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal extern unsafe static ATL.CStringT* aqv(ATL.CStringT* self, [MarshalAs(UnmanagedType.U2)] char p1);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint ArchiveRead(CArchive* p0, void* p1, uint p2);
+    internal extern unsafe static uint ArchiveRead(CArchive* self, void* buffer, uint count);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void AfxThrowArchiveException(int p0, char* p1);
+    internal extern unsafe static void AfxThrowArchiveException(int cause, char* fileName);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ArchiveWrite(CArchive* p0, void* p1, uint p2);
+    internal extern unsafe static void ArchiveWrite(CArchive* self, void* buffer, uint count);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CPlex* PlexCreate(CPlex** p0, uint p1, uint p2);
+    internal extern unsafe static CPlex* PlexCreate(CPlex** head, uint max, uint elementSize);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void PlexFreeDataChain(CPlex* p0);
+    internal extern unsafe static void PlexFreeDataChain(CPlex* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint ArchiveReadCount(CArchive* p0);
+    internal extern unsafe static uint ArchiveReadCount(CArchive* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ArchiveWriteCount(CArchive* p0, uint p1);
+    internal extern unsafe static void ArchiveWriteCount(CArchive* self, uint count);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CPtrList* PtrListConstruct(CPtrList* p0, int p1);
+    internal extern unsafe static CPtrList* PtrListConstruct(CPtrList* self, int blockSize);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void* GdiObjectDetach(CGdiObject* p0);
+    internal extern unsafe static void* GdiObjectDetach(CGdiObject* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void* are(CPtrList* p0);
+    internal extern unsafe static void* are(CPtrList* self);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int wcscpy_s(char* p0, uint p1, char* p2);
+    internal extern unsafe static int wcscpy_s(char* dest, uint destSize, char* src);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void MaintainStateDestruct(AFX_MAINTAIN_STATE2* p0);
+    internal extern unsafe static void MaintainStateDestruct(AFX_MAINTAIN_STATE2* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static AFX_MAINTAIN_STATE2* MaintainStateConstruct(AFX_MAINTAIN_STATE2* p0, AFX_MODULE_STATE* p1);
+    internal extern unsafe static AFX_MAINTAIN_STATE2* MaintainStateConstruct(AFX_MAINTAIN_STATE2* self, AFX_MODULE_STATE* state);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static __POSITION* arh(CPtrList* p0, void* p1);
+    internal extern unsafe static __POSITION* arh(CPtrList* self, void* newElement);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int MessageBoxW(HWND__* p0, char* p1, char* p2, uint p3);
+    internal extern unsafe static int MessageBoxW(HWND__* hWnd, char* lpText, char* lpCaption, uint uType);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint GetTempFileNameW(char* p0, char* p1, uint p2, char* p3);
+    internal extern unsafe static uint GetTempFileNameW(char* lpPathName, char* lpPrefixString, uint uUnique, char* lpTempFileName);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint GetTempPathW(uint p0, char* p1);
+    internal extern unsafe static uint GetTempPathW(uint nBufferLength, char* lpBuffer);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void StringListAddTail(CStringList* p0, CStringList* p1);
+    internal extern unsafe static void StringListAddTail(CStringList* self, CStringList* other);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void PtrListDestruct(CPtrList* p0);
+    internal extern unsafe static void PtrListDestruct(CPtrList* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static __POSITION* StringListFindIndex(CStringList* p0, int p1);
+    internal extern unsafe static __POSITION* StringListFindIndex(CStringList* self, int index);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int WinAppInitInstance(CWinApp* p0);
+    internal extern unsafe static int WinAppInitInstance(CWinApp* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void WinAppDestruct(CWinApp* p0);
+    internal extern unsafe static void WinAppDestruct(CWinApp* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static CWinApp* WinAppConstruct(CWinApp* p0, char* p1);
+    internal extern unsafe static CWinApp* WinAppConstruct(CWinApp* self, char* appName);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
+    internal extern unsafe static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
     [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ContainerSwapAll(std._Container_base0* p0, std._Container_base0* p1);
+    internal extern unsafe static void ContainerSwapAll(std._Container_base0* self, std._Container_base0* other);
     [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ThrowLengthError(sbyte* p0);
+    internal extern unsafe static void ThrowLengthError(sbyte* message);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void OutputDebugStringW(char* p0);
+    internal extern unsafe static void OutputDebugStringW(char* lpOutputString);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* wcstok_s(char* p0, char* p1, char** p2);
+    internal extern unsafe static char* wcstok_s(char* str, char* delimiters, char** context);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static char* wcschr(char* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal extern unsafe static char* wcschr(char* str, [MarshalAs(UnmanagedType.U2)] char c);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int IsWindowVisible(HWND__* p0);
+    internal extern unsafe static int IsWindowVisible(HWND__* hWnd);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void WndMoveWindow(CWnd* p0, int p1, int p2, int p3, int p4, int p5);
+    internal extern unsafe static void WndMoveWindow(CWnd* self, int x, int y, int width, int height, int repaint);
     [DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int VariantClear(tagVARIANT* p0);
+    internal extern unsafe static int VariantClear(tagVARIANT* pvarg);
     [DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void VariantInit(tagVARIANT* p0);
+    internal extern unsafe static void VariantInit(tagVARIANT* pvarg);
     [DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int GetWindowRect(HWND__* p0, tagRECT* p1);
+    internal extern unsafe static int GetWindowRect(HWND__* hWnd, tagRECT* lpRect);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void AfxEnableControlContainer(COccManager* p0);
+    internal extern unsafe static void AfxEnableControlContainer(COccManager* pOccManager);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -673,27 +673,27 @@ internal partial class Module1 {
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint CmdTargetQueryInterface(CCmdTarget* p0, void* p1, void** p2);
+    internal extern unsafe static uint CmdTargetQueryInterface(CCmdTarget* self, void* iid, void** ppvObj);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint CmdTargetAddRef(CCmdTarget* p0);
+    internal extern unsafe static uint CmdTargetAddRef(CCmdTarget* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static uint CmdTargetRelease(CCmdTarget* p0);
+    internal extern unsafe static uint CmdTargetRelease(CCmdTarget* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ControlSiteDestruct(COleControlSite* p0);
+    internal extern unsafe static void ControlSiteDestruct(COleControlSite* self);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static COleControlSite* ControlSiteConstruct(COleControlSite* p0, COleControlContainer* p1);
+    internal extern unsafe static COleControlSite* ControlSiteConstruct(COleControlSite* self, COleControlContainer* container);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ControlSiteInvokeHelper(COleControlSite* p0, int p1, ushort p2, ushort p3, void* p4, byte* p5, sbyte* p6);
+    internal extern unsafe static void ControlSiteInvokeHelper(COleControlSite* self, int dispId, ushort flags, ushort returnType, void* returnValue, byte* paramInfo, sbyte* argList);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -701,30 +701,30 @@ internal partial class Module1 {
     [DllImport("MSVCP100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ThrowOutOfRange(sbyte* p0);
+    internal extern unsafe static void ThrowOutOfRange(sbyte* message);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static std.exception* ExceptionConstruct(std.exception* p0, std.exception* p1);
+    internal extern unsafe static std.exception* ExceptionConstruct(std.exception* self, std.exception* source);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+    internal extern unsafe static void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void* memmove(void* p0, void* p1, uint p2);
+    internal extern unsafe static void* memmove(void* dest, void* src, uint count);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static void ExceptionDestruct(std.exception* p0);
+    internal extern unsafe static void ExceptionDestruct(std.exception* self);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static std.exception* ExceptionConstruct(std.exception* p0, sbyte** p1);
+    internal extern unsafe static std.exception* ExceptionConstruct(std.exception* self, sbyte** message);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int InternalDllMain(HINSTANCE__* p0, uint p1, void* p2);
+    internal extern unsafe static int InternalDllMain(HINSTANCE__* hInstance, uint dwReason, void* lpReserved);
     [DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -735,18 +735,18 @@ internal partial class Module1 {
     internal extern unsafe static HINSTANCE__* AfxGetInstanceHandleHelper();
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int RawDllMain(HINSTANCE__* p0, uint p1, void* p2);
+    internal extern unsafe static int RawDllMain(HINSTANCE__* hInstance, uint dwReason, void* lpReserved);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity()]
     internal extern unsafe static void* _getFiberPtrId();
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern static void _amsg_exit(int p0);
+    internal extern static void _amsg_exit(int rterrnum);
     [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern static void Sleep(uint p0);
+    internal extern static void Sleep(uint dwMilliseconds);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
@@ -754,7 +754,7 @@ internal partial class Module1 {
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
-    internal extern unsafe static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+    internal extern unsafe static int __FrameUnwindFilter(_EXCEPTION_POINTERS* pExPtrs);
     [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
