@@ -703,7 +703,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ImageListCreate(CImageList* self, int bitmapId, int width, uint grow, int mask, int flags);
+	internal static extern unsafe int ImageListCreate(CImageList* self, int width, int height, uint flags, int initial, int grow);
 
 	[DllImport("mfc100u.dll", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
